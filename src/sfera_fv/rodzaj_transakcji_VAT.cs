@@ -8,6 +8,11 @@ namespace FakturySeryjne
     public enum RodzajTrVAT
     {
         /// <summary>
+        /// brak rodzaju transakcji (nie ustawiono)
+        /// </summary>
+        [Description("(brak)")]
+        vatBrak = -1,
+        /// <summary>
         /// sprzedaż krajowa - S
         /// </summary>
         [Description("sprzedaż krajowa - S")]
