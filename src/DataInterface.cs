@@ -25,6 +25,8 @@ namespace FakturySeryjne
                     cmd.Connection = A_Connection;
                     if (bSetCustom)
                     {
+                        _IdOrgWzorcaWydruku = 0;
+                        int idWzorca = (type == 107) ? IdWzorcaWydrukuKFS : ((type == 104) ? IdWzorcaWydrukuPAi : IdWzorcaWydruku);
                         SQL = "SELECT wzd_WzorzecId FROM wy_WzDomyslny";
                         SQL += String.Format(" WHERE (wzd_Typ = {0}) AND (wzd_NazwaKomputera = ?)", type);
                         cmd.CommandText = SQL;
@@ -35,7 +37,7 @@ namespace FakturySeryjne
 
                         if (_IdOrgWzorcaWydruku > 0)
                         {
-                            SQL = String.Format("UPDATE wy_WzDomyslny SET wzd_WzorzecId = {0}", IdWzorcaWydruku);
+                            SQL = String.Format("UPDATE wy_WzDomyslny SET wzd_WzorzecId = {0}", idWzorca);
                             SQL += String.Format(" WHERE (wzd_Typ = {0}) AND (wzd_NazwaKomputera = ?)", type);
                             cmd.CommandText = SQL;
                             cmd.ExecuteNonQuery();
@@ -58,7 +60,7 @@ namespace FakturySeryjne
                             if (wynik > 0)
                             {
                                 SQL = "INSERT INTO wy_WzDomyslny (wzd_Id,wzd_WzorzecId,wzd_NazwaKomputera,wzd_Typ)";
-                                SQL += String.Format(" VALUES({0},{1},?,{2})", wynik, IdWzorcaWydruku, type);
+                                SQL += String.Format(" VALUES({0},{1},?,{2})", wynik, idWzorca, type);
                                 cmd.CommandType = CommandType.Text;
                                 cmd.CommandText = SQL;
                                 cmd.Parameters.Clear();
