@@ -78,7 +78,7 @@ namespace System.Data.OleDb
             List<OleDbParameter> wejscie = m_Parametry.m_Lista.FindAll(p => p.Direction == ParameterDirection.Input || p.Direction == ParameterDirection.InputOutput);
             string sql = CommandText;
             if (CommandType == CommandType.StoredProcedure)
-                sql = "SELECT * FROM " + CommandText + "(" + string.Join(",", new string[wejscie.Count].Select(s => "?")) + ")";
+                sql = "SELECT * FROM " + CommandText + "(" + string.Join(",", Enumerable.Repeat("?", wejscie.Count)) + ")";
 
             int nParametry;
             NpgsqlCommand cmd = new NpgsqlCommand(TSql.Tlumacz(sql, nazwy, out nParametry), Connection.m_Polaczenie);

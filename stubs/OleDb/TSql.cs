@@ -4,7 +4,6 @@
 // INFORMATION_SCHEMA.TABLES oraz IF ... BEGIN ... END. Operator + dla tekstu, porównania bit z 0/1,
 // STUFF, PATINDEX, CHARINDEX i generator spIdentyfikator są w bazie (stubs/db/schema.sql).
 using System.Collections.Generic;
-using System.Text;
 
 namespace System.Data.OleDb
 {

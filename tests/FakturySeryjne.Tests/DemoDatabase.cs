@@ -44,8 +44,8 @@ namespace FakturySeryjne.Tests
         /// <summary>Otwarte połączenie programu (System.Data.OleDb ze stubs/OleDb), zamykane w Dispose.</summary>
         public dynamic OpenConnection()
         {
-            dynamic polaczenie = Activator.CreateInstance(typeof(DataInterface).Assembly.GetType("System.Data.OleDb.OleDbConnection"),
-                ConnectionString + "Connection Timeout=100;Current Language=Polish;");
+            Type typ = typeof(DataInterface).GetMethod("GetDataView").GetParameters()[0].ParameterType;
+            dynamic polaczenie = Activator.CreateInstance(typ, ConnectionString + "Connection Timeout=100;Current Language=Polish;");
             polaczenie.Open();
             m_Polaczenia.Add((IDisposable)polaczenie);
             return polaczenie;
