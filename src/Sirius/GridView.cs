@@ -156,6 +156,18 @@ namespace Sirius
 			MakeSort();
 		}
 
+		/// <summary>
+		/// Lista nie dopisuje wierszy: bez wiersza nowego rekordu (pusta lista nie ma bieżącej komórki).
+		/// </summary>
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			if (dataView != null)
+			{
+				dataView.AllowNew = false;
+			}
+			base.OnDataSourceChanged(e);
+		}
+
 		protected override void OnCurrentCellChanged(EventArgs e)
 		{
 			base.OnCurrentCellChanged(e);
