@@ -40,7 +40,7 @@ namespace InsERT
 			m_bNowy = false;
 			Pozycje = new SuPozycje(this);
 			LiczonyOdCenNetto = (Convert.ToInt32(A_Pola["dok_Typ"]) != 21 && Convert.ToInt32(A_Pola["dok_Podtyp"]) != 1);
-			foreach (Dictionary<string, object> wiersz in A_Subiekt.Wiersze("SELECT * FROM dok_Pozycja WHERE ob_DokHanId = @p0 ORDER BY ob_Id", A_Pola["dok_Id"]))
+			foreach (Dictionary<string, object> wiersz in A_Subiekt.Wiersze("SELECT * FROM dok_Pozycja WHERE ob_DokHanId = @p0 ORDER BY ob_DokHanLp", A_Pola["dok_Id"]))
 			{
 				Pozycje.m_Lista.Add(new SuPozycja(this, wiersz, Subiekt.Kwota(wiersz["ob_CenaNetto"]), Subiekt.Kwota(wiersz["ob_CenaBrutto"])));
 			}
@@ -168,7 +168,7 @@ namespace InsERT
 
 		public object PlatnoscKredytTermin
 		{
-			get { return Pole("dok_PlatTermin"); }
+			get { return Pusta(Pole("dok_PlatTermin")) ? Pole("dok_DataWyst") : Pole("dok_PlatTermin"); }
 			set { Platnosc("dok_PlatTermin", value); }
 		}
 
@@ -279,9 +279,9 @@ namespace InsERT
 				Subiekt.ZapiszWiersz(polaczenie, "dok__Dokument", "dok_Id", m_Pola, m_bNowy);
 
 				Subiekt.Polecenie(polaczenie, "DELETE FROM dok_Pozycja WHERE ob_DokHanId = @p0", m_Pola["dok_Id"]).ExecuteNonQuery();
-				foreach (SuPozycja pozycja in Pozycje.m_Lista)
+				for (int n = 0; n < Pozycje.m_Lista.Count; n++)
 				{
-					pozycja.Zapisz(polaczenie, m_Pola["dok_Id"]);
+					Pozycje.m_Lista[n].Zapisz(polaczenie, m_Pola["dok_Id"], n + 1, m_Pola["dok_MagId"]);
 				}
 
 				if (m_bNowy)
@@ -382,26 +382,18 @@ namespace InsERT
 					}
 				}
 			}
+			m_Pola["dok_Nr"] = nNr + 1;
 			m_Pola["dok_NrPelny"] = string.Format("{0} {1}{2}", strSymbol, nNr + 1, strRok);
 		}
 
-		// Adres kontrahenta (adr__Ewid) przepisany do adr_Historia, tak jak wiąże go Subiekt
+		// Adres kontrahenta (adr__Ewid) zapamiętany w adr_Historia, tak jak wiąże go Subiekt
 		private object ZapiszAdres(NpgsqlConnection A_Polaczenie)
 		{
-			Dictionary<string, object> adres = m_Subiekt.Wiersz("SELECT * FROM adr__Ewid WHERE adr_IdObiektu = @p0 AND adr_TypAdresu = 1", Convert.ToInt32(m_Pola["dok_PlatnikId"]));
-			Dictionary<string, object> historia = new Dictionary<string, object>();
-			foreach (Dictionary<string, object> kolumna in m_Subiekt.Wiersze("SELECT column_name FROM information_schema.columns WHERE table_name = 'adr_historia'"))
-			{
-				string strKolumna = kolumna["column_name"].ToString();
-				object wartosc = adres == null ? null : Subiekt.Wartosc(adres, "adr_" + strKolumna.Substring(5));
-				if (wartosc != null)
-				{
-					historia[strKolumna] = wartosc;
-				}
-			}
-			historia["adrh_Id"] = Subiekt.Identyfikator(A_Polaczenie, "adr_Historia");
-			Subiekt.ZapiszWiersz(A_Polaczenie, "adr_Historia", "adrh_Id", historia, true);
-			return historia["adrh_Id"];
+			int nAdrhId = Subiekt.Identyfikator(A_Polaczenie, "adr_Historia");
+			string strSql = "INSERT INTO adr_Historia (adrh_Id, adrh_IdAdresu, adrh_Nazwa, adrh_NazwaPelna, adrh_Adres, adrh_Kod, adrh_Miejscowosc, adrh_IdPanstwo, adrh_NIP)";
+			strSql += " SELECT @p0, adr_Id, adr_Nazwa, adr_NazwaPelna, adr_Adres, adr_Kod, adr_Miejscowosc, adr_IdPanstwo, adr_NIP FROM adr__Ewid WHERE adr_IdObiektu = @p1 AND adr_TypAdresu = 1";
+			Subiekt.Polecenie(A_Polaczenie, strSql, nAdrhId, Convert.ToInt32(m_Pola["dok_PlatnikId"])).ExecuteNonQuery();
+			return nAdrhId;
 		}
 
 		// Płatność kredytem zostawia należność (nz__Finanse), którą pokazuje vwFinanseRozSplaty
@@ -419,13 +411,15 @@ namespace InsERT
 			naleznosc["nzf_TypObiektu"] = 1;
 			naleznosc["nzf_IdObiektu"] = m_Pola["dok_PlatnikId"];
 			naleznosc["nzf_IdDokumentAuto"] = m_Pola["dok_Id"];
+			naleznosc["nzf_NumerPelny"] = m_Pola["dok_NrPelny"];
 			naleznosc["nzf_Data"] = m_Pola["dok_DataWyst"];
 			naleznosc["nzf_TerminPlatnosci"] = m_Pola["dok_PlatTermin"];
+			naleznosc["nzf_WartoscPierwotna"] = decKredyt;
 			naleznosc["nzf_Wartosc"] = decKredyt;
 			Subiekt.ZapiszWiersz(A_Polaczenie, "nz__Finanse", "nzf_Id", naleznosc, true);
 		}
 
-		// Dokument źródłowy po realizacji: WZ wskazuje fakturę, ZK przestaje być niezrealizowane
+		// Dokument źródłowy po realizacji: WZ i PAi wskazują fakturę, ZK przestaje być niezrealizowane
 		private void OznaczZrodlo(NpgsqlConnection A_Polaczenie)
 		{
 			if (m_Zrodlo == null)
@@ -436,6 +430,7 @@ namespace InsERT
 			switch (Convert.ToInt32(m_Zrodlo["dok_Typ"]))
 			{
 				case 11:
+				case 21:
 					Subiekt.Polecenie(A_Polaczenie, "UPDATE dok__Dokument SET dok_DoDokId = @p0, dok_DoDokNrPelny = @p1 WHERE dok_Id = @p2", m_Pola["dok_Id"], m_Pola["dok_NrPelny"], m_Zrodlo["dok_Id"]).ExecuteNonQuery();
 					break;
 				case 16:

@@ -24,7 +24,7 @@ namespace InsERT
 		// Towar wg symbolu (napis) albo identyfikatora, z ceną z tw_Cena i stawką VAT sprzedaży
 		public object Dodaj(object A_Towar)
 		{
-			string strSql = "SELECT tw_Id, tw_IdVatSp, tc_CenaNetto1, tc_CenaBrutto1 FROM tw__Towar LEFT JOIN tw_Cena ON tc_IdTowar = tw_Id";
+			string strSql = "SELECT tw_Id, tw_Nazwa, tw_JednMiary, tw_IdVatSp, tc_CenaNetto1, tc_CenaBrutto1 FROM tw__Towar LEFT JOIN tw_Cena ON tc_IdTowar = tw_Id";
 			strSql += A_Towar is string ? " WHERE tw_Symbol = @p0" : " WHERE tw_Id = @p0";
 			Dictionary<string, object> towar = m_Dokument.m_Subiekt.Wiersz(strSql, A_Towar is string ? A_Towar : (object)Convert.ToInt32(A_Towar));
 			if (towar == null)
@@ -34,6 +34,8 @@ namespace InsERT
 
 			Dictionary<string, object> pola = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 			pola["ob_TowId"] = towar["tw_Id"];
+			pola["ob_Opis"] = towar["tw_Nazwa"];
+			pola["ob_Jm"] = towar["tw_JednMiary"];
 			pola["ob_VatId"] = towar["tw_IdVatSp"];
 			pola["ob_Ilosc"] = 1m;
 			pola["ob_Rabat"] = 0m;
@@ -180,6 +182,7 @@ namespace InsERT
 				decBrutto = Zaokraglij(decIlosc * m_decBruttoPo);
 				decNetto = Netto(decBrutto);
 			}
+			m_Pola["ob_VatProc"] = Stawka;
 			m_Pola["ob_CenaNetto"] = m_decNettoPo;
 			m_Pola["ob_CenaBrutto"] = m_decBruttoPo;
 			m_Pola["ob_WartNetto"] = decNetto;
@@ -197,13 +200,15 @@ namespace InsERT
 			return kopia;
 		}
 
-		internal void Zapisz(NpgsqlConnection A_Polaczenie, object A_DokId)
+		internal void Zapisz(NpgsqlConnection A_Polaczenie, object A_DokId, int A_nLp, object A_MagId)
 		{
 			if (Subiekt.Wartosc(m_Pola, "ob_Id") == null)
 			{
 				m_Pola["ob_Id"] = Subiekt.Identyfikator(A_Polaczenie, "dok_Pozycja");
 			}
 			m_Pola["ob_DokHanId"] = A_DokId;
+			m_Pola["ob_DokHanLp"] = A_nLp;
+			m_Pola["ob_MagId"] = A_MagId;
 			Subiekt.ZapiszWiersz(A_Polaczenie, "dok_Pozycja", "ob_Id", m_Pola, true);
 		}
 	}

@@ -61,7 +61,7 @@ namespace InsERT
 		{
 			Directory.CreateDirectory(Folder);
 			string strPlik = Path.Combine(Folder, string.Format("{0}_{1:yyyyMMdd_HHmmss_fff}.txt", NazwaPliku(A_Dok), DateTime.Now));
-			File.WriteAllLines(strPlik, Wiersze(A_Dok, A_strWzorzec), Encoding.UTF8);
+			File.WriteAllLines(strPlik, Wiersze(A_Dok, A_strWzorzec), new UTF8Encoding(false));
 		}
 
 		internal static string NazwaPliku(SuDokument A_Dok)
@@ -84,7 +84,7 @@ namespace InsERT
 			Dictionary<string, object> nabywca = A_Dok.m_Subiekt.Wiersz("SELECT * FROM adr_Historia WHERE adrh_Id = @p0", A_Dok.Pole("dok_PlatnikAdreshId") ?? DBNull.Value);
 			if (nabywca != null)
 			{
-				wiersze.Add(string.Format("Nabywca: {0}, NIP: {1}", nabywca["adrh_Nazwa"], Subiekt.Wartosc(nabywca, "adrh_NIP")));
+				wiersze.Add(string.Format("Nabywca: {0}, NIP: {1}", nabywca["adrh_Nazwa"], nabywca["adrh_NIP"]));
 			}
 			wiersze.Add("Wystawił: " + A_Dok.Wystawil);
 			wiersze.Add(string.Empty);
@@ -93,11 +93,10 @@ namespace InsERT
 			for (int n = 0; n < A_Dok.Pozycje.m_Lista.Count; n++)
 			{
 				Dictionary<string, object> pozycja = A_Dok.Pozycje.m_Lista[n].m_Pola;
-				Dictionary<string, object> towar = A_Dok.m_Subiekt.Wiersz("SELECT tw_Symbol, tw_Nazwa FROM tw__Towar WHERE tw_Id = @p0", pozycja["ob_TowId"]);
-				wiersze.Add(string.Format(kultura, "{0}. {1} {2} | {3:0.####} | {4:N2} | {5:N2} | {6:0.##} | {7:N2} | {8:N2}", n + 1,
-					towar == null ? string.Empty : towar["tw_Symbol"], towar == null ? string.Empty : towar["tw_Nazwa"],
-					Subiekt.Kwota(pozycja["ob_Ilosc"]), Subiekt.Kwota(pozycja["ob_CenaNetto"]), Subiekt.Kwota(pozycja["ob_CenaBrutto"]),
-					A_Dok.Stawka(pozycja["ob_VatId"]), Subiekt.Kwota(pozycja["ob_WartNetto"]), Subiekt.Kwota(pozycja["ob_WartBrutto"])));
+				wiersze.Add(string.Format(kultura, "{0}. {1} | {2:0.####} {3} | {4:N2} | {5:N2} | {6:0.##} | {7:N2} | {8:N2}", n + 1,
+					pozycja["ob_Opis"], Subiekt.Kwota(pozycja["ob_Ilosc"]), pozycja["ob_Jm"], Subiekt.Kwota(pozycja["ob_CenaNetto"]),
+					Subiekt.Kwota(pozycja["ob_CenaBrutto"]), Subiekt.Kwota(pozycja["ob_VatProc"]), Subiekt.Kwota(pozycja["ob_WartNetto"]),
+					Subiekt.Kwota(pozycja["ob_WartBrutto"])));
 			}
 
 			wiersze.Add(string.Empty);

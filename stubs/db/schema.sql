@@ -165,12 +165,18 @@ CREATE TABLE dok__Dokument (
     dok_KwGotowka numeric(19,4) NOT NULL DEFAULT 0,
     dok_KwKarta numeric(19,4) NOT NULL DEFAULT 0,
     dok_KwKredyt numeric(19,4) NOT NULL DEFAULT 0,
+    dok_KwPrzelew numeric(19,4) NOT NULL DEFAULT 0,
+    dok_KwRaty numeric(19,4) NOT NULL DEFAULT 0,
+    dok_KwReszta numeric(19,4) NOT NULL DEFAULT 0,
     dok_KartaId integer,
     dok_KredytId integer,
+    dok_RatyId integer,
     dok_PlatTermin timestamp,
     dok_Waluta varchar(3) NOT NULL DEFAULT 'PLN',
     dok_Status integer NOT NULL DEFAULT 1,
-    dok_KatId integer
+    dok_KatId integer,
+    dok_TransakcjaRodzajOperacjiVat integer,
+    dok_WSTOPanstwoKonsumentaId integer
 );
 
 CREATE TABLE dok_Pozycja (
