@@ -351,6 +351,7 @@ namespace FakturySeryjne
             this.label1.Name = "label1";
             this.label1.Text = "Serwer SMTP:";
             this.txtServer.Location = new Point(190, 20);
+            this.txtServer.MaxLength = 50;
             this.txtServer.Name = "txtServer";
             this.txtServer.Size = new Size(250, 20);
             this.txtServer.TabIndex = 0;
@@ -376,6 +377,7 @@ namespace FakturySeryjne
             this.label3.Name = "label3";
             this.label3.Text = "Użytkownik:";
             this.txtUser.Location = new Point(190, 74);
+            this.txtUser.MaxLength = 50;
             this.txtUser.Name = "txtUser";
             this.txtUser.Size = new Size(250, 20);
             this.txtUser.TabIndex = 3;
@@ -384,6 +386,7 @@ namespace FakturySeryjne
             this.label4.Name = "label4";
             this.label4.Text = "Hasło:";
             this.txtPassword.Location = new Point(190, 101);
+            this.txtPassword.MaxLength = 36;
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new Size(250, 20);
@@ -393,6 +396,7 @@ namespace FakturySeryjne
             this.label5.Name = "label5";
             this.label5.Text = "Adres e-mail nadawcy:";
             this.txtMail.Location = new Point(190, 128);
+            this.txtMail.MaxLength = 60;
             this.txtMail.Name = "txtMail";
             this.txtMail.Size = new Size(250, 20);
             this.txtMail.TabIndex = 5;
@@ -401,6 +405,7 @@ namespace FakturySeryjne
             this.label6.Name = "label6";
             this.label6.Text = "Nazwa nadawcy:";
             this.txtNadawca.Location = new Point(190, 155);
+            this.txtNadawca.MaxLength = 50;
             this.txtNadawca.Name = "txtNadawca";
             this.txtNadawca.Size = new Size(250, 20);
             this.txtNadawca.TabIndex = 6;
@@ -409,6 +414,7 @@ namespace FakturySeryjne
             this.label7.Name = "label7";
             this.label7.Text = "Kopia ukryta (UDW) na adres:";
             this.txtMailBcc.Location = new Point(190, 182);
+            this.txtMailBcc.MaxLength = 60;
             this.txtMailBcc.Name = "txtMailBcc";
             this.txtMailBcc.Size = new Size(250, 20);
             this.txtMailBcc.TabIndex = 7;
