@@ -120,7 +120,7 @@ namespace FakturySeryjne.Tests
             MethodInfo metoda = A_Okno.GetType().GetMethod(A_Metoda, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             try
             {
-                return metoda.Invoke(A_Okno, A_Argumenty.Length > 0 ? A_Argumenty : new object[] { null, EventArgs.Empty });
+                return metoda.Invoke(A_Okno, (A_Argumenty.Length > 0 || metoda.GetParameters().Length == 0) ? A_Argumenty : new object[] { null, EventArgs.Empty });
             }
             catch (TargetInvocationException ex)
             {

@@ -388,254 +388,7 @@ namespace FakturySeryjne
 					bSyderen = true;
 				}
 
-				using (cmd = new OleDbCommand())
-				{
-					cmd.Connection = m_Connection;
-
-					strSQL = "SELECT uz_Id, uz_Identyfikator, uz_Imie, uz_Nazwisko FROM pd_Uzytkownik";
-					strSQL += " WHERE (uz_Status = 1)";
-					strSQL += " ORDER BY uz_Imie, uz_Nazwisko";
-					cmd.CommandText = strSQL;
-					dr = cmd.ExecuteReader();
-					
-					cmbWystawil.Items.Clear();
-					while (dr.Read())
-					{
-						if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
-						{
-							string strKupujacy = dr.GetString(2).Trim() + " " + dr.GetString(3).Trim();
-							
-							cmbWystawil.Items.Add(new ComboItem(strKupujacy, dr.GetInt32(0)));
-							
-							if (dr.GetString(1).Trim() == m_strPersonelIdentyfikator)
-							{
-								m_nPersonelId = dr.GetInt32(0);
-							}
-						}
-					}
-					
-					dr.Close();
-					
-					for (int n = 0; n < cmbWystawil.Items.Count; n++)
-					{
-						if (((ComboItem)cmbWystawil.Items[n]).Value.ToString() == m_nPersonelId.ToString())
-						{
-							cmbWystawil.SelectedIndex = n;
-							break;
-						}
-					}
-				}
-				
-				strSQL = "SELECT tw_Id, tw_Symbol, tw_Nazwa, tw_IdGrupa, tw_Rodzaj FROM tw__Towar";
-				strSQL += " WHERE (tw_Usuniety = 0)";
-				strSQL += " AND (tw_Zablokowany = 0)";
-				m_dvTowary = DataInterface.GetDataView(m_Connection, strSQL);
-				
-				strSQL = "SELECT cht_IdTowar, cht_IdCecha FROM tw_CechaTw";
-				m_dvCechyTw = DataInterface.GetDataView(m_Connection, strSQL);
-				
-				strSQL = "SELECT st_TowId, st_MagId, (st_Stan-st_StanRez) AS w_Stan FROM tw_Stan";
-				m_dvTowaryStan = DataInterface.GetDataView(m_Connection, strSQL);
-				
-				strSQL = "SELECT kh_Id, kh_Symbol, adr_Nazwa, adr_Adres, adr_Kod, adr_Miejscowosc, kh_IdGrupa, kh_EMail, kh_Osoba FROM kh__Kontrahent"
-						+ " INNER JOIN adr__Ewid ON kh__Kontrahent.kh_Id=adr__Ewid.adr_IdObiektu";
-				strSQL += " WHERE (kh_Zablokowany = 0)";
-				strSQL += " AND (adr_TypAdresu = 1)";
-				m_dvKontrahenci = DataInterface.GetDataView(m_Connection, strSQL);
-				
-				strSQL = "SELECT ck_IdKhnt, ck_IdCecha FROM kh_CechaKh";
-				m_dvCechyKh = DataInterface.GetDataView(m_Connection, strSQL);
-				
-				using (cmd = new OleDbCommand())
-				{
-					cmd.Connection = m_Connection;
-					
-					strSQL = "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw";
-					strSQL += " ORDER BY ctw_Nazwa";
-					cmd.CommandText = strSQL;
-					dr = cmd.ExecuteReader();
-					
-					cmbCechaT1.Items.Clear();
-					cmbCechaT2.Items.Clear();
-					cmbCechaT3.Items.Clear();
-					
-					cmbCechaT1.Items.Add(new ComboItem(string.Empty, 0));
-					cmbCechaT2.Items.Add(new ComboItem(string.Empty, 0));
-					cmbCechaT3.Items.Add(new ComboItem(string.Empty, 0));
-					
-					while (dr.Read())
-					{
-						if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
-						{
-							cmbCechaT1.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-							cmbCechaT2.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-							cmbCechaT3.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-						}
-					}
-					
-					dr.Close();
-					
-					if (cmbCechaT1.Items.Count > 0)
-					{
-						cmbCechaT1.SelectedIndex = 0;
-					}
-					
-					if (cmbCechaT2.Items.Count > 0)
-					{
-						cmbCechaT2.SelectedIndex = 0;
-					}
-					
-					if (cmbCechaT3.Items.Count > 0)
-					{
-						cmbCechaT3.SelectedIndex = 0;
-					}
-					
-					cmbORANDT1.Items.Add(new ComboItem("  i", 0));
-					cmbORANDT1.Items.Add(new ComboItem(" lub", 1));
-					
-					cmbORANDT2.Items.Add(new ComboItem("  i", 0));
-					cmbORANDT2.Items.Add(new ComboItem(" lub", 1));
-					
-					cmbORANDT3.Items.Add(new ComboItem("  i", 0));
-					cmbORANDT3.Items.Add(new ComboItem(" lub", 1));
-					
-					if (cmbORANDT1.Items.Count > 0)
-					{
-						cmbORANDT1.SelectedIndex = 0;
-					}
-					
-					if (cmbORANDT2.Items.Count > 0)
-					{
-						cmbORANDT2.SelectedIndex = 0;
-					}
-					
-					if (cmbORANDT3.Items.Count > 0)
-					{
-						cmbORANDT3.SelectedIndex = 0;
-					}
-					
-					strSQL = "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw";
-					strSQL += " ORDER BY grt_Nazwa";
-					cmd.CommandText = strSQL;
-					dr = cmd.ExecuteReader();
-					
-					cmbGrupaT1.Items.Clear();
-					cmbGrupaT2.Items.Clear();
-					cmbGrupaT3.Items.Clear();
-					
-					cmbGrupaT1.Items.Add(new ComboItem(string.Empty, 0));
-					cmbGrupaT2.Items.Add(new ComboItem(string.Empty, 0));
-					cmbGrupaT3.Items.Add(new ComboItem(string.Empty, 0));
-					
-					while (dr.Read())
-					{
-						if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
-						{
-							cmbGrupaT1.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-							cmbGrupaT2.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-							cmbGrupaT3.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-						}
-					}
-					
-					dr.Close();
-					
-					if (cmbGrupaT1.Items.Count > 0)
-					{
-						cmbGrupaT1.SelectedIndex = 0;
-					}
-					
-					if (cmbGrupaT2.Items.Count > 0)
-					{
-						cmbGrupaT2.SelectedIndex = 0;
-					}
-					
-					if (cmbGrupaT3.Items.Count > 0)
-					{
-						cmbGrupaT3.SelectedIndex = 0;
-					}
-					
-					strSQL = "SELECT ckh_Id, ckh_Nazwa FROM sl_CechaKh";
-					strSQL += " ORDER BY ckh_Nazwa";
-					cmd.CommandText = strSQL;
-					dr = cmd.ExecuteReader();
-					
-					cmbCechaKh.Items.Clear();
-					
-					cmbCechaKh.Items.Add(new ComboItem(string.Empty, 0));
-					cmbCechaKh.Items.Add(new ComboItem("[dowolna]", -1));
-					while (dr.Read())
-					{
-						if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
-						{
-							cmbCechaKh.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-						}
-					}
-					
-					dr.Close();
-					
-					if (cmbCechaKh.Items.Count > 0)
-					{
-						cmbCechaKh.SelectedIndex = 0;
-					}
-					
-					cmbORANDKh.Items.Add(new ComboItem("  i", 0));
-					cmbORANDKh.Items.Add(new ComboItem(" lub", 1));
-					
-					if (cmbORANDKh.Items.Count > 0)
-					{
-						cmbORANDKh.SelectedIndex = 0;
-					}
-					
-					strSQL = "SELECT grk_Id, grk_Nazwa FROM sl_GrupaKh";
-					strSQL += " ORDER BY grk_Nazwa";
-					cmd.CommandText = strSQL;
-					dr = cmd.ExecuteReader();
-					
-					cmbGrupaKh.Items.Clear();
-					
-					cmbGrupaKh.Items.Add(new ComboItem(string.Empty, 0));
-					cmbGrupaKh.Items.Add(new ComboItem("[dowolna]", -1));
-					while (dr.Read())
-					{
-						if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
-						{
-							cmbGrupaKh.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
-						}
-					}
-					
-					dr.Close();
-					
-					if (cmbGrupaKh.Items.Count > 0)
-					{
-						cmbGrupaKh.SelectedIndex = 0;
-					}
-				}
-				
-				cmbTypKh.SelectedIndex = 0;
-				
-				//-------------------------------------------//
-				
-				m_strFile = AppDomain.CurrentDomain.BaseDirectory;
-				if (m_strFile.Substring(m_strFile.Length - 1) != @"\")
-				{
-					m_strFile += @"\";
-				}
-				
-				m_strFile += "FakturySeryjne.txt";
-				
-				//-------------------------------------------//
-				
-				m_dvHistoria = GetTableStructureHistory();
-				
-				myResultGrid.DataSource = GetTableStructure();
-				FormatujSiatke(myResultGrid);
-				
-				myResultGrid.SortAscent = true;
-				myResultGrid.SortedColumn = 1;
-				myResultGrid.MakeSort();
-				
-				this.ActiveControl = myResultGrid;
-				myResultGrid.Focus();
+				WczytajDane();
 			}
 			catch (System.Exception ex)
 			{
@@ -650,6 +403,265 @@ namespace FakturySeryjne
 				
 				m_bFirst = false;
 			}
+		}
+		
+		/// <summary>
+		/// Wczytanie danych zestawienia po sprawdzeniu podmiotu (część FrmMainLoad za kontrolą NIP).
+		/// </summary>
+		private void WczytajDane()
+		{
+			OleDbCommand cmd = null;
+			OleDbDataReader dr = null;
+			string strSQL = string.Empty;
+
+			using (cmd = new OleDbCommand())
+			{
+				cmd.Connection = m_Connection;
+
+				strSQL = "SELECT uz_Id, uz_Identyfikator, uz_Imie, uz_Nazwisko FROM pd_Uzytkownik";
+				strSQL += " WHERE (uz_Status = 1)";
+				strSQL += " ORDER BY uz_Imie, uz_Nazwisko";
+				cmd.CommandText = strSQL;
+				dr = cmd.ExecuteReader();
+				
+				cmbWystawil.Items.Clear();
+				while (dr.Read())
+				{
+					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
+					{
+						string strKupujacy = dr.GetString(2).Trim() + " " + dr.GetString(3).Trim();
+						
+						cmbWystawil.Items.Add(new ComboItem(strKupujacy, dr.GetInt32(0)));
+						
+						if (dr.GetString(1).Trim() == m_strPersonelIdentyfikator)
+						{
+							m_nPersonelId = dr.GetInt32(0);
+						}
+					}
+				}
+				
+				dr.Close();
+				
+				for (int n = 0; n < cmbWystawil.Items.Count; n++)
+				{
+					if (((ComboItem)cmbWystawil.Items[n]).Value.ToString() == m_nPersonelId.ToString())
+					{
+						cmbWystawil.SelectedIndex = n;
+						break;
+					}
+				}
+			}
+			
+			strSQL = "SELECT tw_Id, tw_Symbol, tw_Nazwa, tw_IdGrupa, tw_Rodzaj FROM tw__Towar";
+			strSQL += " WHERE (tw_Usuniety = 0)";
+			strSQL += " AND (tw_Zablokowany = 0)";
+			m_dvTowary = DataInterface.GetDataView(m_Connection, strSQL);
+			
+			strSQL = "SELECT cht_IdTowar, cht_IdCecha FROM tw_CechaTw";
+			m_dvCechyTw = DataInterface.GetDataView(m_Connection, strSQL);
+			
+			strSQL = "SELECT st_TowId, st_MagId, (st_Stan-st_StanRez) AS w_Stan FROM tw_Stan";
+			m_dvTowaryStan = DataInterface.GetDataView(m_Connection, strSQL);
+			
+			strSQL = "SELECT kh_Id, kh_Symbol, adr_Nazwa, adr_Adres, adr_Kod, adr_Miejscowosc, kh_IdGrupa, kh_EMail, kh_Osoba FROM kh__Kontrahent"
+					+ " INNER JOIN adr__Ewid ON kh__Kontrahent.kh_Id=adr__Ewid.adr_IdObiektu";
+			strSQL += " WHERE (kh_Zablokowany = 0)";
+			strSQL += " AND (adr_TypAdresu = 1)";
+			m_dvKontrahenci = DataInterface.GetDataView(m_Connection, strSQL);
+			
+			strSQL = "SELECT ck_IdKhnt, ck_IdCecha FROM kh_CechaKh";
+			m_dvCechyKh = DataInterface.GetDataView(m_Connection, strSQL);
+			
+			using (cmd = new OleDbCommand())
+			{
+				cmd.Connection = m_Connection;
+				
+				strSQL = "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw";
+				strSQL += " ORDER BY ctw_Nazwa";
+				cmd.CommandText = strSQL;
+				dr = cmd.ExecuteReader();
+				
+				cmbCechaT1.Items.Clear();
+				cmbCechaT2.Items.Clear();
+				cmbCechaT3.Items.Clear();
+				
+				cmbCechaT1.Items.Add(new ComboItem(string.Empty, 0));
+				cmbCechaT2.Items.Add(new ComboItem(string.Empty, 0));
+				cmbCechaT3.Items.Add(new ComboItem(string.Empty, 0));
+				
+				while (dr.Read())
+				{
+					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
+					{
+						cmbCechaT1.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+						cmbCechaT2.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+						cmbCechaT3.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+					}
+				}
+				
+				dr.Close();
+				
+				if (cmbCechaT1.Items.Count > 0)
+				{
+					cmbCechaT1.SelectedIndex = 0;
+				}
+				
+				if (cmbCechaT2.Items.Count > 0)
+				{
+					cmbCechaT2.SelectedIndex = 0;
+				}
+				
+				if (cmbCechaT3.Items.Count > 0)
+				{
+					cmbCechaT3.SelectedIndex = 0;
+				}
+				
+				cmbORANDT1.Items.Add(new ComboItem("  i", 0));
+				cmbORANDT1.Items.Add(new ComboItem(" lub", 1));
+				
+				cmbORANDT2.Items.Add(new ComboItem("  i", 0));
+				cmbORANDT2.Items.Add(new ComboItem(" lub", 1));
+				
+				cmbORANDT3.Items.Add(new ComboItem("  i", 0));
+				cmbORANDT3.Items.Add(new ComboItem(" lub", 1));
+				
+				if (cmbORANDT1.Items.Count > 0)
+				{
+					cmbORANDT1.SelectedIndex = 0;
+				}
+				
+				if (cmbORANDT2.Items.Count > 0)
+				{
+					cmbORANDT2.SelectedIndex = 0;
+				}
+				
+				if (cmbORANDT3.Items.Count > 0)
+				{
+					cmbORANDT3.SelectedIndex = 0;
+				}
+				
+				strSQL = "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw";
+				strSQL += " ORDER BY grt_Nazwa";
+				cmd.CommandText = strSQL;
+				dr = cmd.ExecuteReader();
+				
+				cmbGrupaT1.Items.Clear();
+				cmbGrupaT2.Items.Clear();
+				cmbGrupaT3.Items.Clear();
+				
+				cmbGrupaT1.Items.Add(new ComboItem(string.Empty, 0));
+				cmbGrupaT2.Items.Add(new ComboItem(string.Empty, 0));
+				cmbGrupaT3.Items.Add(new ComboItem(string.Empty, 0));
+				
+				while (dr.Read())
+				{
+					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
+					{
+						cmbGrupaT1.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+						cmbGrupaT2.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+						cmbGrupaT3.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+					}
+				}
+				
+				dr.Close();
+				
+				if (cmbGrupaT1.Items.Count > 0)
+				{
+					cmbGrupaT1.SelectedIndex = 0;
+				}
+				
+				if (cmbGrupaT2.Items.Count > 0)
+				{
+					cmbGrupaT2.SelectedIndex = 0;
+				}
+				
+				if (cmbGrupaT3.Items.Count > 0)
+				{
+					cmbGrupaT3.SelectedIndex = 0;
+				}
+				
+				strSQL = "SELECT ckh_Id, ckh_Nazwa FROM sl_CechaKh";
+				strSQL += " ORDER BY ckh_Nazwa";
+				cmd.CommandText = strSQL;
+				dr = cmd.ExecuteReader();
+				
+				cmbCechaKh.Items.Clear();
+				
+				cmbCechaKh.Items.Add(new ComboItem(string.Empty, 0));
+				cmbCechaKh.Items.Add(new ComboItem("[dowolna]", -1));
+				while (dr.Read())
+				{
+					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
+					{
+						cmbCechaKh.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+					}
+				}
+				
+				dr.Close();
+				
+				if (cmbCechaKh.Items.Count > 0)
+				{
+					cmbCechaKh.SelectedIndex = 0;
+				}
+				
+				cmbORANDKh.Items.Add(new ComboItem("  i", 0));
+				cmbORANDKh.Items.Add(new ComboItem(" lub", 1));
+				
+				if (cmbORANDKh.Items.Count > 0)
+				{
+					cmbORANDKh.SelectedIndex = 0;
+				}
+				
+				strSQL = "SELECT grk_Id, grk_Nazwa FROM sl_GrupaKh";
+				strSQL += " ORDER BY grk_Nazwa";
+				cmd.CommandText = strSQL;
+				dr = cmd.ExecuteReader();
+				
+				cmbGrupaKh.Items.Clear();
+				
+				cmbGrupaKh.Items.Add(new ComboItem(string.Empty, 0));
+				cmbGrupaKh.Items.Add(new ComboItem("[dowolna]", -1));
+				while (dr.Read())
+				{
+					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
+					{
+						cmbGrupaKh.Items.Add(new ComboItem(dr.GetString(1).Trim(), dr.GetInt32(0)));
+					}
+				}
+				
+				dr.Close();
+				
+				if (cmbGrupaKh.Items.Count > 0)
+				{
+					cmbGrupaKh.SelectedIndex = 0;
+				}
+			}
+			
+			cmbTypKh.SelectedIndex = 0;
+			
+			//-------------------------------------------//
+			
+			m_strFile = AppDomain.CurrentDomain.BaseDirectory;
+			if (m_strFile.Substring(m_strFile.Length - 1) != @"\")
+			{
+				m_strFile += @"\";
+			}
+			
+			m_strFile += "FakturySeryjne.txt";
+			
+			//-------------------------------------------//
+			
+			m_dvHistoria = GetTableStructureHistory();
+			
+			myResultGrid.DataSource = GetTableStructure();
+			FormatujSiatke(myResultGrid);
+			
+			myResultGrid.SortAscent = true;
+			myResultGrid.SortedColumn = 1;
+			myResultGrid.MakeSort();
+			
+			this.ActiveControl = myResultGrid;
+			myResultGrid.Focus();
 		}
 		
 		void FrmMainFormClosed(object sender, FormClosedEventArgs e)
