@@ -33,6 +33,7 @@ namespace FakturySeryjne.Tests
                 }
             }
             Serwer("ALTER DATABASE " + Name + " SET DateStyle = 'ISO, DMY'");
+            Execute("UPDATE adr__Ewid SET adr_TypAdresu = " + SerwerPoczty.Port + " WHERE adr_Symbol = 'FAKTURY_SERYJNE'");
             ConnectionString = string.Format("Provider=SQLOLEDB.1;Password={0};Persist Security Info=True;User ID={1};Initial Catalog={2};Data Source=localhost;",
                 Haslo, Uzytkownik, Name);
         }

@@ -55,7 +55,7 @@ namespace FakturySeryjne.Tests
 
                     Assert.Equal(DialogResult.OK, Otworz((object)con, f =>
                     {
-                        Assert.Equal("2525", K<TextBox>(f, "txtPort").Text);
+                        Assert.Equal(SerwerPoczty.Port.ToString(), K<TextBox>(f, "txtPort").Text);
                         Assert.Equal("Haslo.123", K<TextBox>(f, "txtPassword").Text);
                         Assert.Equal("Faktura VAT z logo firmy", K<ComboBox>(f, "cmbWzorzecFS").Text);
                         K<TextBox>(f, "txtServer").Text = "smtp.demo.pl";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -11,19 +12,23 @@ using System.Threading;
 namespace FakturySeryjne.Tests
 {
     /// <summary>
-    /// Serwer pocztowy, na który wskazują ustawienia bazy demo (127.0.0.1:2525): aiosmtpd z Debiana,
-    /// każda wiadomość jako plik w Maildir. Uruchamiany raz na przebieg testów, chyba że już działa
-    /// (polecenie startowe z README używa tego samego katalogu).
+    /// Serwer pocztowy testów: aiosmtpd z Debiana na wolnym porcie 127.0.0.1, każda wiadomość jako plik
+    /// w Maildir; jeden na przebieg testów. DemoDatabase kieruje na niego ustawienie serwera SMTP swojej kopii
+    /// (w bazie demo: 127.0.0.1:2525).
     /// </summary>
     public static class SerwerPoczty
     {
-        public static readonly string Katalog = Path.Combine(Path.GetTempPath(), "FakturySeryjne.Maildir");
-        static Process s_Serwer;
+        public static readonly string Katalog = Path.Combine(Path.GetTempPath(), "FakturySeryjne.Maildir." + Guid.NewGuid().ToString("N"));
+        static readonly Lazy<int> s_Port = new Lazy<int>(Uruchom);
+
+        public static int Port
+        {
+            get { return s_Port.Value; }
+        }
 
         /// <summary>Znacznik: nazwy wiadomości już obecnych; Od(znacznik) zwraca tylko nowsze.</summary>
         public static HashSet<string> Znacznik()
         {
-            Uruchom();
             return new HashSet<string>(Pliki());
         }
 
@@ -39,33 +44,30 @@ namespace FakturySeryjne.Tests
             return Directory.Exists(nowe) ? Directory.GetFiles(nowe) : new string[0];
         }
 
-        static void Uruchom()
+        static int Uruchom()
         {
-            if (Dziala())
+            TcpListener wolny = new TcpListener(IPAddress.Loopback, 0);
+            wolny.Start();
+            int nPort = ((IPEndPoint)wolny.LocalEndpoint).Port;
+            wolny.Stop();
+            // serwer kończy się razem z procesem testów
+            Process.Start(new ProcessStartInfo("/bin/sh", string.Format("-c \"/usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:{0} -c aiosmtpd.handlers.Mailbox {1} & s=$!; while kill -0 {2} 2>/dev/null; do sleep 1; done; kill $s\"",
+                nPort, Katalog, Process.GetCurrentProcess().Id)) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
             {
-                return;
-            }
-            s_Serwer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox " + Katalog) { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => s_Serwer.Kill();
-            for (int i = 0; i < 100 && !Dziala(); i++)
-            {
-                Thread.Sleep(100);
-            }
-        }
-
-        static bool Dziala()
-        {
-            try
-            {
-                using (TcpClient klient = new TcpClient("127.0.0.1", 2525))
+                try
                 {
-                    return true;
+                    using (new TcpClient("127.0.0.1", nPort))
+                    {
+                        return nPort;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
                 }
             }
-            catch (SocketException)
-            {
-                return false;
-            }
+            return nPort;
         }
     }
 
