@@ -6,7 +6,7 @@ using Npgsql;
 namespace FakturySeryjne.Tests
 {
     /// <summary>
-    /// Świeża kopia bazy demonstracyjnej subiekt_demo (zakłada ją stubs/db/setup) na czas jednego testu
+    /// Świeża kopia bazy demonstracyjnej subiekt_demo (lub $FS_BAZA_DEMO; zakłada ją stubs/db/setup) na czas jednego testu
     /// lub klasy testów; Dispose ją usuwa. ConnectionString ma postać, w jakiej Subiekt podaje połączenie ADO.
     /// </summary>
     public sealed class DemoDatabase : IDisposable
@@ -23,7 +23,7 @@ namespace FakturySeryjne.Tests
             {
                 try
                 {
-                    Serwer("CREATE DATABASE " + Name + " TEMPLATE subiekt_demo");
+                    Serwer("CREATE DATABASE " + Name + " TEMPLATE " + (Environment.GetEnvironmentVariable("FS_BAZA_DEMO") ?? "subiekt_demo"));
                     break;
                 }
                 catch (PostgresException ex) when (ex.SqlState == "55006" && nProba < 40)
