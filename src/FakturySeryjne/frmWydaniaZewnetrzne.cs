@@ -892,6 +892,21 @@ namespace FakturySeryjne
 					}
 					dr.Close();
 				}
+				
+				//Wczytanie domyślnego magazynu
+				cmd.CommandText = "SELECT adr_Kod FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
+				cmd.Parameters.Clear();
+				cmd.Parameters.AddWithValue("@symbol", ControlTools.SymbolZest2);
+				using (OleDbDataReader dr = cmd.ExecuteReader())
+				{
+					if (dr.Read())
+					{
+						int i = 0;
+						if (!Convert.IsDBNull(dr.GetValue(0))) int.TryParse(dr.GetValue(0).ToString(), out i);
+						_defaultMag = i;
+					}
+					dr.Close();
+				}
 			}
 			#endregion
 		}
