@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -166,6 +167,39 @@ namespace Sirius
 				dataView.AllowNew = false;
 			}
 			base.OnDataSourceChanged(e);
+			// Mono: edytor komórki ze stylu domyślnego (przed stylem tabeli listy) zostaje na liście i zasłania pierwszy wiersz
+			CancelEditing();
+		}
+
+		/// <summary>
+		/// Mono: DataGridBoolColumn porównuje wartość komórki z true, a nie z TrueValue, więc kolumnę o wartościach 1/0
+		/// rysuje zawsze niezaznaczoną; zaznaczone komórki lista dorysowuje sama.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (TableStyles.Count == 0 || dataView == null)
+			{
+				return;
+			}
+			GridColumnStylesCollection kolumny = TableStyles[0].GridColumnStyles;
+			for (int nKolumna = 0; nKolumna < kolumny.Count; nKolumna++)
+			{
+				DataGridBoolColumn kolumna = kolumny[nKolumna] as DataGridBoolColumn;
+				if (kolumna == null || kolumna.TrueValue is bool)
+				{
+					continue;
+				}
+				for (int nWiersz = 0; nWiersz < dataView.Count; nWiersz++)
+				{
+					Rectangle r = GetCellBounds(nWiersz, nKolumna);
+					DataGrid.HitTestInfo hti = HitTest(r.X + r.Width / 2, r.Y + r.Height / 2);
+					if (hti.Type == DataGrid.HitTestType.Cell && hti.Row == nWiersz && kolumna.TrueValue.Equals(dataView[nWiersz][kolumna.MappingName]))
+					{
+						ControlPaint.DrawCheckBox(e.Graphics, r.X + (r.Width - 18) / 2, r.Y + (r.Height - 18) / 2, 14, 14, ButtonState.Checked);
+					}
+				}
+			}
 		}
 
 		protected override void OnCurrentCellChanged(EventArgs e)
