@@ -402,6 +402,7 @@ namespace FakturySeryjne
 			
 			DataView dataView = DataInterface.GetDataView(m_Connection, SQLText);
 			this.lPozycjeWszystkie.Text = dataView.Count.ToString();
+			this.lIloscZaznaczonych.Text = "0";
 			this.myResultGrid.DataSource = dataView;
 			
 			this.FormatGrid(this.myResultGrid);

@@ -104,6 +104,10 @@ namespace FakturySeryjne.Tests
                     Uzytkownik.Kliknij(frm, "SortList", Pole<ToolStripMenuItem>(frm, "mnMalejaco"), EventArgs.Empty);
                     Assert.Equal("WZ 4, WZ 2, WZ 1", Lista(frm));
                     Assert.True(Pole<ToolStripMenuItem>(frm, "mnKontrahent").Checked);
+
+                    // odświeżenie wczytuje listę od nowa, bez zaznaczeń
+                    Uzytkownik.Kliknij(frm, "MnOdswiezClick");
+                    Assert.Equal("0", Pole<ToolStripStatusLabel>(frm, "lIloscZaznaczonych").Text);
                 }
             }
         }
