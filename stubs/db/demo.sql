@@ -156,9 +156,9 @@ INSERT INTO dok__Dokument (dok_Id, dok_Typ, dok_Podtyp, dok_MagId, dok_Nr, dok_N
     5.00, 1.15, 6.15, 6.15, 6.15, 0, NULL, NULL, 1, 2),
 (12, 21, 2, 2, 3, pg_temp.nr('PAi', 3), '', 7, pg_temp.nr('FSd', 1), date_trunc('month', CURRENT_DATE)::date, 3, 103, 3, 103, NULL, 'Ewa Wiśniewska',
     45.00, 10.35, 55.35, 55.35, 55.35, 0, NULL, NULL, 1, 2),
--- ZK (status 6 i 7 do realizacji, 8 zrealizowane)
+-- ZK (status 6 i 7 do realizacji, 8 zrealizowane); ZK 1 płatne przelewem, ZK 6 sprzed 40 dni
 (20, 16, 0, 1, 1, pg_temp.nr('ZK', 1), '', NULL, NULL, CURRENT_DATE, 1, 101, 1, 101, NULL, 'Jan Kowalczyk',
-    378.00, 86.94, 464.94, 464.94, 0, 0, NULL, NULL, 6, 1),
+    378.00, 86.94, 464.94, 464.94, 0, 464.94, 3, CURRENT_DATE + 14, 6, 1),
 (21, 16, 0, 1, 2, pg_temp.nr('ZK', 2), '', NULL, NULL, CURRENT_DATE, 3, 103, 3, 103, NULL, 'Jan Kowalczyk',
     29.70, 6.83, 36.53, 36.53, 0, 0, NULL, NULL, 6, NULL),
 (22, 16, 0, 2, 3, pg_temp.nr('ZK', 3), '', NULL, NULL, CURRENT_DATE, 2, 102, 2, 102, NULL, 'Ewa Wiśniewska',
@@ -167,7 +167,7 @@ INSERT INTO dok__Dokument (dok_Id, dok_Typ, dok_Podtyp, dok_MagId, dok_Nr, dok_N
     90.00, 20.70, 110.70, 110.70, 0, 0, NULL, NULL, 6, 4),
 (24, 16, 0, 1, 5, pg_temp.nr('ZK', 5), '', NULL, NULL, CURRENT_DATE, 6, 106, 6, 106, NULL, 'Jan Kowalczyk',
     45.00, 10.35, 55.35, 55.35, 0, 0, NULL, NULL, 6, 4),
-(25, 16, 0, 1, 6, pg_temp.nr('ZK', 6), '', NULL, NULL, CURRENT_DATE, 7, 107, 7, 107, NULL, 'Jan Kowalczyk',
+(25, 16, 0, 1, 6, pg_temp.nr('ZK', 6), '', NULL, NULL, CURRENT_DATE - 40, 7, 107, 7, 107, NULL, 'Jan Kowalczyk',
     9.90, 2.28, 12.18, 12.18, 0, 0, NULL, NULL, 7, 1),
 (26, 16, 0, 1, 7, pg_temp.nr('ZK', 7), '', NULL, NULL, CURRENT_DATE, 1, 101, 1, 101, NULL, 'Jan Kowalczyk',
     18.00, 4.14, 22.14, 22.14, 0, 0, NULL, NULL, 8, 1),

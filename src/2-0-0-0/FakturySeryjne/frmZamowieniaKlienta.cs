@@ -417,7 +417,7 @@ namespace FakturySeryjne
                         continue;
                     }
 
-                    if (this._rodzajDokGB == 0)
+                    if (this._rodzajVatGB == -1)
                     {
                         ToDisplay.Add(new FormatedLine
                             { Header = string.Format("Zamówienie '{0}': ", myResultGrid.dataView[i]["dok_NrPelny"]),  Text = "Brak ustawionego rodzaju transakcji VAT dla klienta z Wielkiej Brytanii.", Status = FormatedLine.EStatus.Error });

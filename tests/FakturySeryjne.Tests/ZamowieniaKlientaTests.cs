@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using FakturySeryjne;
+using Xunit;
+
+namespace FakturySeryjne.Tests
+{
+    [Collection("Okna")]
+    public class ZamowieniaKlientaTests
+    {
+        static readonly string s_Rok = "/" + DateTime.Today.Year;
+
+        // Okno tak, jak otwiera je frmWysylkaFV: otwarte połączenie i obiekt Subiekta okna głównego
+        static frmZamowieniaKlienta Otworz(DemoDatabase db)
+        {
+            frmMain main = Zestawienie.Otworz(db);
+            frmZamowieniaKlienta frm = new frmZamowieniaKlienta(db.OpenConnection(), Uzytkownik.Pole<InsERT.Subiekt>(main, "m_SubiektGT"));
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        static string Lista(Form frm)
+        {
+            return string.Join(",", Uzytkownik.Pole<Sirius.GridView>(frm, "myResultGrid").dataView.Cast<DataRowView>()
+                .Select(r => r["dok_NrPelny"].ToString().Replace(s_Rok, "") + (r["w_IsSelect"].ToString() == "1" ? "*" : "")));
+        }
+
+        static string Liczniki(Form frm)
+        {
+            return string.Join("/", new[] { "lPozycjeWszystkie", "lIloscWidoczne", "lIloscZaznaczonych" }.Select(l => Uzytkownik.Pole<ToolStripItem>(frm, l).Text));
+        }
+
+        static void Wybierz(ToolStripComboBox cmb, int n)
+        {
+            cmb.ComboBox.SelectedIndex = n;
+        }
+
+        static void Zaznacz(Form frm, string numer)
+        {
+            Sirius.GridView grid = Uzytkownik.Pole<Sirius.GridView>(frm, "myResultGrid");
+            grid.CurrentRowIndex = grid.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["dok_NrPelny"].ToString() == numer + s_Rok);
+            Uzytkownik.Kliknij(frm, "MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
+        }
+
+        static List<string> Wystaw(Form frm, bool? pai = null)
+        {
+            List<string> linie = null;
+            using (Uzytkownik u = new Uzytkownik())
+            {
+                if (pai != null)
+                {
+                    u.W<frmWyborTypuDokumentu>(f =>
+                    {
+                        Uzytkownik.Kontrolka<RadioButton>(f, pai.Value ? "rbPAi" : "rbFS").Checked = true;
+                        f.AcceptButton.PerformClick();
+                    });
+                }
+                u.W<frmPodsumowanie>(f =>
+                {
+                    linie = Uzytkownik.Kontrolka<ListView>(f, "lvLista").Items.Cast<ListViewItem>().Select(i => i.Text.Replace(s_Rok, "").Trim()).ToList();
+                    f.AcceptButton.PerformClick();
+                });
+                Uzytkownik.Kliknij(frm, "MnWystawClick");
+            }
+            return linie;
+        }
+
+        // Nowe dokumenty: numer, podtytuł, kategoria, rodzaj transakcji VAT, państwo WSTO, stawki pozycji, brutto, gotówka, kredyt (forma, termin w dniach), do dokumentu
+        static string Dokumenty(DemoDatabase db, int odId)
+        {
+            return db.Scalar("SELECT string_agg(concat_ws(' ', dok_NrPelny, dok_Podtytul, kat_Nazwa, kat_Podtytul, dok_TransakcjaRodzajOperacjiVat, dok_WSTOPanstwoKonsumentaId,"
+                + " (SELECT 'vat' || string_agg(ob_VatId::text, ',') FROM dok_Pozycja WHERE ob_DokHanId = dok_Id), dok_WartBrutto::numeric(9,2), dok_KwGotowka::numeric(9,2),"
+                + " dok_KwKredyt::numeric(9,2), dok_KredytId, CAST(dok_PlatTermin AS date) - CURRENT_DATE, dok_DoDokNrPelny), '|' ORDER BY dok_Id)"
+                + " FROM dok__Dokument LEFT JOIN sl_Kategoria ON kat_Id = dok_KatId WHERE dok_Id >= " + odId).ToString().Replace(s_Rok, "");
+        }
+
+        [Fact]
+        public void Lista_OkresMagazynFiltrZaznaczanieISortowanie()
+        {
+            using (var db = new DemoDatabase())
+            {
+                frmZamowieniaKlienta frm = Otworz(db);
+                // dziś, magazyn domyślny (MAG): bez ZK 3 ze sklepu, ZK 6 sprzed 40 dni i zrealizowanego ZK 7
+                Assert.Equal("ZK 1,ZK 2,ZK 4,ZK 5", Lista(frm));
+                Assert.Equal(3L, db.Scalar("SELECT COUNT(*) FROM information_schema.tables WHERE table_name LIKE 'fakturyseryjne_%'"));
+
+                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbMagazyn"), 0);
+                Assert.Equal("ZK 1,ZK 2,ZK 3,ZK 4,ZK 5", Lista(frm));
+
+                using (new Uzytkownik().W<frmOkres>(f =>
+                {
+                    Uzytkownik.Kontrolka<DateTimePicker>(f, "dtpOd").Value = DateTime.Today.AddDays(-45);
+                    Uzytkownik.Kontrolka<DateTimePicker>(f, "dtpDo").Value = DateTime.Today.AddDays(-1);
+                    f.AcceptButton.PerformClick();
+                }))
+                {
+                    Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 8);
+                }
+                Assert.Equal("ZK 6", Lista(frm));
+                Assert.Equal(string.Format("od {0:dd-MM-yyyy} do {1:dd-MM-yyyy}", DateTime.Today.AddDays(-45), DateTime.Today.AddDays(-1)), Uzytkownik.Pole<ToolStripItem>(frm, "lOkres").Text);
+
+                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 9);
+                Assert.Equal("ZK 1,ZK 2,ZK 3,ZK 4,ZK 5,ZK 6", Lista(frm));
+
+                // filtr tekstu, zaznaczenie widocznych, odznaczenie spacją
+                using (new Uzytkownik().W<frmFilterDokumenty>(f =>
+                {
+                    f.txtKontrahent.Text = "ta";
+                    f.AcceptButton.PerformClick();
+                }))
+                {
+                    Uzytkownik.Kliknij(frm, "MnFilterClick");
+                }
+                Assert.Equal("ZK 3,ZK 6", Lista(frm));
+                Uzytkownik.Kliknij(frm, "MnZaznaczWszystkieClick");
+                Zaznacz(frm, "ZK 6");
+                Assert.Equal("ZK 3*,ZK 6", Lista(frm));
+                Assert.Equal("6/2/1", Liczniki(frm));
+
+                Uzytkownik.Kliknij(frm, "MnDeleteFilterClick");
+                Assert.Equal("6/6/0", Liczniki(frm));
+
+                // sortowanie z menu: kontrahent malejąco, potem wartość rosnąco
+                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnKontrahent"), EventArgs.Empty);
+                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnMalejaco"), EventArgs.Empty);
+                Assert.Equal("ZK 2,ZK 4,ZK 6,ZK 5,ZK 3,ZK 1", Lista(frm));
+                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnWartosc"), EventArgs.Empty);
+                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnRosnaco"), EventArgs.Empty);
+                Assert.Equal("ZK 6,ZK 3,ZK 2,ZK 5,ZK 4,ZK 1", Lista(frm));
+                frm.Close();
+
+                // okno otwiera się ponownie (tabele ustawień już są)
+                frm = Otworz(db);
+                Assert.Equal("ZK 1,ZK 2,ZK 4,ZK 5", Lista(frm));
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Wystaw_DokumentyWedlugRegul()
+        {
+            using (var db = new DemoDatabase())
+            {
+                frmZamowieniaKlienta frm = Otworz(db);
+                db.Execute("INSERT INTO fakturyseryjne_KategorieZKDetal VALUES (3)");
+                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbMagazyn"), 0);
+                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 9);
+                Uzytkownik.Kliknij(frm, "MnZaznaczWszystkieClick");
+
+                List<string> linie = Wystaw(frm);
+
+                Assert.Equal(new[]
+                {
+                    "Zamówienie ZK 1: wystawiono dokument FS 7",
+                    "Zamówienie ZK 2: wystawiono dokument PAi 4",
+                    "Zamówienie ZK 3: wystawiono dokument PAi 5",
+                    "Zamówienie ZK 3: wystawiono dokument FSd 2",
+                    "Zamówienie ZK 4: wystawiono dokument FS 8",
+                    "Zamówienie ZK 5: wystawiono dokument FS 9",
+                    "Zamówienie 'ZK 6' nie może być zrealizowane, gdyż kontrahent nie ma przypisanego państwa.",
+                    "Wystawiono: faktur - 4, paragonów imiennych - 2."
+                }, linie);
+                // PL z NIP: FS z kategorią firm i płatnością z ZK; PL bez NIP: PAi z kategorią stawki VAT;
+                // kategoria detaliczna: PAi i FSd do niego; UE z OSS: FS ze stawką zagraniczną; GB: FS wg ustawień
+                Assert.Equal("FS 7 ZK 1 Sprzedaż hurtowa vat1 464.94 0.00 464.94 3 14"
+                    + "|PAi 4 ZK 2 Stawka VAT - 23 PL Stawka VAT - 23 PL vat1 36.54 36.54 0.00 0"
+                    + "|PAi 5 ZK 3 Stawka VAT - 23 PL Stawka VAT - 23 PL vat1 22.14 22.14 0.00 0 FSd 2"
+                    + "|FSd 2 ZK 3 Sprzedaż hurtowa vat1 22.14 0.00 0.00 0 PAi 5"
+                    + "|FS 8 ZK 4 Sprzedaż hurtowa 23 2 vat6 107.10 0.00 0.00 0"
+                    + "|FS 9 ZK 5 Sprzedaż hurtowa 1 vat7 45.00 0.00 0.00 0", Dokumenty(db, 33));
+                Assert.Equal("ZK 6", Lista(frm));
+                Assert.True(frm.NeedRefresh);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Wystaw_PytanieOTypDokumentu()
+        {
+            using (var db = new DemoDatabase())
+            {
+                db.Execute("UPDATE adr__Ewid SET adr_Skrytka = '1' WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
+                frmZamowieniaKlienta frm = Otworz(db);
+                Zaznacz(frm, "ZK 1");
+                Zaznacz(frm, "ZK 4");
+
+                // Anuluj: nic nie powstaje
+                using (new Uzytkownik().W<frmWyborTypuDokumentu>(f => f.CancelButton.PerformClick()))
+                {
+                    Uzytkownik.Kliknij(frm, "MnWystawClick");
+                }
+                Assert.Equal(32, db.Scalar("SELECT MAX(dok_Id) FROM dok__Dokument"));
+
+                // PAi także dla firmy z NIP; klient UE z OSS nie dostaje PAi
+                Assert.Equal(new[]
+                {
+                    "Zamówienie ZK 1: wystawiono dokument PAi 4",
+                    "Z zamówienia 'ZK 4' nie można wystawić PAi, gdyż wybrany rodzaj transakcji VAT jest nieodpowiedni.",
+                    "Wystawiono: faktur - 0, paragonów imiennych - 1."
+                }, Wystaw(frm, true));
+                Assert.Equal("ZK 2,ZK 4,ZK 5", Lista(frm));
+
+                // FS także dla osoby bez NIP, z kategorią FS dla osób
+                Zaznacz(frm, "ZK 2");
+                Assert.Equal(new[] { "Zamówienie ZK 2: wystawiono dokument FS 7", "Wystawiono: faktur - 1, paragonów imiennych - 0." }, Wystaw(frm, false));
+                Assert.Equal("PAi 4 ZK 1 Stawka VAT - 23 PL Stawka VAT - 23 PL vat1 464.94 464.94 0.00 0"
+                    + "|FS 7 ZK 2 Sprzedaż detaliczna vat1 36.53 0.00 0.00 0", Dokumenty(db, 33));
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Wystaw_KlienciUEIWielkiejBrytaniiWedlugUstawien()
+        {
+            using (var db = new DemoDatabase())
+            {
+                // UE bez OSS: WDT; GB bez rodzaju dokumentu
+                db.Execute("UPDATE adr__Ewid SET adr_Gmina = '2', adr_Kod = '0' WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
+                frmZamowieniaKlienta frm = Otworz(db);
+                Zaznacz(frm, "ZK 4");
+                Zaznacz(frm, "ZK 5");
+                Assert.Equal(new[]
+                {
+                    "Zamówienie ZK 4: wystawiono dokument FS 7",
+                    "Zamówienie 'ZK 5': Brak ustawionego domyślnego dokumentu sprzedaży dla klienta z Wielkiej Brytanii.",
+                    "Wystawiono: faktur - 1, paragonów imiennych - 0."
+                }, Wystaw(frm));
+
+                // każde z trzech ustawień GB jest wymagane (zaznaczenie zostaje po błędzie); z kompletem GB dostaje dokument wskazanego rodzaju
+                Zaznacz(frm, "ZK 5");
+                foreach (string[] krok in new[]
+                {
+                    new[] { "adr_Kod = '21', adr_Poczta = '0'", "Zamówienie 'ZK 5': Brak ustawionej stawki VAT sprzedaży dla klienta z Wielkiej Brytanii." },
+                    new[] { "adr_Poczta = '7', adr_Faks = '-1'", "Zamówienie 'ZK 5': Brak ustawionego rodzaju transakcji VAT dla klienta z Wielkiej Brytanii." },
+                    new[] { "adr_Faks = '1'", "Zamówienie ZK 5: wystawiono dokument PAi 4" }
+                })
+                {
+                    db.Execute("UPDATE adr__Ewid SET " + krok[0] + " WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
+                    Uzytkownik.Kliknij(frm, "ReadParameters");
+                    Assert.Equal(krok[1], Wystaw(frm)[0]);
+                }
+                Assert.Equal("FS 7 ZK 4 Sprzedaż hurtowa 2 vat1 110.70 0.00 0.00 0"
+                    + "|PAi 4 ZK 5 Stawka VAT - np GB Stawka VAT - np GB 1 vat7 55.35 55.35 0.00 0", Dokumenty(db, 33));
+                frm.Close();
+            }
+        }
+    }
+}
