@@ -248,5 +248,82 @@ namespace FakturySeryjne.Tests
                 frm.Close();
             }
         }
+
+        static void Ustaw(ComboBox cmb, string tekst)
+        {
+            cmb.SelectedIndex = cmb.FindStringExact(tekst);
+        }
+
+        static void Zaznacz(CheckedListBox lista, params string[] teksty)
+        {
+            foreach (string tekst in teksty)
+            {
+                lista.SetItemChecked(lista.FindStringExact(tekst), true);
+            }
+        }
+
+        static string Pokazane(Form f)
+        {
+            return string.Join("|", new[] { "listStawkiVAT", "listKategorie", "listKategorieDetal" }.Select(l => string.Join(",", Uzytkownik.Kontrolka<CheckedListBox>(f, l).CheckedItems.Cast<object>()))
+                .Concat(new[] { "checkResave", "checkQuestion" }.Select(c => Uzytkownik.Kontrolka<CheckBox>(f, c).Checked.ToString()))
+                .Concat(new[] { "cmbKategorieFirma", "cmbKategorieOsoba", "cmbTransakcjeVAT", "cmbRodzajeDokGB", "cmbStawkiVatGB", "cmbRodzajeVatGB" }.Select(c => Uzytkownik.Kontrolka<ComboBox>(f, c).Text)));
+        }
+
+        [Fact]
+        public void Parametry_ZapisujePokazujeIWystawianieIListaIchUzywaja()
+        {
+            using (var db = new DemoDatabase())
+            {
+                frmZamowieniaKlienta frm = Otworz(db);
+                db.Execute("UPDATE dok__Dokument SET dok_WartBrutto = 1 WHERE dok_Id = 20");
+                string przed = null;
+                using (new Uzytkownik().W<frmParametryZK>(f =>
+                {
+                    przed = Pokazane(f);
+                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listStawkiVAT"), "23%");
+                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listKategorie"), "(brak)", "Eksport - Unia Europejska");
+                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listKategorieDetal"), "Sprzedaż - hurtowa");
+                    Uzytkownik.Kontrolka<CheckBox>(f, "checkResave").Checked = true;
+                    Uzytkownik.Kontrolka<CheckBox>(f, "checkQuestion").Checked = true;
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbKategorieFirma"), "Eksport - Unia Europejska");
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbKategorieOsoba"), "");
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbTransakcjeVAT"), "wewnątrzwspólnotowa dostawa towarów - WDT");
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbRodzajeDokGB"), "Paragon imienny");
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbStawkiVatGB"), "0%");
+                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbRodzajeVatGB"), "eksport usług - EXU");
+                    f.AcceptButton.PerformClick();
+                }))
+                {
+                    Uzytkownik.Kliknij(frm, "MnParametryClick");
+                }
+                Assert.Equal("|||False|False|Sprzedaż - hurtowa|Sprzedaż - detaliczna|wewnątrzwspólnotowa sprzedaż towarów na odległość - WSTO (OSS)"
+                    + "|Faktura VAT|nie podlega|eksport towarów (poza UE) - EX", przed);
+                Assert.Equal("1|0,4|1|1 4 1 0 2 21 5 4 2", string.Join("|", new[] { "fs_IdVAT FROM fakturyseryjne_StawkiVAT", "kp_IdKategorii FROM fakturyseryjne_KategorieZKPomijane",
+                    "kd_IdKategorii FROM fakturyseryjne_KategorieZKDetal", "concat_ws(' ', adr_NrDomu, adr_NrLokalu, adr_Skrytka, adr_Powiat, adr_Gmina, adr_Kod, adr_Poczta, adr_Faks, adr_Telefon)"
+                    + " FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE3'" }.Select(z => db.Scalar("SELECT string_agg(w::text, ',' ORDER BY w) FROM (SELECT " + z.Replace(" FROM", " AS w FROM") + ") t"))));
+
+                // lista bez pomijanych kategorii (bez kategorii i Eksport)
+                Assert.Equal("ZK 1", Lista(frm));
+
+                // ponowne otwarcie pokazuje zapisane
+                using (new Uzytkownik().W<frmParametryZK>(f =>
+                {
+                    przed = Pokazane(f);
+                    f.CancelButton.PerformClick();
+                }))
+                {
+                    Uzytkownik.Kliknij(frm, "MnParametryClick");
+                }
+                Assert.Equal("23%|(brak),Eksport - Unia Europejska|Sprzedaż - hurtowa|True|True|Eksport - Unia Europejska||wewnątrzwspólnotowa dostawa towarów - WDT"
+                    + "|Paragon imienny|0%|eksport usług - EXU", przed);
+
+                // wystawienie: pytanie o typ, zamówienie zapisane ponownie, PAi bez kategorii stawki pominiętej
+                Zaznacz(frm, "ZK 1");
+                Assert.Equal("Zamówienie ZK 1: wystawiono dokument PAi 4", Wystaw(frm, true)[0]);
+                Assert.Equal("PAi 4 ZK 1 vat1 464.94 464.94 0.00 0", Dokumenty(db, 33));
+                Assert.Equal(464.94m, db.Scalar("SELECT dok_WartBrutto FROM dok__Dokument WHERE dok_Id = 20"));
+                frm.Close();
+            }
+        }
     }
 }
