@@ -173,6 +173,7 @@ namespace FakturySeryjne.Tests
                     + "|FS 8 ZK 4 Sprzedaż hurtowa 23 2 vat6 107.10 0.00 0.00 0"
                     + "|FS 9 ZK 5 Sprzedaż hurtowa 1 vat7 45.00 0.00 0.00 0", Dokumenty(db, 33));
                 Assert.Equal("ZK 6", Lista(frm));
+                Assert.Equal("1/1/0", Liczniki(frm));
                 Assert.True(frm.NeedRefresh);
                 frm.Close();
             }

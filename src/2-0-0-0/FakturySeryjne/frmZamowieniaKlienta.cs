@@ -1125,6 +1125,7 @@ namespace FakturySeryjne
             DataView dvZK = DataInterface.GetDataView(m_Connection, sql);
 
             lPozycjeWszystkie.Text = dvZK.Count.ToString();
+            lIloscZaznaczonych.Text = "0";
 
 			myResultGrid.DataSource = dvZK;
 			FormatGrid(myResultGrid);
