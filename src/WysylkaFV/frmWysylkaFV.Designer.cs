@@ -288,7 +288,6 @@ namespace FakturySeryjne
 			this.mnUporzadkuj.Name = "mnUporzadkuj";
 			this.mnUporzadkuj.Size = new System.Drawing.Size(153, 22);
 			this.mnUporzadkuj.Text = "&Uporządkuj wg";
-			this.mnUporzadkuj.Click += new System.EventHandler(this.SortList);
 			// 
 			// mnId
 			// 

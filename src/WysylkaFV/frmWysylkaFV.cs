@@ -337,7 +337,7 @@ namespace FakturySeryjne
 						strFilter += " AND ((w_IdCechy LIKE '<>')";
 						for (int i = 0; i < strWybrane.Length; i++)
 						{
-							strFilter += " OR (w_IdCechy LIKE '%<" + strWybrane[i].ToString().Trim() + ">%')";
+							strFilter += " OR (w_IdCechy LIKE '%" + strWybrane[i].ToString().Trim() + "%')";
 						}
 						strFilter += ")";
 					}

@@ -61,6 +61,8 @@ namespace FakturySeryjne.Tests
                     continue;
                 }
                 m_Znane.Add(f);
+                // okno pokazywane ponownie (np. filtr, który program trzyma) jest znów nowym oknem
+                f.VisibleChanged += (s, a) => m_Znane.Remove(f);
 
                 if (f.GetType() == s_MessageBoxForm)
                 {
