@@ -75,7 +75,8 @@ namespace FakturySeryjne.Tests
                     {
                         Button[] przyciski = (Button[])s_MessageBoxForm.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         int nDomyslny = (int)(MessageBoxDefaultButton)s_MessageBoxForm.GetField("msgbox_default", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) >> 8;
-                        f.DialogResult = przyciski.Where(b => b != null).ElementAt(nDomyslny).DialogResult;
+                        // przycisk OK okna Mono nie ma DialogResult: naciśnięcie go zamyka okno
+                        przyciski.Where(b => b != null).ElementAt(nDomyslny).PerformClick();
                     }
                     continue;
                 }

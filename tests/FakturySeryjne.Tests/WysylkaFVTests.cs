@@ -371,6 +371,211 @@ namespace FakturySeryjne.Tests
             }
         }
 
+        // Zaznacza spacją wiersze o podanych symbolach
+        static void Zaznacz(Form A_Frm, params string[] A_Symbole)
+        {
+            GridView grid = Pole<GridView>(A_Frm, "myResultGrid");
+            foreach (string symbol in A_Symbole)
+            {
+                grid.CurrentRowIndex = grid.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["w_Symbol"].ToString() == symbol);
+                Uzytkownik.Kliknij(A_Frm, "MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
+            }
+        }
+
+        // Okno z listą wszystkich faktur (magazyn i okres bez ograniczeń)
+        static frmWysylkaFV OtworzWszystkie(frmMain A_Main, Uzytkownik A_Uzytkownik)
+        {
+            frmWysylkaFV frm = Otworz(A_Main, A_Uzytkownik);
+            Wybierz(frm, "tcmbMagazyn", 0);
+            Okres(frm, 9);
+            return frm;
+        }
+
+        [Fact]
+        public void Wyslij_JedenEmailNaKontrahentaZPdfITresciami_OznaczaWyslane()
+        {
+            const string klucz = @"SOFTWARE\FENVEREN\FakturySeryjne\Parametry";
+            object plikPrzed = Registry.CurrentUser.CreateSubKey(klucz).GetValue("EmailFile");
+            string plik = Path.GetTempFileName();
+            File.WriteAllText(plik, "Treść z pliku wiadomości.");
+            try
+            {
+                using (var db = new DemoDatabase())
+                using (frmMain main = Zestawienie.Otworz(db))
+                using (var u = new Uzytkownik())
+                {
+                    Registry.CurrentUser.CreateSubKey(klucz).SetValue("EmailFile", plik);
+                    using (frmWysylkaFV frm = OtworzWszystkie(main, u))
+                    {
+                        Registry.CurrentUser.CreateSubKey(klucz).SetValue("EmailFile", plikPrzed ?? "");
+                        // Delta nie ma adresu e-mail
+                        Zaznacz(frm, "ALFA", "KOWALSKI", "DELTA");
+                        u.Odpowiedz(DialogResult.Yes).W<frmEmailBody>(f =>
+                        {
+                            Uzytkownik.Kontrolka<TextBox>(f, "txtTresc").Text = "Dodatkowa treść.";
+                            Uzytkownik.Kontrolka<Button>(f, "cmdOK").PerformClick();
+                        });
+                        var znacznik = SerwerPoczty.Znacznik();
+                        Pole<ToolStripButton>(frm, "tbtnWyslij").PerformClick();
+
+                        Assert.Equal(new[] { "Czy dołączyć treść do wysyłanych wiadomości email?", "Wysłano 2 dokumentów." }, u.Komunikaty);
+                        var poczta = SerwerPoczty.Od(znacznik).OrderBy(w => w.Do).ToList();
+                        Assert.Equal(new[] { "biuro@alfa.example.pl", "jan.kowalski@example.pl" }, poczta.Select(w => w.Do));
+                        Assert.Equal(new[] { "Faktury: FS 1" + Rok + ";FS 3" + Rok, "Faktury: FS 5" + Rok + ";FSd 1" + Rok }, poczta.Select(w => w.Temat));
+                        Assert.Equal("FS_1" + Rok.Replace("/", "_") + ".pdf,FS_3" + Rok.Replace("/", "_") + ".pdf", string.Join(",", poczta[0].Zalaczniki));
+                        Assert.Equal("FS_5" + Rok.Replace("/", "_") + ".pdf,FSd_1" + Rok.Replace("/", "_") + ".pdf", string.Join(",", poczta[1].Zalaczniki));
+                        // (Mono poprzedza treść w UTF-8 znakiem BOM)
+                        Assert.All(poczta, w => Assert.Equal("Dodatkowa treść.\n\nTreść z pliku wiadomości.\n\n", w.Tresc.TrimStart('\uFEFF').Replace("\r", "")));
+                        Assert.Contains("Demo Handel - faktury", poczta[0].Naglowki["From"]);
+                        Assert.Equal("1 [S]|2 |3 [S]|5 [S]|7 [S]", db.Scalar("SELECT string_agg(dok_Id || ' ' || dok_NrPelnyOryg, '|' ORDER BY dok_Id) FROM dok__Dokument WHERE dok_Id IN (1, 2, 3, 5, 7)"));
+
+                        // niewysłane po odświeżeniu
+                        Pole<ToolStripButton>(frm, "tbtnNotSended").PerformClick();
+                        Assert.Equal("ALFA,KOWALSKI,GAMMA,DELTA", Symbole(frm));
+                        Pole<ToolStripMenuItem>(frm, "mnOdswiez").PerformClick();
+                        Assert.Equal("GAMMA,DELTA", Symbole(frm));
+                    }
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.CreateSubKey(klucz).SetValue("EmailFile", plikPrzed ?? "");
+                File.Delete(plik);
+            }
+        }
+
+        // Wydruki w folderze drukarki: "numer: wzorzec" w kolejności wydruku
+        static string Wydruki(string A_Folder)
+        {
+            return string.Join(" | ", Directory.GetFiles(A_Folder).OrderBy(p => File.GetLastWriteTimeUtc(p)).ThenBy(p => p).Select(p => File.ReadAllLines(p))
+                .Select(w => w[0].Replace("Dokument ", "").Replace(Rok, "") + ": " + w[1].Replace("Wzorzec wydruku: ", "")));
+        }
+
+        [Fact]
+        public void Drukuj_ZaznaczoneDokumentyWybranymLubDomyslnymWzorcem()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "FakturySeryjne.Wydruki." + Guid.NewGuid().ToString("N"));
+            string przed = Environment.GetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI");
+            Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", folder);
+            try
+            {
+                using (var db = new DemoDatabase())
+                using (frmMain main = Zestawienie.Otworz(db))
+                using (var u = new Uzytkownik())
+                using (frmWysylkaFV frm = OtworzWszystkie(main, u))
+                {
+                    Zaznacz(frm, "ALFA", "GAMMA");
+                    string[] wzorce = null;
+                    u.W<frmWyborWzorca>(f =>
+                    {
+                        ListBox lista = Uzytkownik.Kontrolka<ListBox>(f, "lstWzorce");
+                        wzorce = lista.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                        lista.SelectedIndex = lista.FindStringExact("Faktura VAT");
+                        f.AcceptButton.PerformClick();
+                    });
+                    Pole<ToolStripButton>(frm, "tbtnPrint").PerformClick();
+                    Assert.Equal(new[] { "Wzorzec domyślny", "Faktura VAT", "Faktura VAT z logo firmy" }, wzorce);
+                    Assert.Equal("FS 1: Faktura VAT | FS 3: Faktura VAT | FS 6: Faktura VAT", Wydruki(folder));
+
+                    // wzorzec domyślny: na czas wydruku ten z ustawień (FS: 2), potem jak przed wydrukiem
+                    Directory.Delete(folder, true);
+                    u.W<frmWyborWzorca>(f => f.AcceptButton.PerformClick());
+                    Pole<ToolStripMenuItem>(frm, "mnPrint").PerformClick();
+                    Assert.Equal("FS 1: Faktura VAT z logo firmy | FS 3: Faktura VAT z logo firmy | FS 6: Faktura VAT z logo firmy", Wydruki(folder));
+                    Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'"));
+
+                    // Anuluj: bez wydruku
+                    Directory.Delete(folder, true);
+                    u.W<frmWyborWzorca>(f => f.CancelButton.PerformClick());
+                    Pole<ToolStripButton>(frm, "tbtnPrint").PerformClick();
+                    Assert.False(Directory.Exists(folder));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", przed);
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void PDF_PlikNaKazdyZaznaczonyDokumentWWybranymKatalogu()
+        {
+            string nazwa = "FakturySeryjne.PDF." + Guid.NewGuid().ToString("N");
+            string katalog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), nazwa);
+            Directory.CreateDirectory(katalog);
+            File.WriteAllText(Path.Combine(katalog, "FS_3" + Rok.Replace("/", "_") + ".pdf"), "stary plik");
+            try
+            {
+                using (var db = new DemoDatabase())
+                using (frmMain main = Zestawienie.Otworz(db))
+                using (var u = new Uzytkownik())
+                using (frmWysylkaFV frm = OtworzWszystkie(main, u))
+                {
+                    Zaznacz(frm, "ALFA", "GAMMA");
+                    // okno wyboru katalogu (Mono): Pulpit > Personal (katalog domowy) > katalog
+                    u.W<Form>(f =>
+                    {
+                        TreeView drzewo = f.Controls.OfType<TreeView>().Single();
+                        TreeNode domowy = drzewo.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Personal");
+                        domowy.Expand();
+                        drzewo.SelectedNode = domowy.Nodes.Cast<TreeNode>().Single(n => n.Text == nazwa);
+                        f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
+                    Pole<ToolStripButton>(frm, "tbtnPDF").PerformClick();
+
+                    string[] pliki = Directory.GetFiles(katalog).Select(Path.GetFileName).OrderBy(p => p).ToArray();
+                    Assert.Equal(new[] { "FS 1", "FS 3", "FS 6" }.Select(n => (n + Rok).Replace(" ", "_").Replace("/", "_") + ".pdf"), pliki);
+                    foreach (string n in new[] { "FS 1", "FS 3", "FS 6" })
+                    {
+                        string pdf = File.ReadAllText(Path.Combine(katalog, (n + Rok).Replace(" ", "_").Replace("/", "_") + ".pdf"));
+                        Assert.StartsWith("%PDF", pdf);
+                        Assert.Contains("(Dokument " + n + Rok + ")", pdf);
+                    }
+                    Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(katalog, true);
+            }
+        }
+
+        [Fact]
+        public void OknaZMenu_ParagonyZamowieniaWydania_ListaOdswiezonaGdyWystawiono()
+        {
+            using (var db = new DemoDatabase())
+            using (frmMain main = Zestawienie.Otworz(db))
+            using (var u = new Uzytkownik())
+            using (frmWysylkaFV frm = OtworzWszystkie(main, u))
+            {
+                // faktura dopisana w międzyczasie w Subiekcie: na liście dopiero po odświeżeniu
+                db.Execute("INSERT INTO dok__Dokument (dok_Id, dok_Typ, dok_Podtyp, dok_MagId, dok_Nr, dok_NrPelny, dok_DataWyst, dok_PlatnikId, dok_WartBrutto, dok_Status)"
+                    + " VALUES (40, 2, 0, 2, 7, 'FS 7" + Rok + "', CURRENT_DATE, 4, 12.30, 1)");
+                u.W<frmParagonyImienne>(f => f.Close());
+                Pole<ToolStripMenuItem>(frm, "mnPAi").PerformClick();
+                u.W<frmZamowieniaKlienta>(f => f.Close());
+                Pole<ToolStripMenuItem>(frm, "mnZK").PerformClick();
+                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA", Symbole(frm));
+
+                // faktura do WZ 1 wystawiona w oknie wydań zewnętrznych
+                u.W<frmWydaniaZewnetrzne>(f =>
+                {
+                    GridView lista = Pole<GridView>(f, "myResultGrid");
+                    lista.CurrentRowIndex = lista.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["dok_NrPelny"].ToString() == "WZ 1" + Rok);
+                    Uzytkownik.Kliknij(f, "MyResultGridKeyDown", lista, new KeyEventArgs(Keys.Space));
+                    Uzytkownik.Kliknij(f, "MnWystawClick");
+                    f.Close();
+                });
+                u.W<frmPodsumowanie>(f => f.AcceptButton.PerformClick());
+                Pole<ToolStripMenuItem>(frm, "mnWZ").PerformClick();
+                Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40], FS 8 [66,42] | BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60], FSd 1 [55,35] | NOWAK: FS 7 [12,30] | GAMMA: FS 6 [48,71] | DELTA: FS 2 [232,47]", Lista(frm));
+            }
+        }
+
         [Fact]
         public void Parametry_GrupowaniePoDokumentachZapisaneIListaZaNim()
         {
