@@ -540,6 +540,7 @@ namespace FakturySeryjne
 			}
 			dtGrid.Table.EndLoadData();
 			lPozycjeWszystkie.Text = dtGrid.Count.ToString();
+			lIloscZaznaczonych.Text = "0";
 			Application.DoEvents();
 			//
 			myResultGrid.DataSource = dtGrid;

@@ -364,10 +364,13 @@ namespace FakturySeryjne.Tests
                 Assert.Equal("KOWALSKI,GAMMA,DELTA,BETA,ALFA", Symbole(frm));
                 Assert.Equal("mnSymbol,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
 
-                // otwarcie "Uporządkuj wg" nie psuje odświeżenia (F5): kolumna zostaje
+                // otwarcie "Uporządkuj wg" nie psuje odświeżenia (F5): kolumna zostaje, lista bez zaznaczeń
+                X.Kliknij(grid, Srodek(grid.GetCellBounds(0, 0)));
+                Assert.Equal("KOWALSKI (1)", Zaznaczone(frm));
                 Pole<ToolStripMenuItem>(frm, "mnUporzadkuj").PerformClick();
                 Pole<ToolStripMenuItem>(frm, "mnOdswiez").PerformClick();
                 Assert.Equal("ALFA,BETA,DELTA,GAMMA,KOWALSKI", Symbole(frm));
+                Assert.Equal(" (0)", Zaznaczone(frm));
             }
         }
 
