@@ -85,7 +85,7 @@ namespace FakturySeryjne.Tests
         [Fact]
         public void Lista_RodzajOkresMagazynStatusKategoria_ZOknaGlownego()
         {
-            // dokumenty FS demo: numer, data, magazyn
+            // faktury demo: numer i data wystawienia
             var fs = new[] { Tuple.Create("FS 1", T.AddDays(-70)), Tuple.Create("FS 2", T.AddDays(-40)), Tuple.Create("FS 3", T.AddDays(1 - T.Day)),
                 Tuple.Create("FS 4", T), Tuple.Create("FS 5", T), Tuple.Create("FS 6", T), Tuple.Create("FSd 1", T.AddDays(1 - T.Day)) };
             DateTime kwartal = new DateTime(T.Year, (T.Month - 1) / 3 * 3 + 1, 1);
