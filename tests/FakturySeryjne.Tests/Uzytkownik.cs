@@ -87,6 +87,8 @@ namespace FakturySeryjne.Tests
                 }
                 Action<Form> akcja = m_Kroki[nKrok].Value;
                 m_Kroki.RemoveAt(nKrok);
+                // okno zachowane przez program (np. filtr) po ukryciu może się pokazać znowu
+                f.VisibleChanged += (s, a) => { if (!f.Visible) m_Znane.Remove(f); };
                 try
                 {
                     akcja(f);

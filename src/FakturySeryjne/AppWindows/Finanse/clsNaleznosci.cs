@@ -539,12 +539,13 @@ namespace FakturySeryjne
             {
                 m_Filter = new frmNaleznosciFilter();
             }
+            bool bSpoznienie = m_Filter.txtSpoznienie.Text.Trim().Length > 0;
             m_Filter.ShowDialog(this);
             if (m_Filter.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 // zaczytanie danych filtrowania
                 // i teraz wykonujemy filtrowanie
-                if (m_Filter.txtSpoznienie.Text.Trim().Length > 0)
+                if (bSpoznienie || m_Filter.txtSpoznienie.Text.Trim().Length > 0)
                 {
                     int nSortCol = myResultGrid.SortedColumn - 1;
 
