@@ -183,7 +183,7 @@ namespace FakturySeryjne
         public static string GetUserDataPath()
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            path = Path.Combine(path, "FENVEREN\\" + AppId + "\\");
+            path = Path.Combine(path, ("FENVEREN\\" + AppId + "\\").Replace('\\', Path.DirectorySeparatorChar));
 
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);

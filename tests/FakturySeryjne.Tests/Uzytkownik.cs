@@ -73,7 +73,8 @@ namespace FakturySeryjne.Tests
                     {
                         Button[] przyciski = (Button[])s_MessageBoxForm.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         int nDomyslny = (int)(MessageBoxDefaultButton)s_MessageBoxForm.GetField("msgbox_default", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) >> 8;
-                        f.DialogResult = przyciski.Where(b => b != null).ElementAt(nDomyslny).DialogResult;
+                        // przyciski okna komunikatu Mono nie mają DialogResult: zamyka je kliknięcie
+                        przyciski.Where(b => b != null).ElementAt(nDomyslny).PerformClick();
                     }
                     continue;
                 }

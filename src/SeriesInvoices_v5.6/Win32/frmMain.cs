@@ -2389,7 +2389,7 @@ namespace FakturySeryjne
 				reader.Close();
 				
 				
-				cmd.CommandText = "SELECT adr_Poczta, adr_Gmina, adr_NrLokalu, adr_NrDomu FROM adr__Ewid WHERE (adr_Symbol LIKE '" + ControlTools.SymbolZest2 + "')";
+				cmd.CommandText = "SELECT adr_Poczta, adr_Gmina, adr_NrLokalu, adr_NrDomu, adr_Nazwa FROM adr__Ewid WHERE (adr_Symbol LIKE '" + ControlTools.SymbolZest2 + "')";
 				
 				reader = cmd.ExecuteReader();
 				
@@ -2427,6 +2427,8 @@ namespace FakturySeryjne
 					}
 					
 					_question = (n == 1);
+					
+					m_strNadawca = Convert.IsDBNull(objRow[4]) ? string.Empty : Convert.ToString(objRow[4]);
 				}
 				
 				reader.Close();
