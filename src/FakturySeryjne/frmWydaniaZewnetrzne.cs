@@ -402,6 +402,7 @@ namespace FakturySeryjne
 			
 			DataView dataView = DataInterface.GetDataView(m_Connection, SQLText);
 			this.lPozycjeWszystkie.Text = dataView.Count.ToString();
+			this.lIloscZaznaczonych.Text = "0";
 			this.myResultGrid.DataSource = dataView;
 			
 			this.FormatGrid(this.myResultGrid);
@@ -889,6 +890,21 @@ namespace FakturySeryjne
 						int i = 0;
 						if (!Convert.IsDBNull(dr.GetValue(0))) int.TryParse(dr.GetValue(0).ToString(), out i);
 						_idFormyPlatnosciKarta = i;
+					}
+					dr.Close();
+				}
+				
+				//Wczytanie domyślnego magazynu
+				cmd.CommandText = "SELECT adr_Kod FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
+				cmd.Parameters.Clear();
+				cmd.Parameters.AddWithValue("@symbol", ControlTools.SymbolZest2);
+				using (OleDbDataReader dr = cmd.ExecuteReader())
+				{
+					if (dr.Read())
+					{
+						int i = 0;
+						if (!Convert.IsDBNull(dr.GetValue(0))) int.TryParse(dr.GetValue(0).ToString(), out i);
+						_defaultMag = i;
 					}
 					dr.Close();
 				}
