@@ -586,6 +586,7 @@ namespace FakturySeryjne
 
             // wyświetlenie w StatusStrip
             lPozycjeWszystkie.Text = Convert.ToInt32(dataView.Count).ToString();
+            lIloscZaznaczonych.Text = "0";
 
             // ustawienie danych w DataGrid
             myResultGrid.DataSource = dataView;

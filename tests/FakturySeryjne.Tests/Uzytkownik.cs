@@ -73,8 +73,11 @@ namespace FakturySeryjne.Tests
                     {
                         Button[] przyciski = (Button[])s_MessageBoxForm.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         int nDomyslny = (int)(MessageBoxDefaultButton)s_MessageBoxForm.GetField("msgbox_default", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) >> 8;
-                        f.DialogResult = przyciski.Where(b => b != null).ElementAt(nDomyslny).DialogResult;
+                        // przyciski komunikatu w Mono nie mają DialogResult: zamyka je kliknięcie
+                        przyciski.Where(b => b != null).ElementAt(nDomyslny).PerformClick();
                     }
+                    // pętla komunikatu czeka na kolejne zdarzenie okna, a w oknie bez kursora tekstowego nic go nie przyśle
+                    f.BeginInvoke((Action)delegate { });
                     continue;
                 }
 
