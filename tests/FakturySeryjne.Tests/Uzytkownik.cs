@@ -76,8 +76,6 @@ namespace FakturySeryjne.Tests
                         // przyciski komunikatu w Mono nie mają DialogResult: zamyka je kliknięcie
                         przyciski.Where(b => b != null).ElementAt(nDomyslny).PerformClick();
                     }
-                    // pętla komunikatu czeka na kolejne zdarzenie okna, a w oknie bez kursora tekstowego nic go nie przyśle
-                    f.BeginInvoke((Action)delegate { });
                     continue;
                 }
 
