@@ -1630,6 +1630,7 @@ namespace FakturySeryjne
             tbtnEmail.Text = "Email";
             tbtnEmail.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             tbtnEmail.ToolTipText = "Kontrahenci posiadający adres email";
+            tbtnEmail.Click += new System.EventHandler(this.TbtnEmailClick);
             // 
             // lWait
             // 
