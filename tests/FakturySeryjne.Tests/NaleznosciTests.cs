@@ -45,6 +45,11 @@ namespace FakturySeryjne.Tests
             return string.Join("; ", Widok(f).Cast<DataRowView>().Select(r => Regex.Replace(r["w_Symbol"] + ": " + r["w_Dokumenty"], @"/\d{4}", "")));
         }
 
+        static string Symbole(Form f)
+        {
+            return string.Join(" ", Widok(f).Cast<DataRowView>().Select(r => r["w_Symbol"]));
+        }
+
         static string Zaznaczone(Form f)
         {
             return string.Join(" ", Widok(f).Table.Select("w_IsSelect = 1", "w_Symbol").Select(r => r["w_Symbol"]));
@@ -136,7 +141,7 @@ namespace FakturySeryjne.Tests
                 Otworz(db, u, f =>
                 {
                     Wybierz(f, "tcmbGrupa", "Hurt");
-                    Assert.Equal("ALFA", string.Join(" ", Widok(f).Cast<DataRowView>().Select(r => r["w_Symbol"])));
+                    Assert.Equal("ALFA", Symbole(f));
 
                     u.W<frmGrupy>(g => { Spacja(g, "w_Nazwa", "Detal"); Spacja(g, "w_Nazwa", "Zagranica"); Klik(g, "tcmdWybierz"); });
                     Wybierz(f, "tcmbGrupa", "> wybrane <");
@@ -202,14 +207,13 @@ namespace FakturySeryjne.Tests
                     Wybierz(f, "tcmbGrupa", "> wszystkie <");
                     Assert.Equal("GAMMA", Zaznaczone(f));
 
-                    Func<string> kolejnosc = () => string.Join(" ", Widok(f).Cast<DataRowView>().Select(w => w["w_Symbol"]));
-                    Assert.Equal("ALFA GAMMA", kolejnosc());
+                    Assert.Equal("ALFA GAMMA", Symbole(f));
                     Klik(f, "mnAdres");
-                    Assert.Equal("GAMMA ALFA", kolejnosc());
+                    Assert.Equal("GAMMA ALFA", Symbole(f));
                     Klik(f, "mnMalejaco");
-                    Assert.Equal("ALFA GAMMA", kolejnosc());
+                    Assert.Equal("ALFA GAMMA", Symbole(f));
                     Klik(f, "mnNazwa");
-                    Assert.Equal("GAMMA ALFA", kolejnosc());
+                    Assert.Equal("GAMMA ALFA", Symbole(f));
                     Assert.True(Uzytkownik.Pole<ToolStripMenuItem>(f, "mnNazwa").Checked && !Uzytkownik.Pole<ToolStripMenuItem>(f, "mnAdres").Checked);
                 });
             }
