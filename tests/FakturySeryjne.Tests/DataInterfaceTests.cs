@@ -6,6 +6,7 @@ using Xunit;
 
 namespace FakturySeryjne.Tests
 {
+    [Collection("Okna")] // DataInterface trzyma wzorce wydruku w polach statycznych, jak okna
     public class DataInterfaceTests
     {
         [Fact]
