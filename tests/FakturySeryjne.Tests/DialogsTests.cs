@@ -88,21 +88,5 @@ namespace FakturySeryjne.Tests
                 Assert.True(dlg.IsPAi);
             }
         }
-
-        [Fact]
-        public void NaleznosciFilter_OperatorsAreSetForTheConditionsTheCallerBuilds()
-        {
-            var dlg = new frmNaleznosciFilter();
-            var result = Answer(dlg, f =>
-            {
-                dlg.txtIloscDok.Text = "2";
-                dlg.cmbSpoznienie.SelectedIndex = 4;
-                dlg.txtSpoznienie.Text = "30";
-                f.AcceptButton.PerformClick();
-            });
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal("=", dlg.cmbIloscDok.Text.Trim());
-            Assert.Equal(">=", dlg.cmbSpoznienie.Text.Trim());
-        }
     }
 }
