@@ -454,6 +454,7 @@ namespace FakturySeryjne
 				return;
 			}
 
+            myResultGrid.dataView[myResultGrid.CurrentRowIndex].BeginEdit();
             bool bChanged = false;
             if (!bChanged && myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Dokument"].ToString() != oDok.NumerPelny.ToString())
             {
@@ -467,7 +468,7 @@ namespace FakturySeryjne
             }
 			myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Data"] = oDok.DataWystawienia;
 			
-            if (!bChanged && myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Wartosc"].ToString() != oDok.WartoscBrutto.ToString())
+            if (!bChanged && myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Wartosc"].ToString() != Convert.ToDouble(oDok.WartoscBrutto).ToString())
             {
                 bChanged = true;
             }
@@ -497,6 +498,7 @@ namespace FakturySeryjne
 			{
 				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Print"] = (int)0;
 			}
+			myResultGrid.dataView[myResultGrid.CurrentRowIndex].EndEdit();
 
 			oKnt.Zamknij();
 			oDok.Zamknij();
@@ -647,7 +649,7 @@ namespace FakturySeryjne
         private void DrukujZaznaczoneDokumentyToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             Cursor current = this.Cursor;
-            if (m_bProcessing)
+            if (m_bProcessing || myResultGrid.Count == 0)
             {
                 return;
             }
@@ -662,11 +664,11 @@ namespace FakturySeryjne
             for (int i = 0; i < myResultGrid.dataView.Table.Rows.Count; i++)
             {
                 bool bSelect = false;
-                bool.TryParse(myResultGrid.dataView[i]["w_IsSelect"].ToString(), out bSelect);
+                bool.TryParse(myResultGrid.dataView.Table.Rows[i]["w_IsSelect"].ToString(), out bSelect);
                 if (bSelect)
                 {
                     long lId = 0;
-                    long.TryParse(myResultGrid.dataView[i]["w_Id"].ToString(), out lId);
+                    long.TryParse(myResultGrid.dataView.Table.Rows[i]["w_Id"].ToString(), out lId);
                     if (lId >= 1)
                     {
                         SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
@@ -675,7 +677,7 @@ namespace FakturySeryjne
                             oDok.Drukuj(false);
                             oDok.Zamknij();
                             Application.DoEvents();
-                            myResultGrid.dataView[i]["w_Print"] = (int)1;
+                            myResultGrid.dataView.Table.Rows[i]["w_Print"] = (int)1;
                         }
                     }
                 }
@@ -760,12 +762,12 @@ namespace FakturySeryjne
             {
                 // Sprawdzenie, czy wiersz jest zaznaczony
                 bSelect = false;
-                bool.TryParse(myResultGrid.dataView[i]["w_IsSelect"].ToString(), out bSelect);
+                bool.TryParse(myResultGrid.dataView.Table.Rows[i]["w_IsSelect"].ToString(), out bSelect);
 
                 if (bSelect)
                 {
                     long lId = 0;
-                    long.TryParse(myResultGrid.dataView[i]["w_Id"].ToString(), out lId);
+                    long.TryParse(myResultGrid.dataView.Table.Rows[i]["w_Id"].ToString(), out lId);
 
                     if (lId >= 1)
                     {
@@ -804,7 +806,7 @@ namespace FakturySeryjne
 
                                 if (eTools.SendMail(strEmail, oDok, bAttachPDF, dvNierozlicz))
                                 {
-                                    myResultGrid.dataView[i]["w_Email"] = (int)1;
+                                    myResultGrid.dataView.Table.Rows[i]["w_Email"] = (int)1;
                                     myResultGrid.Invalidate();
                                 }
 

@@ -12,13 +12,13 @@ namespace FakturySeryjne.Tests
     [Collection("Okna")]
     public class ZestawienieTests
     {
-        static T K<T>(Control f, string name) where T : Control
+        internal static T K<T>(Control f, string name) where T : Control
         {
             return Uzytkownik.Kontrolka<T>(f, name);
         }
 
         // Wybór pozycji listy tak jak myszą (zdarzenie SelectedIndexChanged programu)
-        static void Wybierz(Control f, string cmb, string tekst)
+        internal static void Wybierz(Control f, string cmb, string tekst)
         {
             ComboBox c = K<ComboBox>(f, cmb);
             c.SelectedIndex = c.Items.Cast<object>().Select(o => o.ToString().Trim()).ToList().IndexOf(tekst);
@@ -148,7 +148,7 @@ namespace FakturySeryjne.Tests
         }
 
         // Druk do folderu testu (urządzenie wydruku stand-inu Sfery); zwraca wydruki po pracy
-        static string[] Wydruki(Action A_Praca)
+        internal static string[] Wydruki(Action A_Praca)
         {
             string folder = Path.Combine(Path.GetTempPath(), "FS.Wydruki." + Guid.NewGuid().ToString("N"));
             string przed = Environment.GetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI");
