@@ -202,6 +202,14 @@ namespace Sirius
 			}
 		}
 
+		/// <summary>
+		/// Mono: DataGrid zabiera klawisz Escape w obsłudze wstępnej, więc nie dochodzi on do okna (KeyPreview).
+		/// </summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			return keyData != Keys.Escape && base.ProcessDialogKey(keyData);
+		}
+
 		protected override void OnCurrentCellChanged(EventArgs e)
 		{
 			base.OnCurrentCellChanged(e);

@@ -86,6 +86,16 @@ namespace FakturySeryjne.Tests
             }
         }
 
+        // Klawisz na liście, jak z pętli komunikatów: obsługa wstępna (skróty, klawisze okna), potem komunikat listy
+        static void Klawisz(Control c, Keys A_Klawisz)
+        {
+            Message m = Message.Create(c.Handle, 0x100, (IntPtr)A_Klawisz, IntPtr.Zero);
+            if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+            {
+                Uzytkownik.Kliknij(c, "WndProc", m);
+            }
+        }
+
         static string WzorceKomputera(DemoDatabase db)
         {
             return db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'").ToString();
@@ -103,7 +113,7 @@ namespace FakturySeryjne.Tests
                     Kliknij(g, 1, 0);
                     Kliknij(g, 2, 1);
                     Assert.Equal("False|True|False", Wiersze(h, "w_IsSelect"));
-                    Uzytkownik.Kliknij(g, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                    Klawisz(g, Keys.Space);
                     Assert.Equal("False|True|True", Wiersze(h, "w_IsSelect"));
                     Kliknij(g, 1, 0);
                     Assert.Equal("False|False|True", Wiersze(h, "w_IsSelect"));
@@ -116,6 +126,8 @@ namespace FakturySeryjne.Tests
                     Assert.Equal("False|False|True", Wiersze(h, "w_IsSelect"));
                     Menu(h, "zaznaczNiewydrukowaneToolStripMenuItem");
                     Assert.Equal("True|True|True", Wiersze(h, "w_IsSelect"));
+                    Klawisz(g, Keys.Escape);
+                    Assert.False(h.Visible);
                 });
                 Assert.Empty(u.Komunikaty);
             }
