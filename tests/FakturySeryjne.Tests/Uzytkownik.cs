@@ -75,7 +75,7 @@ namespace FakturySeryjne.Tests
                     {
                         Button[] przyciski = (Button[])s_MessageBoxForm.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         int nDomyslny = (int)(MessageBoxDefaultButton)s_MessageBoxForm.GetField("msgbox_default", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) >> 8;
-                        // przycisk OK okna Mono nie ma DialogResult: naciśnięcie go zamyka okno
+                        // przyciski okna komunikatu Mono nie mają DialogResult: zamyka je kliknięcie
                         przyciski.Where(b => b != null).ElementAt(nDomyslny).PerformClick();
                     }
                     continue;
@@ -90,6 +90,8 @@ namespace FakturySeryjne.Tests
                 }
                 Action<Form> akcja = m_Kroki[nKrok].Value;
                 m_Kroki.RemoveAt(nKrok);
+                // okno zachowane przez program (np. filtr) po ukryciu może się pokazać znowu
+                f.VisibleChanged += (s, a) => { if (!f.Visible) m_Znane.Remove(f); };
                 try
                 {
                     akcja(f);
