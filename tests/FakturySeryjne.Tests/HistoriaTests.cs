@@ -1,10 +1,10 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using FakturySeryjne;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
@@ -20,15 +20,15 @@ namespace FakturySeryjne.Tests
         {
             using (frmMain f = Zestawienie.Otworz(A_Baza))
             {
-                ZestawienieTests.Wybierz(f, "cmbGrupaT1", "Artykuły biurowe");
-                ZestawienieTests.Wybierz(f, "cmbSymbolT1", "PAPIER-A4");
-                ZestawienieTests.Wybierz(f, "cmbTypKh", "Firmy");
-                ZestawienieTests.Wybierz(f, "cmbGrupaKh", "Hurt");
-                ZestawienieTests.K<CheckBox>(f, "chPrint").Checked = A_bWydruk;
-                ZestawienieTests.K<CheckBox>(f, "chEmail").Checked = A_bEmail;
-                ZestawienieTests.K<CheckBox>(f, "chAttachment").Checked = false;
+                Wybierz(f, "cmbGrupaT1", "Artykuły biurowe");
+                Wybierz(f, "cmbSymbolT1", "PAPIER-A4");
+                Wybierz(f, "cmbTypKh", "Firmy");
+                Wybierz(f, "cmbGrupaKh", "Hurt");
+                Kontrolka<CheckBox>(f, "chPrint").Checked = A_bWydruk;
+                Kontrolka<CheckBox>(f, "chEmail").Checked = A_bEmail;
+                Kontrolka<CheckBox>(f, "chAttachment").Checked = false;
                 A_Uzytkownik.Odpowiedz(DialogResult.Yes);
-                ZestawienieTests.Wydruki(() => Uzytkownik.Kliknij(f, "CmdGenerateClick"));
+                Zestawienie.Wydruki(() => Uzytkownik.Kliknij(f, "CmdGenerateClick"));
                 A_Uzytkownik.Komunikaty.Clear();
 
                 A_Uzytkownik.W<frmHistory>(h =>
@@ -40,39 +40,16 @@ namespace FakturySeryjne.Tests
             }
         }
 
-        static Sirius.GridView Lista(frmHistory h)
-        {
-            return ZestawienieTests.K<Sirius.GridView>(h, "myResultGrid");
-        }
-
-        // Wiersze w kolejności listy: wybrane kolumny oddzielone spacją
-        static string Wiersze(frmHistory h, string A_strKolumny)
-        {
-            DataView v = Lista(h).dataView;
-            return string.Join("|", Enumerable.Range(0, v.Count).Select(n => string.Join(" ", A_strKolumny.Split(',').Select(k => v[n][k].ToString()))));
-        }
-
         // Wiersze w kolejności wystawienia
         static string Dokumenty(frmHistory h, string A_strKolumny)
         {
-            return string.Join("|", Lista(h).dataView.Table.Rows.Cast<DataRow>().Select(r => string.Join(" ", A_strKolumny.Split(',').Select(k => r[k].ToString()))));
-        }
-
-        // Numery dokumentów w kolejności listy, bez roku
-        static string Numery(frmHistory h)
-        {
-            return string.Join("|", Wiersze(h, "w_Dokument").Split('|').Select(d => d.Split('/')[0]));
-        }
-
-        static void Menu(frmHistory h, string A_strPozycja)
-        {
-            Uzytkownik.Pole<ToolStripMenuItem>(h, A_strPozycja).PerformClick();
+            return Lista.Wiersze(Lista.Siatka(h).dataView.Table, A_strKolumny);
         }
 
         static string ZaznaczoneWMenu(frmHistory h)
         {
             return string.Join(",", new[] { "mnDokument", "mnData", "mnKontrahent", "mnWartosc", "mnWydruk", "mnEmail", "mnOrderASC", "mnOrderDESC" }
-                .Where(m => Uzytkownik.Pole<ToolStripMenuItem>(h, m).Checked));
+                .Where(m => Pole<ToolStripMenuItem>(h, m).Checked));
         }
 
         // Kliknięcie lewym przyciskiem w środek komórki listy (wiersz -1: nagłówek), jak myszą: naciśnięcie, puszczenie, kliknięcie
@@ -109,23 +86,23 @@ namespace FakturySeryjne.Tests
             {
                 Historia(db, u, false, true, h =>
                 {
-                    Sirius.GridView g = Lista(h);
+                    Sirius.GridView g = Lista.Siatka(h);
                     Kliknij(g, 1, 0);
                     Kliknij(g, 2, 1);
-                    Assert.Equal("False|True|False", Wiersze(h, "w_IsSelect"));
+                    Assert.Equal("FS 7|FS 8*|FS 9", Lista.Wiersze(h, "w_Dokument"));
                     Klawisz(g, Keys.Space);
-                    Assert.Equal("False|True|True", Wiersze(h, "w_IsSelect"));
+                    Assert.Equal("FS 7|FS 8*|FS 9*", Lista.Wiersze(h, "w_Dokument"));
                     Kliknij(g, 1, 0);
-                    Assert.Equal("False|False|True", Wiersze(h, "w_IsSelect"));
+                    Assert.Equal("FS 7|FS 8|FS 9*", Lista.Wiersze(h, "w_Dokument"));
 
-                    Menu(h, "mnZaznaczWszystkie");
-                    Assert.Equal("True|True|True", Wiersze(h, "w_IsSelect"));
-                    Menu(h, "mnOdznaczWszystkie");
-                    Assert.Equal("False|False|False", Wiersze(h, "w_IsSelect"));
-                    Menu(h, "zaznaczNiePotwierdzoneEmailemToolStripMenuItem");
-                    Assert.Equal("False|False|True", Wiersze(h, "w_IsSelect"));
-                    Menu(h, "zaznaczNiewydrukowaneToolStripMenuItem");
-                    Assert.Equal("True|True|True", Wiersze(h, "w_IsSelect"));
+                    Nacisnij(h, "mnZaznaczWszystkie");
+                    Assert.Equal("FS 7*|FS 8*|FS 9*", Lista.Wiersze(h, "w_Dokument"));
+                    Nacisnij(h, "mnOdznaczWszystkie");
+                    Assert.Equal("FS 7|FS 8|FS 9", Lista.Wiersze(h, "w_Dokument"));
+                    Nacisnij(h, "zaznaczNiePotwierdzoneEmailemToolStripMenuItem");
+                    Assert.Equal("FS 7|FS 8|FS 9*", Lista.Wiersze(h, "w_Dokument"));
+                    Nacisnij(h, "zaznaczNiewydrukowaneToolStripMenuItem");
+                    Assert.Equal("FS 7*|FS 8*|FS 9*", Lista.Wiersze(h, "w_Dokument"));
                     Klawisz(g, Keys.Escape);
                     Assert.False(h.Visible);
                 });
@@ -141,25 +118,24 @@ namespace FakturySeryjne.Tests
             {
                 Historia(db, u, false, true, h =>
                 {
-                    Sirius.GridView g = Lista(h);
-                    Assert.Equal("FS 7|FS 8|FS 9", Numery(h));
+                    Sirius.GridView g = Lista.Siatka(h);
+                    Assert.Equal("FS 7|FS 8|FS 9", Lista.Wiersze(h, "w_Dokument"));
                     Assert.Equal("mnDokument,mnOrderASC", ZaznaczoneWMenu(h));
-                    Menu(h, "mnEmail");
-                    Assert.Equal("FS 9|FS 7|FS 8", Numery(h));
+                    Nacisnij(h, "mnEmail");
+                    Assert.Equal("FS 9|FS 7|FS 8", Lista.Wiersze(h, "w_Dokument"));
                     Assert.Equal("mnEmail,mnOrderASC", ZaznaczoneWMenu(h));
-                    Menu(h, "mnOrderDESC");
+                    Nacisnij(h, "mnOrderDESC");
                     Assert.Equal("mnEmail,mnOrderDESC", ZaznaczoneWMenu(h));
 
                     Kliknij(g, -1, 4);
-                    Assert.Equal("FS 7|FS 8|FS 9", Numery(h));
+                    Assert.Equal("FS 7|FS 8|FS 9", Lista.Wiersze(h, "w_Dokument"));
                     Assert.Equal("mnWartosc,mnOrderASC", ZaznaczoneWMenu(h));
                     Kliknij(g, -1, 4);
-                    Assert.Equal("FS 8|FS 9|FS 7", Numery(h));
+                    Assert.Equal("FS 8|FS 9|FS 7", Lista.Wiersze(h, "w_Dokument"));
                     Assert.Equal("mnWartosc,mnOrderDESC", ZaznaczoneWMenu(h));
                     Kliknij(g, -1, 3);
-                    Assert.Equal("FS 7|FS 8|FS 9", Numery(h));
+                    Assert.Equal("FS 7|FS 8|FS 9", Lista.Wiersze(h, "w_Dokument"));
                     Assert.Equal("mnKontrahent,mnOrderASC", ZaznaczoneWMenu(h));
-                    Assert.Equal("False|False|False", Wiersze(h, "w_IsSelect"));
                 });
             }
         }
@@ -172,19 +148,19 @@ namespace FakturySeryjne.Tests
             {
                 Historia(db, u, false, false, h =>
                 {
-                    Lista(h).CurrentRowIndex = 1;
-                    string w = Assert.Single(ZestawienieTests.Wydruki(() => Menu(h, "mnPrintDoc")));
+                    Lista.Siatka(h).CurrentRowIndex = 1;
+                    string w = Assert.Single(Zestawienie.Wydruki(() => Nacisnij(h, "mnPrintDoc")));
                     Assert.StartsWith("Dokument FS 8/" + s_nRok, w);
                     Assert.Contains("Wzorzec wydruku: Faktura VAT z logo firmy", w);
                     Assert.Equal("0|1|0", Dokumenty(h, "w_Print"));
 
                     // niewydrukowane na górze listy (wg wydruku), zaznaczone i wydrukowane: każdy raz
-                    Menu(h, "mnWydruk");
-                    Menu(h, "zaznaczNiewydrukowaneToolStripMenuItem");
-                    string[] wydruki = ZestawienieTests.Wydruki(() => Menu(h, "drukujZaznaczoneDokumentyToolStripMenuItem"));
+                    Nacisnij(h, "mnWydruk");
+                    Nacisnij(h, "zaznaczNiewydrukowaneToolStripMenuItem");
+                    string[] wydruki = Zestawienie.Wydruki(() => Nacisnij(h, "drukujZaznaczoneDokumentyToolStripMenuItem"));
                     Assert.Equal(new[] { "Dokument FS 7/" + s_nRok, "Dokument FS 9/" + s_nRok }, wydruki.Select(t => t.Split('\n')[0]));
                     Assert.All(wydruki, t => Assert.Contains("Wzorzec wydruku: Faktura VAT z logo firmy", t));
-                    Assert.Equal("1|1|1", Dokumenty(h, "w_Print"));
+                    Assert.Equal("1*|1|1*", Dokumenty(h, "w_Print"));
                     Assert.Equal("0", WzorceKomputera(db));
                 });
                 Assert.Empty(u.Komunikaty);
@@ -202,7 +178,7 @@ namespace FakturySeryjne.Tests
                     // ALFA: z PDF i listą niezapłaconych; dodatkowa treść: przycisk domyślny (Nie)
                     var znacznik = SerwerPoczty.Znacznik();
                     u.Odpowiedz(DialogResult.Yes, DialogResult.Yes);
-                    Menu(h, "mnSendEmailDoc");
+                    Nacisnij(h, "mnSendEmailDoc");
                     Wiadomosc w = Assert.Single(SerwerPoczty.Od(znacznik));
                     Assert.Equal("biuro@alfa.example.pl", w.Do);
                     Assert.Equal("Informacja o wystawionej fakturze FS 7/" + s_nRok, w.Temat);
@@ -212,17 +188,17 @@ namespace FakturySeryjne.Tests
                     Assert.Equal("1|0|0", Dokumenty(h, "w_Email"));
 
                     // niepotwierdzone na górze listy (wg e-maila), zaznaczone i wysłane bez załączników: każde raz
-                    Menu(h, "mnEmail");
-                    Menu(h, "zaznaczNiePotwierdzoneEmailemToolStripMenuItem");
+                    Nacisnij(h, "mnEmail");
+                    Nacisnij(h, "zaznaczNiePotwierdzoneEmailemToolStripMenuItem");
                     znacznik = SerwerPoczty.Znacznik();
                     u.Odpowiedz(DialogResult.No, DialogResult.No);
-                    Menu(h, "wyślijPotwierdzeniaEmailToolStripMenuItem");
+                    Nacisnij(h, "wyślijPotwierdzeniaEmailToolStripMenuItem");
                     w = Assert.Single(SerwerPoczty.Od(znacznik));
                     Assert.Equal("faktury@beta.example.pl", w.Do);
                     Assert.Equal("Informacja o wystawionej fakturze FS 8/" + s_nRok, w.Temat);
                     Assert.Empty(w.Zalaczniki);
                     Assert.DoesNotContain("Niezapłacone", w.Tresc);
-                    Assert.Equal("1|1|0", Dokumenty(h, "w_Email"));
+                    Assert.Equal("1|1*|0*", Dokumenty(h, "w_Email"));
                     Assert.Equal("0", WzorceKomputera(db));
                 });
                 string[] pytania = { "Czy załączyć wydruk dokumentu w postaci pliku PDF?", "Czy załączyć listę dokumentów nierozliczonych?", "Czy dołączyć dodatkową treść do wysyłanych wiadomości email?" };
@@ -240,18 +216,18 @@ namespace FakturySeryjne.Tests
                 {
                     string strKolumny = "w_Dokument,w_Kontrahent,w_Wartosc,w_Print,w_Email,w_KontrahentEmail";
                     string przed = Dokumenty(h, strKolumny);
-                    Menu(h, "mnPokaz");
-                    Menu(h, "mnEdytuj");
+                    Nacisnij(h, "mnPokaz");
+                    Nacisnij(h, "mnEdytuj");
                     Assert.Equal(przed, Dokumenty(h, strKolumny));
 
                     // BETA zmieniona w Subiekcie: wartość, nazwa i e-mail; lista wg e-maila, BETA na końcu
                     db.Execute("UPDATE dok__Dokument SET dok_WartBrutto = 250 WHERE dok_NrPelny = 'FS 8/" + s_nRok + "'");
                     db.Execute("UPDATE kh__Kontrahent SET kh_EMail = 'zakupy@beta.example.pl' WHERE kh_Symbol = 'BETA'");
                     db.Execute("UPDATE adr__Ewid SET adr_Nazwa = 'Beta Polska S.A.' WHERE adr_TypAdresu = 1 AND adr_IdObiektu = (SELECT kh_Id FROM kh__Kontrahent WHERE kh_Symbol = 'BETA')");
-                    Menu(h, "mnEmail");
-                    Lista(h).CurrentRowIndex = 2;
-                    Menu(h, "mnEdytuj");
-                    Assert.Equal(string.Format("FS 7/{0} Alfa Sp. z o.o. 16,5 1 1 biuro@alfa.example.pl|FS 8/{0} Beta Polska S.A. 250 0 0 zakupy@beta.example.pl|FS 9/{0} Delta s.c. 22,14 1 0 ", s_nRok),
+                    Nacisnij(h, "mnEmail");
+                    Lista.Siatka(h).CurrentRowIndex = 2;
+                    Nacisnij(h, "mnEdytuj");
+                    Assert.Equal("FS 7 Alfa Sp. z o.o. 16,5 1 1 biuro@alfa.example.pl|FS 8 Beta Polska S.A. 250 0 0 zakupy@beta.example.pl|FS 9 Delta s.c. 22,14 1 0 ",
                         Dokumenty(h, strKolumny));
                 });
                 Assert.Empty(u.Komunikaty);
@@ -267,8 +243,8 @@ namespace FakturySeryjne.Tests
             {
                 u.W<frmHistory>(h =>
                 {
-                    Menu(h, "drukujZaznaczoneDokumentyToolStripMenuItem");
-                    Assert.False(ZestawienieTests.K<Label>(h, "lWait").Visible);
+                    Nacisnij(h, "drukujZaznaczoneDokumentyToolStripMenuItem");
+                    Assert.False(Kontrolka<Label>(h, "lWait").Visible);
                     h.Close();
                 });
                 Uzytkownik.Kliknij(f, "CmdHistoryClick");

@@ -1,11 +1,10 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FakturySeryjne;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
@@ -30,48 +29,8 @@ namespace FakturySeryjne.Tests
                 }
             }))
             {
-                Uzytkownik.Kliknij(main, "CmdSendNaleznosciClick");
+                Kliknij(main, "CmdSendNaleznosciClick");
             }
-        }
-
-        static DataView Widok(Form f)
-        {
-            return Uzytkownik.Pole<Sirius.GridView>(f, "myResultGrid").dataView;
-        }
-
-        // Wiersze listy w kolejności widoku: symbol i dokumenty (numery bez roku).
-        static string Lista(Form f)
-        {
-            return string.Join("; ", Widok(f).Cast<DataRowView>().Select(r => Regex.Replace(r["w_Symbol"] + ": " + r["w_Dokumenty"], @"/\d{4}", "")));
-        }
-
-        static string Symbole(Form f)
-        {
-            return string.Join(" ", Widok(f).Cast<DataRowView>().Select(r => r["w_Symbol"]));
-        }
-
-        static string Zaznaczone(Form f)
-        {
-            return string.Join(" ", Widok(f).Table.Select("w_IsSelect = 1", "w_Symbol").Select(r => r["w_Symbol"]));
-        }
-
-        static void Klik(Form f, string A_Pole)
-        {
-            Uzytkownik.Pole<ToolStripItem>(f, A_Pole).PerformClick();
-        }
-
-        static void Wybierz(Form f, string A_Combo, string A_Tekst)
-        {
-            ToolStripComboBox cmb = Uzytkownik.Pole<ToolStripComboBox>(f, A_Combo);
-            cmb.SelectedIndex = cmb.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(A_Tekst);
-        }
-
-        // Kursor na wierszu, w którym kolumna ma dany tekst, i spacja.
-        static void Spacja(Form f, string A_Kolumna, string A_Tekst)
-        {
-            Sirius.GridView gv = Uzytkownik.Pole<Sirius.GridView>(f, "myResultGrid");
-            gv.CurrentCell = new DataGridCell(Enumerable.Range(0, gv.dataView.Count).First(i => gv.dataView[i][A_Kolumna].ToString() == A_Tekst), 0);
-            Uzytkownik.Kliknij(f, "MyResultGridKeyDown", gv, new KeyEventArgs(Keys.Space));
         }
 
         [Fact]
@@ -82,33 +41,33 @@ namespace FakturySeryjne.Tests
                 string przed = null, adresy = null, po = null;
                 Otworz(db, new Uzytkownik(), f =>
                 {
-                    przed = Lista(f);
-                    adresy = string.Join("; ", Widok(f).Cast<DataRowView>().Select(r => r["w_Nazwa"] + ", " + r["w_Adres"] + ", " + r["w_IsEmail"]));
+                    przed = Lista.Wiersze(f, "w_Symbol,w_Dokumenty");
+                    adresy = Lista.Wiersze(f, "w_Nazwa,w_Adres,w_IsEmail");
                     db.Execute("UPDATE kh__Kontrahent SET kh_Zablokowany = true WHERE kh_Symbol = 'ALFA';"
                         + "UPDATE kh__Kontrahent SET kh_EMail = 'biuro@delta.example.pl' WHERE kh_Symbol = 'DELTA';"
                         + "UPDATE nz__Finanse SET nzf_Wartosc = 20 WHERE nzf_IdDokumentAuto = 6");
-                    Klik(f, "mnOdswiez");
-                    po = Lista(f);
+                    Nacisnij(f, "mnOdswiez");
+                    po = Lista.Wiersze(f, "w_Symbol,w_Dokumenty");
                 });
-                Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40]; GAMMA: FS 6 [48,71]", przed);
-                Assert.Equal("Alfa Sp. z o.o., ul. Długa 5, 1; Gamma Bau GmbH, Hauptstraße 10, 1", adresy);
-                Assert.Equal("DELTA: FS 2 [232,47]; GAMMA: FS 6 [20,00]", po);
+                Assert.Equal("ALFA FS 1 [110,70], FS 3 [221,40]|GAMMA FS 6 [48,71]", przed);
+                Assert.Equal("Alfa Sp. z o.o. ul. Długa 5 1|Gamma Bau GmbH Hauptstraße 10 1", adresy);
+                Assert.Equal("DELTA FS 2 [232,47]|GAMMA FS 6 [20,00]", po);
             }
         }
 
         [Fact]
         public void Filtr_DialogFieldsAndOperatorsReachTheList_DaysLateInTheQuery_RemovalAndCancelShowAll()
         {
-            const string wszystkie = "ALFA: FS 1 [110,70], FS 3 [221,40]; GAMMA: FS 6 [48,71]";
+            const string wszystkie = "ALFA FS 1 [110,70], FS 3 [221,40]|GAMMA FS 6 [48,71]";
             var kroki = new Tuple<Action<frmNaleznosciFilter>, string>[]
             {
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.cmbIloscDok.SelectedItem = ">"; d.txtIloscDok.Text = "1"; }, "ALFA: FS 1 [110,70], FS 3 [221,40]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtIloscDok.Text = ""; d.cmbSpoznienie.SelectedItem = ">="; d.txtSpoznienie.Text = "30"; }, "ALFA: FS 1 [110,70]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.cmbIloscDok.SelectedItem = "<"; d.txtIloscDok.Text = "2"; }, "ALFA: FS 1 [110,70]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtSpoznienie.Text = ""; }, "GAMMA: FS 6 [48,71]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtIloscDok.Text = ""; d.txtAdres.Text = "straße"; }, "GAMMA: FS 6 [48,71]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtAdres.Text = ""; d.txtSymbol.Text = "lf"; }, "ALFA: FS 1 [110,70], FS 3 [221,40]"),
-                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtSymbol.Text = ""; d.txtNazwa.Text = "Bau"; }, "GAMMA: FS 6 [48,71]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.cmbIloscDok.SelectedItem = ">"; d.txtIloscDok.Text = "1"; }, "ALFA FS 1 [110,70], FS 3 [221,40]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtIloscDok.Text = ""; d.cmbSpoznienie.SelectedItem = ">="; d.txtSpoznienie.Text = "30"; }, "ALFA FS 1 [110,70]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.cmbIloscDok.SelectedItem = "<"; d.txtIloscDok.Text = "2"; }, "ALFA FS 1 [110,70]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtSpoznienie.Text = ""; }, "GAMMA FS 6 [48,71]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtIloscDok.Text = ""; d.txtAdres.Text = "straße"; }, "GAMMA FS 6 [48,71]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtAdres.Text = ""; d.txtSymbol.Text = "lf"; }, "ALFA FS 1 [110,70], FS 3 [221,40]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtSymbol.Text = ""; d.txtNazwa.Text = "Bau"; }, "GAMMA FS 6 [48,71]"),
             };
             using (var db = new DemoDatabase())
             {
@@ -118,16 +77,16 @@ namespace FakturySeryjne.Tests
                     foreach (var krok in kroki)
                     {
                         u.W<frmNaleznosciFilter>(d => { krok.Item1(d); d.AcceptButton.PerformClick(); });
-                        Klik(f, "tbFilter");
-                        Assert.Equal(krok.Item2, Lista(f));
+                        Nacisnij(f, "tbFilter");
+                        Assert.Equal(krok.Item2, Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
                     }
-                    Klik(f, "tbDeleteFilter");
-                    Assert.Equal(wszystkie, Lista(f));
+                    Nacisnij(f, "tbDeleteFilter");
+                    Assert.Equal(wszystkie, Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
 
                     u.W<frmNaleznosciFilter>(d => { d.txtSpoznienie.Text = "30"; d.CancelButton.PerformClick(); });
-                    Klik(f, "mnFilter");
-                    Assert.Equal(wszystkie, Lista(f));
-                    Assert.True(Uzytkownik.Pole<ToolStripButton>(f, "tbDeleteFilter").Checked);
+                    Nacisnij(f, "mnFilter");
+                    Assert.Equal(wszystkie, Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Assert.True(Pole<ToolStripButton>(f, "tbDeleteFilter").Checked);
                 });
             }
         }
@@ -141,22 +100,22 @@ namespace FakturySeryjne.Tests
                 Otworz(db, u, f =>
                 {
                     Wybierz(f, "tcmbGrupa", "Hurt");
-                    Assert.Equal("ALFA", Symbole(f));
+                    Assert.Equal("ALFA", Lista.Wiersze(f, "w_Symbol"));
 
-                    u.W<frmGrupy>(g => { Spacja(g, "w_Nazwa", "Detal"); Spacja(g, "w_Nazwa", "Zagranica"); Klik(g, "tcmdWybierz"); });
+                    u.W<frmGrupy>(g => { Lista.Zaznacz(g, "w_Nazwa", "Detal", "Zagranica"); Nacisnij(g, "tcmdWybierz"); });
                     Wybierz(f, "tcmbGrupa", "> wybrane <");
-                    Assert.Equal("GAMMA: FS 6 [48,71]", Lista(f));
-                    Assert.Equal("2 grupy", Uzytkownik.Pole<ToolStripLabel>(f, "lGrupa").Text);
+                    Assert.Equal("GAMMA FS 6 [48,71]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Assert.Equal("2 grupy", Pole<ToolStripLabel>(f, "lGrupa").Text);
 
                     Wybierz(f, "tcmbGrupa", "> wszystkie <");
-                    u.W<frmCechy>(c => { Spacja(c, "w_Nazwa", "Newsletter"); Spacja(c, "w_Nazwa", "Windykacja"); Klik(c, "tcmdWybierz"); });
+                    u.W<frmCechy>(c => { Lista.Zaznacz(c, "w_Nazwa", "Newsletter", "Windykacja"); Nacisnij(c, "tcmdWybierz"); });
                     Wybierz(f, "tcmbCecha", "> wybrane <");
-                    Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40]", Lista(f));
-                    Assert.Equal("2 cechy", Uzytkownik.Pole<ToolStripLabel>(f, "lCecha").Text);
+                    Assert.Equal("ALFA FS 1 [110,70], FS 3 [221,40]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Assert.Equal("2 cechy", Pole<ToolStripLabel>(f, "lCecha").Text);
 
                     Wybierz(f, "tcmbCecha", "VIP");
                     Wybierz(f, "tcmbGrupa", "Zagranica");
-                    Assert.Equal("GAMMA: FS 6 [48,71]", Lista(f));
+                    Assert.Equal("GAMMA FS 6 [48,71]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
                 });
             }
         }
@@ -172,11 +131,11 @@ namespace FakturySeryjne.Tests
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        listy[i] = string.Join(" ", Widok(f).Cast<DataRowView>().Select(r => r["w_Symbol"] + "=" + r["w_IsEmail"]));
-                        Klik(f, "tbtnEmail");
+                        listy[i] = Lista.Wiersze(f, "w_Symbol,w_IsEmail");
+                        Nacisnij(f, "tbtnEmail");
                     }
                 });
-                Assert.Equal(new[] { "ALFA=1 DELTA=0 GAMMA=1", "ALFA=1 GAMMA=1", "ALFA=1 DELTA=0 GAMMA=1" }, listy);
+                Assert.Equal(new[] { "ALFA 1|DELTA 0|GAMMA 1", "ALFA 1|GAMMA 1", "ALFA 1|DELTA 0|GAMMA 1" }, listy);
             }
         }
 
@@ -187,34 +146,34 @@ namespace FakturySeryjne.Tests
             {
                 Otworz(db, new Uzytkownik(), f =>
                 {
-                    Sirius.GridView gv = Uzytkownik.Pole<Sirius.GridView>(f, "myResultGrid");
-                    Spacja(f, "w_Symbol", "GAMMA");
-                    Assert.Equal("GAMMA", Zaznaczone(f));
+                    Sirius.GridView gv = Lista.Siatka(f);
+                    Lista.Zaznacz(f, "w_Symbol", "GAMMA");
+                    Assert.Equal("GAMMA", Lista.Zaznaczone(f, "w_Symbol"));
                     foreach (int nKolumna in new[] { 2, 0 })
                     {
                         gv.CurrentCell = new DataGridCell(0, nKolumna);
                         Rectangle r = gv.GetCellBounds(0, nKolumna);
-                        Uzytkownik.Kliknij(f, "MyResultGridMouseClick", gv, new MouseEventArgs(MouseButtons.Left, 1, r.X + 3, r.Y + 3, 0));
+                        Kliknij(f, "MyResultGridMouseClick", gv, new MouseEventArgs(MouseButtons.Left, 1, r.X + 3, r.Y + 3, 0));
                     }
-                    Assert.Equal("ALFA GAMMA", Zaznaczone(f));
-                    Spacja(f, "w_Symbol", "ALFA");
-                    Assert.Equal("GAMMA", Zaznaczone(f));
+                    Assert.Equal("ALFA|GAMMA", Lista.Zaznaczone(f, "w_Symbol"));
+                    Lista.Zaznacz(f, "w_Symbol", "ALFA");
+                    Assert.Equal("GAMMA", Lista.Zaznaczone(f, "w_Symbol"));
 
-                    Klik(f, "mnOdznaczWszystkie");
-                    Assert.Equal("", Zaznaczone(f));
+                    Nacisnij(f, "mnOdznaczWszystkie");
+                    Assert.Equal("", Lista.Zaznaczone(f, "w_Symbol"));
                     Wybierz(f, "tcmbGrupa", "Zagranica");
-                    Klik(f, "mnZaznaczWszystkie");
+                    Nacisnij(f, "mnZaznaczWszystkie");
                     Wybierz(f, "tcmbGrupa", "> wszystkie <");
-                    Assert.Equal("GAMMA", Zaznaczone(f));
+                    Assert.Equal("GAMMA", Lista.Zaznaczone(f, "w_Symbol"));
 
-                    Assert.Equal("ALFA GAMMA", Symbole(f));
-                    Klik(f, "mnAdres");
-                    Assert.Equal("GAMMA ALFA", Symbole(f));
-                    Klik(f, "mnMalejaco");
-                    Assert.Equal("ALFA GAMMA", Symbole(f));
-                    Klik(f, "mnNazwa");
-                    Assert.Equal("GAMMA ALFA", Symbole(f));
-                    Assert.True(Uzytkownik.Pole<ToolStripMenuItem>(f, "mnNazwa").Checked && !Uzytkownik.Pole<ToolStripMenuItem>(f, "mnAdres").Checked);
+                    Assert.Equal("ALFA|GAMMA*", Lista.Wiersze(f, "w_Symbol"));
+                    Nacisnij(f, "mnAdres");
+                    Assert.Equal("GAMMA*|ALFA", Lista.Wiersze(f, "w_Symbol"));
+                    Nacisnij(f, "mnMalejaco");
+                    Assert.Equal("ALFA|GAMMA*", Lista.Wiersze(f, "w_Symbol"));
+                    Nacisnij(f, "mnNazwa");
+                    Assert.Equal("GAMMA*|ALFA", Lista.Wiersze(f, "w_Symbol"));
+                    Assert.True(Pole<ToolStripMenuItem>(f, "mnNazwa").Checked && !Pole<ToolStripMenuItem>(f, "mnAdres").Checked);
                 });
             }
         }
@@ -227,11 +186,11 @@ namespace FakturySeryjne.Tests
                 db.Execute("UPDATE kh__Kontrahent SET kh_EMail = ' ' WHERE kh_Symbol = 'DELTA'");
                 var poczta = SerwerPoczty.Znacznik();
                 var u = new Uzytkownik().Odpowiedz(DialogResult.Yes)
-                    .W<frmEmailBody>(b => { Uzytkownik.Kontrolka<TextBox>(b, "txtTresc").Text = "Prosimy o pilną wpłatę."; Uzytkownik.Kontrolka<Button>(b, "cmdOK").PerformClick(); });
+                    .W<frmEmailBody>(b => { Kontrolka<TextBox>(b, "txtTresc").Text = "Prosimy o pilną wpłatę."; Kontrolka<Button>(b, "cmdOK").PerformClick(); });
                 Otworz(db, u, f =>
                 {
-                    Klik(f, "mnZaznaczWszystkie");
-                    Klik(f, "tbtnWyslij");
+                    Nacisnij(f, "mnZaznaczWszystkie");
+                    Nacisnij(f, "tbtnWyslij");
                 });
 
                 Assert.Equal(new[] { "Czy dołączyć dodatkową treść do wysyłanych wiadomości email?", "Wysłano do kontrahentów: 2" }, u.Komunikaty);
@@ -256,9 +215,9 @@ namespace FakturySeryjne.Tests
                 var u = new Uzytkownik().W<frmNaleznosciFilter>(d => { d.cmbSpoznienie.SelectedItem = ">"; d.txtSpoznienie.Text = "0"; d.AcceptButton.PerformClick(); });
                 Otworz(db, u, f =>
                 {
-                    Klik(f, "tbFilter");
-                    Spacja(f, "w_Symbol", "ALFA");
-                    Klik(f, "tbtnWyslij");
+                    Nacisnij(f, "tbFilter");
+                    Lista.Zaznacz(f, "w_Symbol", "ALFA");
+                    Nacisnij(f, "tbtnWyslij");
                 });
                 Assert.Equal("Wysłano do kontrahentów: 1", u.Komunikaty.Last());
                 Assert.Equal("Informacja o niezapłaconych fakturach: FS 1/" + DateTime.Today.Year, SerwerPoczty.Od(poczta).Single().Temat);

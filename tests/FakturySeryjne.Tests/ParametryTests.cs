@@ -6,17 +6,13 @@ using System.Windows.Forms;
 using FakturySeryjne;
 using Microsoft.Win32;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
     [Collection("Okna")]
     public class ParametryTests
     {
-        static T K<T>(Form f, string name) where T : Control
-        {
-            return Uzytkownik.Kontrolka<T>(f, name);
-        }
-
         static DialogResult Otworz(object con, Action<frmParametry> user)
         {
             using (new Uzytkownik().W(user))
@@ -24,19 +20,6 @@ namespace FakturySeryjne.Tests
             {
                 return dlg.ShowDialog();
             }
-        }
-
-        static string Wybierz(ComboBox cmb, string poczatek)
-        {
-            for (int i = 0; i < cmb.Items.Count; i++)
-            {
-                if (cmb.Items[i].ToString().StartsWith(poczatek))
-                {
-                    cmb.SelectedIndex = i;
-                    return ((ComboItem)cmb.Items[i]).Value.ToString();
-                }
-            }
-            throw new InvalidOperationException(poczatek);
         }
 
         [Fact]
@@ -51,32 +34,31 @@ namespace FakturySeryjne.Tests
                     dynamic con = db.OpenConnection();
                     string trzeci = "SELECT adr_Telefon || adr_Faks || adr_Poczta || adr_NrDomu FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE3'";
                     object przed3 = db.Scalar(trzeci);
-                    string magazyn = null;
 
                     Assert.Equal(DialogResult.OK, Otworz((object)con, f =>
                     {
-                        Assert.Equal(SerwerPoczty.Port.ToString(), K<TextBox>(f, "txtPort").Text);
-                        Assert.Equal("Haslo.123", K<TextBox>(f, "txtPassword").Text);
-                        Assert.Equal("Faktura VAT z logo firmy", K<ComboBox>(f, "cmbWzorzecFS").Text);
-                        K<TextBox>(f, "txtServer").Text = "smtp.demo.pl";
-                        K<TextBox>(f, "txtPort").Text = "587";
-                        K<TextBox>(f, "txtUser").Text = "jan";
-                        K<TextBox>(f, "txtPassword").Text = "Zażółć'1";
-                        K<TextBox>(f, "txtMail").Text = "biuro@demo.pl";
-                        K<TextBox>(f, "txtNadawca").Text = "Biuro Demo";
-                        K<TextBox>(f, "txtMailBcc").Text = "archiwum@demo.pl";
-                        K<TextBox>(f, "txtMailWait").Text = "4";
-                        K<TextBox>(f, "txtTimeWait").Text = "3";
-                        K<TextBox>(f, "txtEmailFile").Text = "/tmp/tresc.html";
+                        Assert.Equal(SerwerPoczty.Port.ToString(), Kontrolka<TextBox>(f, "txtPort").Text);
+                        Assert.Equal("Haslo.123", Kontrolka<TextBox>(f, "txtPassword").Text);
+                        Assert.Equal("Faktura VAT z logo firmy", Kontrolka<ComboBox>(f, "cmbWzorzecFS").Text);
+                        Kontrolka<TextBox>(f, "txtServer").Text = "smtp.demo.pl";
+                        Kontrolka<TextBox>(f, "txtPort").Text = "587";
+                        Kontrolka<TextBox>(f, "txtUser").Text = "jan";
+                        Kontrolka<TextBox>(f, "txtPassword").Text = "Zażółć'1";
+                        Kontrolka<TextBox>(f, "txtMail").Text = "biuro@demo.pl";
+                        Kontrolka<TextBox>(f, "txtNadawca").Text = "Biuro Demo";
+                        Kontrolka<TextBox>(f, "txtMailBcc").Text = "archiwum@demo.pl";
+                        Kontrolka<TextBox>(f, "txtMailWait").Text = "4";
+                        Kontrolka<TextBox>(f, "txtTimeWait").Text = "3";
+                        Kontrolka<TextBox>(f, "txtEmailFile").Text = "/tmp/tresc.html";
                         foreach (string ch in new[] { "chSSL", "chEmailNotification", "chNetto", "chPrintAfterSerie", "chEmailAfterSerie", "chQuestion", "chDebug", "chRestart" })
                         {
-                            K<CheckBox>(f, ch).Checked = true;
+                            Kontrolka<CheckBox>(f, ch).Checked = true;
                         }
-                        Wybierz(K<ComboBox>(f, "cmbCena"), "Pole własne kontrahenta 3");
-                        Wybierz(K<ComboBox>(f, "cmbWzorzecFS"), "Wzorzec domyślny");
-                        Assert.Equal(3, K<ComboBox>(f, "cmbWzorzecFS").Items.Count);
-                        Wybierz(K<ComboBox>(f, "cmbWzorzecKFS"), "Korekta faktury VAT z logo");
-                        magazyn = Wybierz(K<ComboBox>(f, "cmbMagazyn"), "SKLEP");
+                        Wybierz(f, "cmbCena", "Pole własne kontrahenta 3 (kh_Pole3)");
+                        Wybierz(f, "cmbWzorzecFS", "Wzorzec domyślny");
+                        Assert.Equal(3, Kontrolka<ComboBox>(f, "cmbWzorzecFS").Items.Count);
+                        Wybierz(f, "cmbWzorzecKFS", "Korekta faktury VAT z logo firmy");
+                        Wybierz(f, "cmbMagazyn", "SKLEP - Sklep");
                         f.AcceptButton.PerformClick();
                     }));
 
@@ -86,7 +68,7 @@ namespace FakturySeryjne.Tests
                         new object[] { r[0], r[1], r[2], r[4], r[5], r[6], r[7], r[8], r[9], r[10], r[11], r[12], r[13], r[14] });
                     Assert.Equal("Zażółć'1", new UTF8Encoding().GetString(Convert.FromBase64String(r[3].ToString())));
                     r = DataInterface.GetDataView(con, "SELECT adr_Poczta, adr_Gmina, adr_Kod, adr_NrLokalu, adr_Nazwa, adr_NrDomu, adr_Skrytka FROM adr__Ewid WHERE (adr_Symbol LIKE 'FAKTURY_SERYJNE2')")[0];
-                    Assert.Equal(new object[] { "archiwum@demo.pl", "1", magazyn, "1", "Biuro Demo", "1", "0" }, r.Row.ItemArray);
+                    Assert.Equal(new object[] { "archiwum@demo.pl", "1", "2", "1", "Biuro Demo", "1", "0" }, r.Row.ItemArray);
                     Assert.Equal(przed3, db.Scalar(trzeci));
                     Assert.Equal("/tmp/tresc.html", Registry.CurrentUser.OpenSubKey(klucz).GetValue("EmailFile", "").ToString());
 
@@ -95,13 +77,13 @@ namespace FakturySeryjne.Tests
                     {
                         Assert.Equal("smtp.demo.pl|587|jan|Zażółć'1|biuro@demo.pl|Biuro Demo|archiwum@demo.pl|4|3|/tmp/tresc.html",
                             string.Join("|", new[] { "txtServer", "txtPort", "txtUser", "txtPassword", "txtMail", "txtNadawca", "txtMailBcc", "txtMailWait", "txtTimeWait", "txtEmailFile" }
-                                .Select(t => K<TextBox>(f, t).Text)));
+                                .Select(t => Kontrolka<TextBox>(f, t).Text)));
                         Assert.All(new[] { "chSSL", "chEmailNotification", "chNetto", "chPrintAfterSerie", "chEmailAfterSerie", "chQuestion", "chDebug", "chRestart" },
-                            ch => Assert.True(K<CheckBox>(f, ch).Checked, ch));
-                        Assert.Equal(3, K<ComboBox>(f, "cmbCena").SelectedIndex);
+                            ch => Assert.True(Kontrolka<CheckBox>(f, ch).Checked, ch));
+                        Assert.Equal(3, Kontrolka<ComboBox>(f, "cmbCena").SelectedIndex);
                         Assert.Equal("Wzorzec domyślny|Korekta faktury VAT z logo firmy|SKLEP - Sklep",
-                            K<ComboBox>(f, "cmbWzorzecFS").Text + "|" + K<ComboBox>(f, "cmbWzorzecKFS").Text + "|" + K<ComboBox>(f, "cmbMagazyn").Text);
-                        K<TextBox>(f, "txtServer").Text = "inny";
+                            Kontrolka<ComboBox>(f, "cmbWzorzecFS").Text + "|" + Kontrolka<ComboBox>(f, "cmbWzorzecKFS").Text + "|" + Kontrolka<ComboBox>(f, "cmbMagazyn").Text);
+                        Kontrolka<TextBox>(f, "txtServer").Text = "inny";
                         f.CancelButton.PerformClick();
                     }));
                     Assert.Equal("smtp.demo.pl", db.Scalar("SELECT adr_Nazwa FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE'"));
@@ -123,8 +105,8 @@ namespace FakturySeryjne.Tests
 
                 Assert.Equal(DialogResult.OK, Otworz((object)con, f =>
                 {
-                    Assert.Equal("25", K<TextBox>(f, "txtPort").Text);
-                    Assert.Equal(0, K<ComboBox>(f, "cmbCena").SelectedIndex);
+                    Assert.Equal("25", Kontrolka<TextBox>(f, "txtPort").Text);
+                    Assert.Equal(0, Kontrolka<ComboBox>(f, "cmbCena").SelectedIndex);
                     f.AcceptButton.PerformClick();
                 }));
 

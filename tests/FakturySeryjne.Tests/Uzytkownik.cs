@@ -46,6 +46,20 @@ namespace FakturySeryjne.Tests
             return this;
         }
 
+        /// <summary>W następnym oknie frmOkres (miesiąc albo przedział) ustaw daty i naciśnij OK.</summary>
+        public Uzytkownik Okres(DateTime A_dtOd, DateTime? A_dtDo = null)
+        {
+            return W<frmOkres>(f =>
+            {
+                Kontrolka<DateTimePicker>(f, "dtpOd").Value = A_dtOd;
+                if (A_dtDo != null)
+                {
+                    Kontrolka<DateTimePicker>(f, "dtpDo").Value = A_dtDo.Value;
+                }
+                f.AcceptButton.PerformClick();
+            });
+        }
+
         /// <summary>Okno, które program pokazuje niemodalnie w teście (np. otwierane przez test), nie jest nieprzewidziane.</summary>
         public void Znane(Form A_Form)
         {
@@ -137,6 +151,36 @@ namespace FakturySeryjne.Tests
         public static T Pole<T>(object A_Okno, string A_Nazwa)
         {
             return (T)A_Okno.GetType().GetField(A_Nazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(A_Okno);
+        }
+
+        /// <summary>Naciska przycisk paska albo pozycję menu okna.</summary>
+        public static void Nacisnij(object A_Okno, string A_Pole)
+        {
+            Pole<ToolStripItem>(A_Okno, A_Pole).PerformClick();
+        }
+
+        /// <summary>Wybiera pozycję listy rozwijanej okna (ComboBox albo ToolStripComboBox) o tym tekście, tak jak myszą.</summary>
+        public static void Wybierz(object A_Okno, string A_Lista, string A_Tekst)
+        {
+            ComboBox cmb = Rozwijana(A_Okno, A_Lista);
+            int nPozycja = cmb.Items.Cast<object>().Select(o => cmb.GetItemText(o).Trim()).ToList().IndexOf(A_Tekst);
+            if (nPozycja < 0)
+            {
+                throw new ArgumentException("Brak pozycji \"" + A_Tekst + "\" na liście " + A_Lista);
+            }
+            cmb.SelectedIndex = nPozycja;
+        }
+
+        /// <summary>Wybiera pozycję listy rozwijanej okna o tym numerze.</summary>
+        public static void Wybierz(object A_Okno, string A_Lista, int A_nPozycja)
+        {
+            Rozwijana(A_Okno, A_Lista).SelectedIndex = A_nPozycja;
+        }
+
+        static ComboBox Rozwijana(object A_Okno, string A_Lista)
+        {
+            object lista = Pole<object>(A_Okno, A_Lista);
+            return lista as ComboBox ?? ((ToolStripComboBox)lista).ComboBox;
         }
     }
 }

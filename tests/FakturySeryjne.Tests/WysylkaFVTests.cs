@@ -12,6 +12,7 @@ using FakturySeryjne;
 using Microsoft.Win32;
 using Sirius;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
@@ -21,64 +22,21 @@ namespace FakturySeryjne.Tests
         static readonly string Rok = "/" + DateTime.Today.Year;
         static readonly DateTime T = DateTime.Today;
 
-        // Okno tak, jak tworzy je frmMain.CmdSendDocumentsClick (Load przy pokazaniu)
-        static frmWysylkaFV Otworz(frmMain A_Main, Uzytkownik A_Uzytkownik)
+        // Okno z listą wszystkich faktur (magazyn i okres bez ograniczeń)
+        static frmWysylkaFV OtworzWszystkie(frmMain A_Main, Uzytkownik A_Uzytkownik)
         {
-            frmWysylkaFV frm = new frmWysylkaFV(Uzytkownik.Pole<dynamic>(A_Main, "m_Connection").ConnectionString, Uzytkownik.Pole<InsERT.Subiekt>(A_Main, "m_SubiektGT"));
-            A_Uzytkownik.Znane(frm);
-            frm.Show();
+            frmWysylkaFV frm = Zestawienie.Otworz<frmWysylkaFV>(A_Main, A_Uzytkownik);
+            Wybierz(frm, "tcmbMagazyn", "> wszystkie <");
+            Wybierz(frm, "tcmbOkres", 9);
             return frm;
         }
 
-        static T Pole<T>(Form A_Frm, string A_Nazwa)
+        // Zaznacza spacją wiersze listy okna wyboru (frmGrupy, frmCechy) i naciska Wybierz; zwraca wszystkie nazwy
+        static string WybierzWOknie(Form A_Frm, params string[] A_Nazwy)
         {
-            return Uzytkownik.Pole<T>(A_Frm, A_Nazwa);
-        }
-
-        static DataView Widok(Form A_Frm)
-        {
-            return Pole<GridView>(A_Frm, "myResultGrid").dataView;
-        }
-
-        // Widoczne wiersze w kolejności listy: "symbol: dokumenty"
-        static string Lista(Form A_Frm)
-        {
-            return string.Join(" | ", Widok(A_Frm).Cast<DataRowView>().Select(r => r["w_Symbol"] + ": " + r["w_Dokumenty"].ToString().Replace(Rok, "")));
-        }
-
-        static string Symbole(Form A_Frm)
-        {
-            return string.Join(",", Widok(A_Frm).Cast<DataRowView>().Select(r => r["w_Symbol"]));
-        }
-
-        static string Licznik(Form A_Frm, string A_Etykieta)
-        {
-            return Pole<ToolStripItem>(A_Frm, A_Etykieta).Text;
-        }
-
-        // Wybór z listy rozwijanej paska (jak kliknięcie pozycji listy)
-        static void Wybierz(Form A_Frm, string A_Combo, object A_Wartosc)
-        {
-            ComboBox cmb = Pole<ToolStripComboBox>(A_Frm, A_Combo).ComboBox;
-            cmb.SelectedIndex = cmb.Items.Cast<ComboItem>().ToList().FindIndex(i => i.Value.Equals(A_Wartosc));
-        }
-
-        static void Okres(Form A_Frm, int A_nOkres)
-        {
-            Pole<ToolStripComboBox>(A_Frm, "tcmbOkres").ComboBox.SelectedIndex = A_nOkres;
-        }
-
-        // Zaznacza spacją wiersze listy okna wyboru (frmGrupy, frmCechy) i naciska Wybierz
-        static string[] WybierzWOknie(Form A_Frm, params string[] A_Nazwy)
-        {
-            GridView grid = Pole<GridView>(A_Frm, "myResultGrid");
-            string[] nazwy = grid.dataView.Cast<DataRowView>().Select(r => r["w_Nazwa"].ToString()).ToArray();
-            foreach (string nazwa in A_Nazwy)
-            {
-                grid.CurrentRowIndex = Array.IndexOf(nazwy, nazwa);
-                Uzytkownik.Kliknij(A_Frm, "MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
-            }
-            Pole<ToolStripButton>(A_Frm, "tcmdWybierz").PerformClick();
+            string nazwy = Lista.Wiersze(A_Frm, "w_Nazwa");
+            Lista.Zaznacz(A_Frm, "w_Nazwa", A_Nazwy);
+            Nacisnij(A_Frm, "tcmdWybierz");
             return nazwy;
         }
 
@@ -97,7 +55,7 @@ namespace FakturySeryjne.Tests
                 Tuple.Create(new DateTime(T.AddDays(-40).Year, T.AddDays(-40).Month, 1), new DateTime(T.AddDays(-40).Year, T.AddDays(-40).Month, 1).AddMonths(1).AddDays(-1)),
                 Tuple.Create(T.AddDays(-45), T.AddDays(-35))
             };
-            Func<Form, string> dokumenty = f => string.Join(",", Widok(f).Cast<DataRowView>().SelectMany(r => Regex.Matches(r["w_Dokumenty"].ToString(), @"FSd? \d+").Cast<Match>().Select(m => m.Value)).OrderBy(n => n));
+            Func<Form, string> dokumenty = f => string.Join(",", Lista.Siatka(f).dataView.Cast<DataRowView>().SelectMany(r => Regex.Matches(r["w_Dokumenty"].ToString(), @"FSd? \d+").Cast<Match>().Select(m => m.Value)).OrderBy(n => n));
 
             using (var db = new DemoDatabase())
             using (frmMain main = Zestawienie.Otworz(db))
@@ -107,61 +65,54 @@ namespace FakturySeryjne.Tests
                 {
                     // magazyn domyślny z ustawień, bieżący dzień, faktury, po kontrahentach
                     Assert.Equal("MAG - Magazyn główny", Pole<ToolStripComboBox>(f, "tcmbMagazyn").Text);
-                    Assert.Equal("KOWALSKI: FS 5 [147,60] | GAMMA: FS 6 [48,71]", Lista(f));
-                    Assert.Equal(new[] { "2", "2", "0" }, new[] { Licznik(f, "lPozycjeWszystkie"), Licznik(f, "lIloscWidoczne"), Licznik(f, "lIloscZaznaczonych") });
+                    Assert.Equal("KOWALSKI FS 5 [147,60]|GAMMA FS 6 [48,71]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Assert.Equal("2/2/0", Lista.Liczniki(f));
 
-                    Wybierz(f, "tcmbMagazyn", 0);
-                    Assert.Equal("BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60] | GAMMA: FS 6 [48,71]", Lista(f));
+                    Wybierz(f, "tcmbMagazyn", "> wszystkie <");
+                    Assert.Equal("BETA FS 4 [110,70]|KOWALSKI FS 5 [147,60]|GAMMA FS 6 [48,71]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
 
                     // każdy okres: etykieta i dokumenty z tych dni; miesiąc i przedział z okna frmOkres
                     for (int i = 0; i < okresy.Length; i++)
                     {
                         if (i == 7)
                         {
-                            u.W<frmOkres>(o =>
-                            {
-                                Uzytkownik.Kontrolka<DateTimePicker>(o, "dtpOd").Value = T.AddDays(-40);
-                                o.AcceptButton.PerformClick();
-                            });
+                            u.Okres(T.AddDays(-40));
                         }
                         if (i == 8)
                         {
-                            u.W<frmOkres>(o =>
-                            {
-                                Uzytkownik.Kontrolka<DateTimePicker>(o, "dtpOd").Value = T.AddDays(-45);
-                                Uzytkownik.Kontrolka<DateTimePicker>(o, "dtpDo").Value = T.AddDays(-35);
-                                o.AcceptButton.PerformClick();
-                            });
+                            u.Okres(T.AddDays(-45), T.AddDays(-35));
                         }
-                        Okres(f, i);
+                        Wybierz(f, "tcmbOkres", i);
                         Assert.Equal(string.Format("od {0:dd-MM-yyyy} do {1:dd-MM-yyyy}", okresy[i].Item1, okresy[i].Item2), Pole<ToolStripLabel>(f, "lOkres").Text);
                         Assert.Equal(string.Join(",", fs.Where(d => d.Item2 >= okresy[i].Item1 && d.Item2 <= okresy[i].Item2).Select(d => d.Item1).OrderBy(n => n)), dokumenty(f));
                     }
                     // anulowany wybór miesiąca zostawia poprzedni okres
                     u.W<frmOkres>(o => o.CancelButton.PerformClick());
-                    Okres(f, 7);
+                    Wybierz(f, "tcmbOkres", 7);
                     Assert.Equal(8, Pole<ToolStripComboBox>(f, "tcmbOkres").SelectedIndex);
                     Assert.Equal("FS 2", dokumenty(f));
 
-                    Okres(f, 9);
+                    Wybierz(f, "tcmbOkres", 9);
                     Assert.Equal("", Pole<ToolStripLabel>(f, "lOkres").Text);
-                    Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40] | BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60], FSd 1 [55,35] | GAMMA: FS 6 [48,71] | DELTA: FS 2 [232,47]", Lista(f));
+                    Assert.Equal("ALFA FS 1 [110,70], FS 3 [221,40]|BETA FS 4 [110,70]|KOWALSKI FS 5 [147,60], FSd 1 [55,35]|GAMMA FS 6 [48,71]|DELTA FS 2 [232,47]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
 
-                    Wybierz(f, "tcmbStatus", 0);
-                    Assert.Equal("GAMMA: FS 6 [48,71]", Lista(f));
-                    Wybierz(f, "tcmbStatus", -1);
-                    Wybierz(f, "tcmbKategoria", 2);
-                    Assert.Equal("KOWALSKI: FS 5 [147,60], FSd 1 [55,35]", Lista(f));
-                    Wybierz(f, "tcmbKategoria", 0);
+                    Wybierz(f, "tcmbStatus", "wycofany skutek");
+                    Assert.Equal("GAMMA FS 6 [48,71]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Wybierz(f, "tcmbStatus", "> wszystkie <");
+                    // "Sprzedaż" jest na liście dwa razy (hurtowa i detaliczna): kategoria o identyfikatorze 2
+                    ComboBox kategoria = Pole<ToolStripComboBox>(f, "tcmbKategoria").ComboBox;
+                    kategoria.SelectedIndex = kategoria.Items.Cast<ComboItem>().ToList().FindIndex(k => k.Value.Equals(2));
+                    Assert.Equal("KOWALSKI FS 5 [147,60], FSd 1 [55,35]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Wybierz(f, "tcmbKategoria", "");
 
-                    Pole<ToolStripButton>(f, "tbtnKFS").PerformClick();
-                    Assert.Equal("ALFA: KFS 1 [-22,14]", Lista(f));
-                    Pole<ToolStripButton>(f, "tbtnPAi").PerformClick();
-                    Assert.Equal("KOWALSKI: PAi 1 [147,60], PAi 3 [55,35] | NOWAK: PAi 2 [6,15]", Lista(f));
+                    Nacisnij(f, "tbtnKFS");
+                    Assert.Equal("ALFA KFS 1 [-22,14]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
+                    Nacisnij(f, "tbtnPAi");
+                    Assert.Equal("KOWALSKI PAi 1 [147,60], PAi 3 [55,35]|NOWAK PAi 2 [6,15]", Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
                     Assert.Equal("0,0,1", string.Join(",", new[] { "tbtnFS", "tbtnKFS", "tbtnPAi" }.Select(b => Pole<ToolStripButton>(f, b).Checked ? 1 : 0)));
                     f.Close();
                 });
-                Uzytkownik.Kliknij(main, "CmdSendDocumentsClick");
+                Kliknij(main, "CmdSendDocumentsClick");
             }
         }
 
@@ -171,46 +122,44 @@ namespace FakturySeryjne.Tests
             using (var db = new DemoDatabase())
             using (frmMain main = Zestawienie.Otworz(db))
             using (var u = new Uzytkownik())
-            using (frmWysylkaFV frm = Otworz(main, u))
+            using (frmWysylkaFV frm = OtworzWszystkie(main, u))
             {
-                Wybierz(frm, "tcmbMagazyn", 0);
-                Okres(frm, 9);
-                Func<string> widoczne = () => Symbole(frm) + " (" + Licznik(frm, "lIloscWidoczne") + ")";
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA (5)", widoczne());
+                Func<string> widoczne = () => Lista.Wiersze(frm, "w_Symbol") + " (" + Lista.Liczniki(frm) + ")";
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA (5/5/0)", widoczne());
 
-                Wybierz(frm, "tcmbGrupa", 1);
-                Assert.Equal("ALFA,BETA,DELTA (3)", widoczne());
-                string[] grupy = null;
+                Wybierz(frm, "tcmbGrupa", "Hurt");
+                Assert.Equal("ALFA|BETA|DELTA (5/3/0)", widoczne());
+                string grupy = null;
                 u.W<frmGrupy>(f => grupy = WybierzWOknie(f, "Detal", "Zagranica"));
-                Wybierz(frm, "tcmbGrupa", -1);
-                Assert.Equal(new[] { "Detal", "Hurt", "Zagranica" }, grupy);
-                Assert.Equal("KOWALSKI,GAMMA (2)", widoczne());
+                Wybierz(frm, "tcmbGrupa", "> wybrane <");
+                Assert.Equal("Detal|Hurt|Zagranica", grupy);
+                Assert.Equal("KOWALSKI|GAMMA (5/2/0)", widoczne());
                 Assert.Equal("2 grupy", Pole<ToolStripLabel>(frm, "lGrupa").Text);
-                Wybierz(frm, "tcmbGrupa", 0);
+                Wybierz(frm, "tcmbGrupa", "> wszystkie <");
 
-                Wybierz(frm, "tcmbCecha", 2);
-                Assert.Equal("ALFA,BETA,KOWALSKI (3)", widoczne());
-                string[] cechy = null;
+                Wybierz(frm, "tcmbCecha", "Newsletter");
+                Assert.Equal("ALFA|BETA|KOWALSKI (5/3/0)", widoczne());
+                string cechy = null;
                 u.W<frmCechy>(f => cechy = WybierzWOknie(f, "VIP", "Windykacja"));
-                Wybierz(frm, "tcmbCecha", -1);
-                Assert.Equal(new[] { "Newsletter", "VIP", "Windykacja" }, cechy);
-                Assert.Equal("ALFA,GAMMA,DELTA (3)", widoczne());
+                Wybierz(frm, "tcmbCecha", "> wybrane <");
+                Assert.Equal("Newsletter|VIP|Windykacja", cechy);
+                Assert.Equal("ALFA|GAMMA|DELTA (5/3/0)", widoczne());
                 Assert.Equal("2 cechy", Pole<ToolStripLabel>(frm, "lCecha").Text);
-                Wybierz(frm, "tcmbCecha", 0);
+                Wybierz(frm, "tcmbCecha", "> wszystkie <");
 
-                Pole<ToolStripButton>(frm, "tbtnEmail").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA (4)", widoczne());
-                Pole<ToolStripButton>(frm, "tbtnNoEmail").PerformClick();
-                Assert.Equal("DELTA (1)", widoczne());
+                Nacisnij(frm, "tbtnEmail");
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA (5/4/0)", widoczne());
+                Nacisnij(frm, "tbtnNoEmail");
+                Assert.Equal("DELTA (5/1/0)", widoczne());
                 Assert.False(Pole<ToolStripButton>(frm, "tbtnEmail").Checked);
-                Pole<ToolStripButton>(frm, "tbtnNoEmail").PerformClick();
-                Pole<ToolStripButton>(frm, "tbtnNIP").PerformClick();
-                Assert.Equal("ALFA,BETA,GAMMA,DELTA (4)", widoczne());
-                Pole<ToolStripButton>(frm, "tbtnNIP").PerformClick();
-                Pole<ToolStripButton>(frm, "tbtnNotSended").PerformClick();
-                Assert.Equal("ALFA,KOWALSKI,GAMMA,DELTA (4)", widoczne());
-                Pole<ToolStripButton>(frm, "tbtnNotSended").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA (5)", widoczne());
+                Nacisnij(frm, "tbtnNoEmail");
+                Nacisnij(frm, "tbtnNIP");
+                Assert.Equal("ALFA|BETA|GAMMA|DELTA (5/4/0)", widoczne());
+                Nacisnij(frm, "tbtnNIP");
+                Nacisnij(frm, "tbtnNotSended");
+                Assert.Equal("ALFA|KOWALSKI|GAMMA|DELTA (5/4/0)", widoczne());
+                Nacisnij(frm, "tbtnNotSended");
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA (5/5/0)", widoczne());
 
                 // filtr tekstowy; ponowne otwarcie pokazuje ostatnie wartości, Anuluj usuwa filtr
                 u.W<frmFilterWysylkaFV>(f =>
@@ -219,8 +168,8 @@ namespace FakturySeryjne.Tests
                     f.txtAdres.Text = "pol";
                     f.AcceptButton.PerformClick();
                 });
-                Pole<ToolStripButton>(frm, "tbFilter").PerformClick();
-                Assert.Equal("BETA (1)", widoczne());
+                Nacisnij(frm, "tbFilter");
+                Assert.Equal("BETA (5/1/0)", widoczne());
                 Assert.True(Pole<ToolStripMenuItem>(frm, "mnFilter").Checked);
                 u.W<frmFilterWysylkaFV>(f =>
                 {
@@ -228,10 +177,10 @@ namespace FakturySeryjne.Tests
                     f.txtAdres.Text = "";
                     f.AcceptButton.PerformClick();
                 });
-                Pole<ToolStripButton>(frm, "tbFilter").PerformClick();
-                Assert.Equal("BETA,DELTA (2)", widoczne());
-                Pole<ToolStripButton>(frm, "tbDeleteFilter").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA (5)", widoczne());
+                Nacisnij(frm, "tbFilter");
+                Assert.Equal("BETA|DELTA (5/2/0)", widoczne());
+                Nacisnij(frm, "tbDeleteFilter");
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA (5/5/0)", widoczne());
                 Assert.True(Pole<ToolStripMenuItem>(frm, "mnDeleteFilter").Checked);
                 u.W<frmFilterWysylkaFV>(f =>
                 {
@@ -239,8 +188,8 @@ namespace FakturySeryjne.Tests
                     f.txtSymbol.Text = "ta";
                     f.CancelButton.PerformClick();
                 });
-                Pole<ToolStripButton>(frm, "tbFilter").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA (5)", widoczne());
+                Nacisnij(frm, "tbFilter");
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA (5/5/0)", widoczne());
                 Assert.False(Pole<ToolStripButton>(frm, "tbFilter").Checked);
             }
         }
@@ -314,7 +263,7 @@ namespace FakturySeryjne.Tests
 
         static string Zaznaczone(Form A_Frm)
         {
-            return string.Join(",", Widok(A_Frm).Table.Select("w_IsSelect = 1", "w_Id").Select(r => r["w_Symbol"])) + " (" + Licznik(A_Frm, "lIloscZaznaczonych") + ")";
+            return Lista.Zaznaczone(A_Frm, "w_Symbol") + " (" + Lista.Liczniki(A_Frm) + ")";
         }
 
         [Fact]
@@ -323,75 +272,53 @@ namespace FakturySeryjne.Tests
             using (var db = new DemoDatabase())
             using (frmMain main = Zestawienie.Otworz(db))
             using (var u = new Uzytkownik())
-            using (frmWysylkaFV frm = Otworz(main, u))
+            using (frmWysylkaFV frm = OtworzWszystkie(main, u))
             {
-                Wybierz(frm, "tcmbMagazyn", 0);
-                Okres(frm, 9);
-                GridView grid = Pole<GridView>(frm, "myResultGrid");
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA", Symbole(frm));
+                GridView grid = Lista.Siatka(frm);
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA", Lista.Wiersze(frm, "w_Symbol"));
 
                 // kliknięcie pola wyboru zaznacza, kliknięcie innej komórki tylko przenosi wiersz
                 X.Kliknij(grid, Srodek(grid.GetCellBounds(1, 0)));
-                Assert.Equal("BETA (1)", Zaznaczone(frm));
+                Assert.Equal("BETA (5/5/1)", Zaznaczone(frm));
                 X.Kliknij(grid, Srodek(grid.GetCellBounds(2, 3)));
-                Assert.Equal("BETA (1)", Zaznaczone(frm));
+                Assert.Equal("BETA (5/5/1)", Zaznaczone(frm));
                 X.Klawisz(grid, X.Spacja);
-                Assert.Equal("BETA,KOWALSKI (2)", Zaznaczone(frm));
+                Assert.Equal("BETA|KOWALSKI (5/5/2)", Zaznaczone(frm));
                 X.Strzalka(grid, Keys.Down, true);
                 X.Strzalka(grid, Keys.Down, true);
-                Assert.Equal("BETA,KOWALSKI,GAMMA,DELTA (4)", Zaznaczone(frm));
+                Assert.Equal("BETA|DELTA|GAMMA|KOWALSKI (5/5/4)", Zaznaczone(frm));
                 X.Klawisz(grid, X.Spacja);
-                Assert.Equal("BETA,KOWALSKI,GAMMA (3)", Zaznaczone(frm));
+                Assert.Equal("BETA|GAMMA|KOWALSKI (5/5/3)", Zaznaczone(frm));
 
                 // zaznacz wszystkie: tylko widoczne
-                Pole<ToolStripButton>(frm, "tbtnEmail").PerformClick();
-                Pole<ToolStripMenuItem>(frm, "mnZaznaczWszystkie").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA (4)", Zaznaczone(frm));
-                Pole<ToolStripButton>(frm, "tbtnEmail").PerformClick();
-                Pole<ToolStripMenuItem>(frm, "mnOdznaczWszystkie").PerformClick();
-                Assert.Equal(" (0)", Zaznaczone(frm));
+                Nacisnij(frm, "tbtnEmail");
+                Nacisnij(frm, "mnZaznaczWszystkie");
+                Assert.Equal("ALFA|BETA|GAMMA|KOWALSKI (5/4/4)", Zaznaczone(frm));
+                Nacisnij(frm, "tbtnEmail");
+                Nacisnij(frm, "mnOdznaczWszystkie");
+                Assert.Equal(" (5/5/0)", Zaznaczone(frm));
 
                 // sortowanie z menu, potem kliknięciem nagłówka (drugie odwraca)
-                Pole<ToolStripMenuItem>(frm, "mnNazwa").PerformClick();
-                Assert.Equal("ALFA,BETA,DELTA,GAMMA,KOWALSKI", Symbole(frm));
-                Pole<ToolStripMenuItem>(frm, "mnMalejaco").PerformClick();
-                Assert.Equal("KOWALSKI,GAMMA,DELTA,BETA,ALFA", Symbole(frm));
+                Nacisnij(frm, "mnNazwa");
+                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(frm, "w_Symbol"));
+                Nacisnij(frm, "mnMalejaco");
+                Assert.Equal("KOWALSKI|GAMMA|DELTA|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
                 Assert.True(Pole<ToolStripMenuItem>(frm, "mnNazwa").Checked);
                 Rectangle symbol = grid.GetCellBounds(0, 2);
                 X.Kliknij(grid, new Point(symbol.X + symbol.Width / 2, symbol.Y / 2));
-                Assert.Equal("ALFA,BETA,DELTA,GAMMA,KOWALSKI", Symbole(frm));
+                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(frm, "w_Symbol"));
                 X.Kliknij(grid, new Point(symbol.X + symbol.Width / 2, symbol.Y / 2));
-                Assert.Equal("KOWALSKI,GAMMA,DELTA,BETA,ALFA", Symbole(frm));
+                Assert.Equal("KOWALSKI|GAMMA|DELTA|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
                 Assert.Equal("mnSymbol,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
 
                 // otwarcie "Uporządkuj wg" nie psuje odświeżenia (F5): kolumna zostaje, lista bez zaznaczeń
                 X.Kliknij(grid, Srodek(grid.GetCellBounds(0, 0)));
-                Assert.Equal("KOWALSKI (1)", Zaznaczone(frm));
-                Pole<ToolStripMenuItem>(frm, "mnUporzadkuj").PerformClick();
-                Pole<ToolStripMenuItem>(frm, "mnOdswiez").PerformClick();
-                Assert.Equal("ALFA,BETA,DELTA,GAMMA,KOWALSKI", Symbole(frm));
-                Assert.Equal(" (0)", Zaznaczone(frm));
+                Assert.Equal("KOWALSKI (5/5/1)", Zaznaczone(frm));
+                Nacisnij(frm, "mnUporzadkuj");
+                Nacisnij(frm, "mnOdswiez");
+                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(frm, "w_Symbol"));
+                Assert.Equal(" (5/5/0)", Zaznaczone(frm));
             }
-        }
-
-        // Zaznacza spacją wiersze o podanych symbolach
-        static void Zaznacz(Form A_Frm, params string[] A_Symbole)
-        {
-            GridView grid = Pole<GridView>(A_Frm, "myResultGrid");
-            foreach (string symbol in A_Symbole)
-            {
-                grid.CurrentRowIndex = grid.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["w_Symbol"].ToString() == symbol);
-                Uzytkownik.Kliknij(A_Frm, "MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
-            }
-        }
-
-        // Okno z listą wszystkich faktur (magazyn i okres bez ograniczeń)
-        static frmWysylkaFV OtworzWszystkie(frmMain A_Main, Uzytkownik A_Uzytkownik)
-        {
-            frmWysylkaFV frm = Otworz(A_Main, A_Uzytkownik);
-            Wybierz(frm, "tcmbMagazyn", 0);
-            Okres(frm, 9);
-            return frm;
         }
 
         [Fact]
@@ -412,14 +339,14 @@ namespace FakturySeryjne.Tests
                     {
                         Registry.CurrentUser.CreateSubKey(klucz).SetValue("EmailFile", plikPrzed ?? "");
                         // Delta nie ma adresu e-mail
-                        Zaznacz(frm, "ALFA", "KOWALSKI", "DELTA");
+                        Lista.Zaznacz(frm, "w_Symbol", "ALFA", "KOWALSKI", "DELTA");
                         u.Odpowiedz(DialogResult.Yes).W<frmEmailBody>(f =>
                         {
-                            Uzytkownik.Kontrolka<TextBox>(f, "txtTresc").Text = "Dodatkowa treść.";
-                            Uzytkownik.Kontrolka<Button>(f, "cmdOK").PerformClick();
+                            Kontrolka<TextBox>(f, "txtTresc").Text = "Dodatkowa treść.";
+                            Kontrolka<Button>(f, "cmdOK").PerformClick();
                         });
                         var znacznik = SerwerPoczty.Znacznik();
-                        Pole<ToolStripButton>(frm, "tbtnWyslij").PerformClick();
+                        Nacisnij(frm, "tbtnWyslij");
 
                         Assert.Equal(new[] { "Czy dołączyć treść do wysyłanych wiadomości email?", "Wysłano 2 dokumentów." }, u.Komunikaty);
                         var poczta = SerwerPoczty.Od(znacznik).OrderBy(w => w.Do).ToList();
@@ -433,10 +360,10 @@ namespace FakturySeryjne.Tests
                         Assert.Equal("1 [S]|2 |3 [S]|5 [S]|7 [S]", db.Scalar("SELECT string_agg(dok_Id || ' ' || dok_NrPelnyOryg, '|' ORDER BY dok_Id) FROM dok__Dokument WHERE dok_Id IN (1, 2, 3, 5, 7)"));
 
                         // niewysłane po odświeżeniu
-                        Pole<ToolStripButton>(frm, "tbtnNotSended").PerformClick();
-                        Assert.Equal("ALFA,KOWALSKI,GAMMA,DELTA", Symbole(frm));
-                        Pole<ToolStripMenuItem>(frm, "mnOdswiez").PerformClick();
-                        Assert.Equal("GAMMA,DELTA", Symbole(frm));
+                        Nacisnij(frm, "tbtnNotSended");
+                        Assert.Equal("ALFA*|KOWALSKI*|GAMMA|DELTA*", Lista.Wiersze(frm, "w_Symbol"));
+                        Nacisnij(frm, "mnOdswiez");
+                        Assert.Equal("GAMMA|DELTA", Lista.Wiersze(frm, "w_Symbol"));
                     }
                 }
             }
@@ -467,30 +394,30 @@ namespace FakturySeryjne.Tests
                 using (var u = new Uzytkownik())
                 using (frmWysylkaFV frm = OtworzWszystkie(main, u))
                 {
-                    Zaznacz(frm, "ALFA", "GAMMA");
+                    Lista.Zaznacz(frm, "w_Symbol", "ALFA", "GAMMA");
                     string[] wzorce = null;
                     u.W<frmWyborWzorca>(f =>
                     {
-                        ListBox lista = Uzytkownik.Kontrolka<ListBox>(f, "lstWzorce");
+                        ListBox lista = Kontrolka<ListBox>(f, "lstWzorce");
                         wzorce = lista.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                         lista.SelectedIndex = lista.FindStringExact("Faktura VAT");
                         f.AcceptButton.PerformClick();
                     });
-                    Pole<ToolStripButton>(frm, "tbtnPrint").PerformClick();
+                    Nacisnij(frm, "tbtnPrint");
                     Assert.Equal(new[] { "Wzorzec domyślny", "Faktura VAT", "Faktura VAT z logo firmy" }, wzorce);
                     Assert.Equal("FS 1: Faktura VAT | FS 3: Faktura VAT | FS 6: Faktura VAT", Wydruki(folder));
 
                     // wzorzec domyślny: na czas wydruku ten z ustawień (FS: 2), potem jak przed wydrukiem
                     Directory.Delete(folder, true);
                     u.W<frmWyborWzorca>(f => f.AcceptButton.PerformClick());
-                    Pole<ToolStripMenuItem>(frm, "mnPrint").PerformClick();
+                    Nacisnij(frm, "mnPrint");
                     Assert.Equal("FS 1: Faktura VAT z logo firmy | FS 3: Faktura VAT z logo firmy | FS 6: Faktura VAT z logo firmy", Wydruki(folder));
                     Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'"));
 
                     // Anuluj: bez wydruku
                     Directory.Delete(folder, true);
                     u.W<frmWyborWzorca>(f => f.CancelButton.PerformClick());
-                    Pole<ToolStripButton>(frm, "tbtnPrint").PerformClick();
+                    Nacisnij(frm, "tbtnPrint");
                     Assert.False(Directory.Exists(folder));
                 }
             }
@@ -518,7 +445,7 @@ namespace FakturySeryjne.Tests
                 using (var u = new Uzytkownik())
                 using (frmWysylkaFV frm = OtworzWszystkie(main, u))
                 {
-                    Zaznacz(frm, "ALFA", "GAMMA");
+                    Lista.Zaznacz(frm, "w_Symbol", "ALFA", "GAMMA");
                     // okno wyboru katalogu (Mono): Pulpit > Personal (katalog domowy) > katalog
                     u.W<Form>(f =>
                     {
@@ -528,7 +455,7 @@ namespace FakturySeryjne.Tests
                         drzewo.SelectedNode = domowy.Nodes.Cast<TreeNode>().Single(n => n.Text == nazwa);
                         f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     });
-                    Pole<ToolStripButton>(frm, "tbtnPDF").PerformClick();
+                    Nacisnij(frm, "tbtnPDF");
 
                     string[] pliki = Directory.GetFiles(katalog).Select(Path.GetFileName).OrderBy(p => p).ToArray();
                     Assert.Equal(new[] { "FS 1", "FS 3", "FS 6" }.Select(n => (n + Rok).Replace(" ", "_").Replace("/", "_") + ".pdf"), pliki);
@@ -559,23 +486,21 @@ namespace FakturySeryjne.Tests
                 db.Execute("INSERT INTO dok__Dokument (dok_Id, dok_Typ, dok_Podtyp, dok_MagId, dok_Nr, dok_NrPelny, dok_DataWyst, dok_PlatnikId, dok_WartBrutto, dok_Status)"
                     + " VALUES (40, 2, 0, 2, 7, 'FS 7" + Rok + "', CURRENT_DATE, 4, 12.30, 1)");
                 u.W<frmParagonyImienne>(f => f.Close());
-                Pole<ToolStripMenuItem>(frm, "mnPAi").PerformClick();
+                Nacisnij(frm, "mnPAi");
                 u.W<frmZamowieniaKlienta>(f => f.Close());
-                Pole<ToolStripMenuItem>(frm, "mnZK").PerformClick();
-                Assert.Equal("ALFA,BETA,KOWALSKI,GAMMA,DELTA", Symbole(frm));
+                Nacisnij(frm, "mnZK");
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA", Lista.Wiersze(frm, "w_Symbol"));
 
                 // faktura do WZ 1 wystawiona w oknie wydań zewnętrznych
                 u.W<frmWydaniaZewnetrzne>(f =>
                 {
-                    GridView lista = Pole<GridView>(f, "myResultGrid");
-                    lista.CurrentRowIndex = lista.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["dok_NrPelny"].ToString() == "WZ 1" + Rok);
-                    Uzytkownik.Kliknij(f, "MyResultGridKeyDown", lista, new KeyEventArgs(Keys.Space));
-                    Uzytkownik.Kliknij(f, "MnWystawClick");
+                    Lista.Zaznacz(f, "dok_NrPelny", "WZ 1");
+                    Kliknij(f, "MnWystawClick");
                     f.Close();
                 });
                 u.W<frmPodsumowanie>(f => f.AcceptButton.PerformClick());
-                Pole<ToolStripMenuItem>(frm, "mnWZ").PerformClick();
-                Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40], FS 8 [66,42] | BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60], FSd 1 [55,35] | NOWAK: FS 7 [12,30] | GAMMA: FS 6 [48,71] | DELTA: FS 2 [232,47]", Lista(frm));
+                Nacisnij(frm, "mnWZ");
+                Assert.Equal("ALFA FS 1 [110,70], FS 3 [221,40], FS 8 [66,42]|BETA FS 4 [110,70]|KOWALSKI FS 5 [147,60], FSd 1 [55,35]|NOWAK FS 7 [12,30]|GAMMA FS 6 [48,71]|DELTA FS 2 [232,47]", Lista.Wiersze(frm, "w_Symbol,w_Dokumenty"));
             }
         }
 
@@ -585,31 +510,29 @@ namespace FakturySeryjne.Tests
             using (var db = new DemoDatabase())
             using (frmMain main = Zestawienie.Otworz(db))
             using (var u = new Uzytkownik())
-            using (frmWysylkaFV frm = Otworz(main, u))
+            using (frmWysylkaFV frm = OtworzWszystkie(main, u))
             {
-                Wybierz(frm, "tcmbMagazyn", 0);
-                Okres(frm, 9);
-                Assert.Equal("ALFA: FS 1 [110,70], FS 3 [221,40] | BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60], FSd 1 [55,35] | GAMMA: FS 6 [48,71] | DELTA: FS 2 [232,47]", Lista(frm));
+                Assert.Equal("ALFA FS 1 [110,70], FS 3 [221,40]|BETA FS 4 [110,70]|KOWALSKI FS 5 [147,60], FSd 1 [55,35]|GAMMA FS 6 [48,71]|DELTA FS 2 [232,47]", Lista.Wiersze(frm, "w_Symbol,w_Dokumenty"));
 
                 u.W<frmParametryWysylkaFV>(f =>
                 {
-                    Assert.True(Uzytkownik.Kontrolka<RadioButton>(f, "rbGrupowanieKh").Checked);
-                    Uzytkownik.Kontrolka<RadioButton>(f, "rbGrupowanieDoc").Checked = true;
+                    Assert.True(Kontrolka<RadioButton>(f, "rbGrupowanieKh").Checked);
+                    Kontrolka<RadioButton>(f, "rbGrupowanieDoc").Checked = true;
                     f.AcceptButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(frm, "MnParametryClick");
+                Kliknij(frm, "MnParametryClick");
                 Assert.Equal("1", db.Scalar("SELECT adr_Skrytka FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE2'"));
-                Assert.Equal("ALFA: FS 1 [110,70] | DELTA: FS 2 [232,47] | ALFA: FS 3 [221,40] | BETA: FS 4 [110,70] | KOWALSKI: FS 5 [147,60] | GAMMA: FS 6 [48,71] | KOWALSKI: FSd 1 [55,35]", Lista(frm));
-                Assert.Equal("1,2,3,4,5,6,7", string.Join(",", Widok(frm).Cast<DataRowView>().Select(r => r["w_IdDok"])));
+                Assert.Equal("ALFA FS 1 [110,70]|DELTA FS 2 [232,47]|ALFA FS 3 [221,40]|BETA FS 4 [110,70]|KOWALSKI FS 5 [147,60]|GAMMA FS 6 [48,71]|KOWALSKI FSd 1 [55,35]", Lista.Wiersze(frm, "w_Symbol,w_Dokumenty"));
+                Assert.Equal("1|2|3|4|5|6|7", Lista.Wiersze(frm, "w_IdDok"));
 
                 // Anuluj niczego nie zmienia
                 u.W<frmParametryWysylkaFV>(f =>
                 {
-                    Assert.True(Uzytkownik.Kontrolka<RadioButton>(f, "rbGrupowanieDoc").Checked);
-                    Uzytkownik.Kontrolka<RadioButton>(f, "rbGrupowanieKh").Checked = true;
+                    Assert.True(Kontrolka<RadioButton>(f, "rbGrupowanieDoc").Checked);
+                    Kontrolka<RadioButton>(f, "rbGrupowanieKh").Checked = true;
                     f.CancelButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(frm, "MnParametryClick");
+                Kliknij(frm, "MnParametryClick");
                 Assert.Equal("1", db.Scalar("SELECT adr_Skrytka FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE2'"));
             }
         }

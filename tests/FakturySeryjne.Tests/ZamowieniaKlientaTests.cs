@@ -1,10 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FakturySeryjne;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
@@ -13,58 +12,25 @@ namespace FakturySeryjne.Tests
     {
         static readonly string s_Rok = "/" + DateTime.Today.Year;
 
-        // Okno tak, jak otwiera je frmWysylkaFV: otwarte połączenie i obiekt Subiekta okna głównego
-        static frmZamowieniaKlienta Otworz(DemoDatabase db)
+        static string[] Wystaw(Form frm, bool? pai = null)
         {
-            frmMain main = Zestawienie.Otworz(db);
-            frmZamowieniaKlienta frm = new frmZamowieniaKlienta(db.OpenConnection(), Uzytkownik.Pole<InsERT.Subiekt>(main, "m_SubiektGT"));
-            frm.Show();
-            Application.DoEvents();
-            return frm;
-        }
-
-        static string Lista(Form frm)
-        {
-            return string.Join(",", Uzytkownik.Pole<Sirius.GridView>(frm, "myResultGrid").dataView.Cast<DataRowView>()
-                .Select(r => r["dok_NrPelny"].ToString().Replace(s_Rok, "") + (r["w_IsSelect"].ToString() == "1" ? "*" : "")));
-        }
-
-        static string Liczniki(Form frm)
-        {
-            return string.Join("/", new[] { "lPozycjeWszystkie", "lIloscWidoczne", "lIloscZaznaczonych" }.Select(l => Uzytkownik.Pole<ToolStripItem>(frm, l).Text));
-        }
-
-        static void Wybierz(ToolStripComboBox cmb, int n)
-        {
-            cmb.ComboBox.SelectedIndex = n;
-        }
-
-        static void Zaznacz(Form frm, string numer)
-        {
-            Sirius.GridView grid = Uzytkownik.Pole<Sirius.GridView>(frm, "myResultGrid");
-            grid.CurrentRowIndex = grid.dataView.Cast<DataRowView>().ToList().FindIndex(r => r["dok_NrPelny"].ToString() == numer + s_Rok);
-            Uzytkownik.Kliknij(frm, "MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
-        }
-
-        static List<string> Wystaw(Form frm, bool? pai = null)
-        {
-            List<string> linie = null;
+            string[] linie = null;
             using (Uzytkownik u = new Uzytkownik())
             {
                 if (pai != null)
                 {
                     u.W<frmWyborTypuDokumentu>(f =>
                     {
-                        Uzytkownik.Kontrolka<RadioButton>(f, pai.Value ? "rbPAi" : "rbFS").Checked = true;
+                        Kontrolka<RadioButton>(f, pai.Value ? "rbPAi" : "rbFS").Checked = true;
                         f.AcceptButton.PerformClick();
                     });
                 }
                 u.W<frmPodsumowanie>(f =>
                 {
-                    linie = Uzytkownik.Kontrolka<ListView>(f, "lvLista").Items.Cast<ListViewItem>().Select(i => i.Text.Replace(s_Rok, "").Trim()).ToList();
+                    linie = Lista.Podsumowanie(f);
                     f.AcceptButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(frm, "MnWystawClick");
+                Kliknij(frm, "MnWystawClick");
             }
             return linie;
         }
@@ -83,28 +49,23 @@ namespace FakturySeryjne.Tests
         {
             using (var db = new DemoDatabase())
             {
-                frmZamowieniaKlienta frm = Otworz(db);
+                frmZamowieniaKlienta frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
                 // dziś, magazyn domyślny (MAG): bez ZK 3 ze sklepu, ZK 6 sprzed 40 dni i zrealizowanego ZK 7
-                Assert.Equal("ZK 1,ZK 2,ZK 4,ZK 5", Lista(frm));
+                Assert.Equal("ZK 1|ZK 2|ZK 4|ZK 5", Lista.Wiersze(frm, "dok_NrPelny"));
                 Assert.Equal(3L, db.Scalar("SELECT COUNT(*) FROM information_schema.tables WHERE table_name LIKE 'fakturyseryjne_%'"));
 
-                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbMagazyn"), 0);
-                Assert.Equal("ZK 1,ZK 2,ZK 3,ZK 4,ZK 5", Lista(frm));
+                Wybierz(frm, "tcmbMagazyn", 0);
+                Assert.Equal("ZK 1|ZK 2|ZK 3|ZK 4|ZK 5", Lista.Wiersze(frm, "dok_NrPelny"));
 
-                using (new Uzytkownik().W<frmOkres>(f =>
+                using (new Uzytkownik().Okres(DateTime.Today.AddDays(-45), DateTime.Today.AddDays(-1)))
                 {
-                    Uzytkownik.Kontrolka<DateTimePicker>(f, "dtpOd").Value = DateTime.Today.AddDays(-45);
-                    Uzytkownik.Kontrolka<DateTimePicker>(f, "dtpDo").Value = DateTime.Today.AddDays(-1);
-                    f.AcceptButton.PerformClick();
-                }))
-                {
-                    Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 8);
+                    Wybierz(frm, "tcmbOkres", 8);
                 }
-                Assert.Equal("ZK 6", Lista(frm));
-                Assert.Equal(string.Format("od {0:dd-MM-yyyy} do {1:dd-MM-yyyy}", DateTime.Today.AddDays(-45), DateTime.Today.AddDays(-1)), Uzytkownik.Pole<ToolStripItem>(frm, "lOkres").Text);
+                Assert.Equal("ZK 6", Lista.Wiersze(frm, "dok_NrPelny"));
+                Assert.Equal(string.Format("od {0:dd-MM-yyyy} do {1:dd-MM-yyyy}", DateTime.Today.AddDays(-45), DateTime.Today.AddDays(-1)), Pole<ToolStripItem>(frm, "lOkres").Text);
 
-                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 9);
-                Assert.Equal("ZK 1,ZK 2,ZK 3,ZK 4,ZK 5,ZK 6", Lista(frm));
+                Wybierz(frm, "tcmbOkres", 9);
+                Assert.Equal("ZK 1|ZK 2|ZK 3|ZK 4|ZK 5|ZK 6", Lista.Wiersze(frm, "dok_NrPelny"));
 
                 // filtr tekstu, zaznaczenie widocznych, odznaczenie spacją
                 using (new Uzytkownik().W<frmFilterDokumenty>(f =>
@@ -113,29 +74,29 @@ namespace FakturySeryjne.Tests
                     f.AcceptButton.PerformClick();
                 }))
                 {
-                    Uzytkownik.Kliknij(frm, "MnFilterClick");
+                    Kliknij(frm, "MnFilterClick");
                 }
-                Assert.Equal("ZK 3,ZK 6", Lista(frm));
-                Uzytkownik.Kliknij(frm, "MnZaznaczWszystkieClick");
-                Zaznacz(frm, "ZK 6");
-                Assert.Equal("ZK 3*,ZK 6", Lista(frm));
-                Assert.Equal("6/2/1", Liczniki(frm));
+                Assert.Equal("ZK 3|ZK 6", Lista.Wiersze(frm, "dok_NrPelny"));
+                Kliknij(frm, "MnZaznaczWszystkieClick");
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 6");
+                Assert.Equal("ZK 3*|ZK 6", Lista.Wiersze(frm, "dok_NrPelny"));
+                Assert.Equal("6/2/1", Lista.Liczniki(frm));
 
-                Uzytkownik.Kliknij(frm, "MnDeleteFilterClick");
-                Assert.Equal("6/6/0", Liczniki(frm));
+                Kliknij(frm, "MnDeleteFilterClick");
+                Assert.Equal("6/6/0", Lista.Liczniki(frm));
 
                 // sortowanie z menu: kontrahent malejąco, potem wartość rosnąco
-                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnKontrahent"), EventArgs.Empty);
-                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnMalejaco"), EventArgs.Empty);
-                Assert.Equal("ZK 2,ZK 4,ZK 6,ZK 5,ZK 3,ZK 1", Lista(frm));
-                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnWartosc"), EventArgs.Empty);
-                Uzytkownik.Kliknij(frm, "SortList", Uzytkownik.Pole<ToolStripMenuItem>(frm, "mnRosnaco"), EventArgs.Empty);
-                Assert.Equal("ZK 6,ZK 3,ZK 2,ZK 5,ZK 4,ZK 1", Lista(frm));
+                Kliknij(frm, "SortList", Pole<ToolStripMenuItem>(frm, "mnKontrahent"), EventArgs.Empty);
+                Kliknij(frm, "SortList", Pole<ToolStripMenuItem>(frm, "mnMalejaco"), EventArgs.Empty);
+                Assert.Equal("ZK 2|ZK 4|ZK 6|ZK 5|ZK 3|ZK 1", Lista.Wiersze(frm, "dok_NrPelny"));
+                Kliknij(frm, "SortList", Pole<ToolStripMenuItem>(frm, "mnWartosc"), EventArgs.Empty);
+                Kliknij(frm, "SortList", Pole<ToolStripMenuItem>(frm, "mnRosnaco"), EventArgs.Empty);
+                Assert.Equal("ZK 6|ZK 3|ZK 2|ZK 5|ZK 4|ZK 1", Lista.Wiersze(frm, "dok_NrPelny"));
                 frm.Close();
 
                 // okno otwiera się ponownie (tabele ustawień już są)
-                frm = Otworz(db);
-                Assert.Equal("ZK 1,ZK 2,ZK 4,ZK 5", Lista(frm));
+                frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
+                Assert.Equal("ZK 1|ZK 2|ZK 4|ZK 5", Lista.Wiersze(frm, "dok_NrPelny"));
                 frm.Close();
             }
         }
@@ -145,13 +106,13 @@ namespace FakturySeryjne.Tests
         {
             using (var db = new DemoDatabase())
             {
-                frmZamowieniaKlienta frm = Otworz(db);
+                frmZamowieniaKlienta frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
                 db.Execute("INSERT INTO fakturyseryjne_KategorieZKDetal VALUES (3)");
-                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbMagazyn"), 0);
-                Wybierz(Uzytkownik.Pole<ToolStripComboBox>(frm, "tcmbOkres"), 9);
-                Uzytkownik.Kliknij(frm, "MnZaznaczWszystkieClick");
+                Wybierz(frm, "tcmbMagazyn", 0);
+                Wybierz(frm, "tcmbOkres", 9);
+                Kliknij(frm, "MnZaznaczWszystkieClick");
 
-                List<string> linie = Wystaw(frm);
+                string[] linie = Wystaw(frm);
 
                 Assert.Equal(new[]
                 {
@@ -172,8 +133,8 @@ namespace FakturySeryjne.Tests
                     + "|FSd 2 ZK 3 Sprzedaż hurtowa vat1 22.14 0.00 0.00 0 PAi 5"
                     + "|FS 8 ZK 4 Sprzedaż hurtowa 23 2 vat6 107.10 0.00 0.00 0"
                     + "|FS 9 ZK 5 Sprzedaż hurtowa 1 vat7 45.00 0.00 0.00 0", Dokumenty(db, 33));
-                Assert.Equal("ZK 6", Lista(frm));
-                Assert.Equal("1/1/0", Liczniki(frm));
+                Assert.Equal("ZK 6", Lista.Wiersze(frm, "dok_NrPelny"));
+                Assert.Equal("1/1/0", Lista.Liczniki(frm));
                 Assert.True(frm.NeedRefresh);
                 frm.Close();
             }
@@ -185,14 +146,13 @@ namespace FakturySeryjne.Tests
             using (var db = new DemoDatabase())
             {
                 db.Execute("UPDATE adr__Ewid SET adr_Skrytka = '1' WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
-                frmZamowieniaKlienta frm = Otworz(db);
-                Zaznacz(frm, "ZK 1");
-                Zaznacz(frm, "ZK 4");
+                frmZamowieniaKlienta frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 1", "ZK 4");
 
                 // Anuluj: nic nie powstaje
                 using (new Uzytkownik().W<frmWyborTypuDokumentu>(f => f.CancelButton.PerformClick()))
                 {
-                    Uzytkownik.Kliknij(frm, "MnWystawClick");
+                    Kliknij(frm, "MnWystawClick");
                 }
                 Assert.Equal(32, db.Scalar("SELECT MAX(dok_Id) FROM dok__Dokument"));
 
@@ -203,10 +163,10 @@ namespace FakturySeryjne.Tests
                     "Z zamówienia 'ZK 4' nie można wystawić PAi, gdyż wybrany rodzaj transakcji VAT jest nieodpowiedni.",
                     "Wystawiono: faktur - 0, paragonów imiennych - 1."
                 }, Wystaw(frm, true));
-                Assert.Equal("ZK 2,ZK 4,ZK 5", Lista(frm));
+                Assert.Equal("ZK 2|ZK 4|ZK 5", Lista.Wiersze(frm, "dok_NrPelny"));
 
                 // FS także dla osoby bez NIP, z kategorią FS dla osób
-                Zaznacz(frm, "ZK 2");
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 2");
                 Assert.Equal(new[] { "Zamówienie ZK 2: wystawiono dokument FS 7", "Wystawiono: faktur - 1, paragonów imiennych - 0." }, Wystaw(frm, false));
                 Assert.Equal("PAi 4 ZK 1 Stawka VAT - 23 PL Stawka VAT - 23 PL vat1 464.94 464.94 0.00 0"
                     + "|FS 7 ZK 2 Sprzedaż detaliczna vat1 36.53 0.00 0.00 0", Dokumenty(db, 33));
@@ -221,9 +181,8 @@ namespace FakturySeryjne.Tests
             {
                 // UE bez OSS: WDT; GB bez rodzaju dokumentu
                 db.Execute("UPDATE adr__Ewid SET adr_Gmina = '2', adr_Kod = '0' WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
-                frmZamowieniaKlienta frm = Otworz(db);
-                Zaznacz(frm, "ZK 4");
-                Zaznacz(frm, "ZK 5");
+                frmZamowieniaKlienta frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 4", "ZK 5");
                 Assert.Equal(new[]
                 {
                     "Zamówienie ZK 4: wystawiono dokument FS 7",
@@ -232,7 +191,7 @@ namespace FakturySeryjne.Tests
                 }, Wystaw(frm));
 
                 // każde z trzech ustawień GB jest wymagane (zaznaczenie zostaje po błędzie); z kompletem GB dostaje dokument wskazanego rodzaju
-                Zaznacz(frm, "ZK 5");
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 5");
                 foreach (string[] krok in new[]
                 {
                     new[] { "adr_Kod = '21', adr_Poczta = '0'", "Zamówienie 'ZK 5': Brak ustawionej stawki VAT sprzedaży dla klienta z Wielkiej Brytanii." },
@@ -241,18 +200,13 @@ namespace FakturySeryjne.Tests
                 })
                 {
                     db.Execute("UPDATE adr__Ewid SET " + krok[0] + " WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");
-                    Uzytkownik.Kliknij(frm, "ReadParameters");
+                    Kliknij(frm, "ReadParameters");
                     Assert.Equal(krok[1], Wystaw(frm)[0]);
                 }
                 Assert.Equal("FS 7 ZK 4 Sprzedaż hurtowa 2 vat1 110.70 0.00 0.00 0"
                     + "|PAi 4 ZK 5 Stawka VAT - np GB Stawka VAT - np GB 1 vat7 55.35 55.35 0.00 0", Dokumenty(db, 33));
                 frm.Close();
             }
-        }
-
-        static void Ustaw(ComboBox cmb, string tekst)
-        {
-            cmb.SelectedIndex = cmb.FindStringExact(tekst);
         }
 
         static void Zaznacz(CheckedListBox lista, params string[] teksty)
@@ -265,9 +219,9 @@ namespace FakturySeryjne.Tests
 
         static string Pokazane(Form f)
         {
-            return string.Join("|", new[] { "listStawkiVAT", "listKategorie", "listKategorieDetal" }.Select(l => string.Join(",", Uzytkownik.Kontrolka<CheckedListBox>(f, l).CheckedItems.Cast<object>()))
-                .Concat(new[] { "checkResave", "checkQuestion" }.Select(c => Uzytkownik.Kontrolka<CheckBox>(f, c).Checked.ToString()))
-                .Concat(new[] { "cmbKategorieFirma", "cmbKategorieOsoba", "cmbTransakcjeVAT", "cmbRodzajeDokGB", "cmbStawkiVatGB", "cmbRodzajeVatGB" }.Select(c => Uzytkownik.Kontrolka<ComboBox>(f, c).Text)));
+            return string.Join("|", new[] { "listStawkiVAT", "listKategorie", "listKategorieDetal" }.Select(l => string.Join(",", Kontrolka<CheckedListBox>(f, l).CheckedItems.Cast<object>()))
+                .Concat(new[] { "checkResave", "checkQuestion" }.Select(c => Kontrolka<CheckBox>(f, c).Checked.ToString()))
+                .Concat(new[] { "cmbKategorieFirma", "cmbKategorieOsoba", "cmbTransakcjeVAT", "cmbRodzajeDokGB", "cmbStawkiVatGB", "cmbRodzajeVatGB" }.Select(c => Kontrolka<ComboBox>(f, c).Text)));
         }
 
         [Fact]
@@ -275,27 +229,27 @@ namespace FakturySeryjne.Tests
         {
             using (var db = new DemoDatabase())
             {
-                frmZamowieniaKlienta frm = Otworz(db);
+                frmZamowieniaKlienta frm = Zestawienie.Otworz<frmZamowieniaKlienta>(Zestawienie.Otworz(db));
                 db.Execute("UPDATE dok__Dokument SET dok_WartBrutto = 1 WHERE dok_Id = 20");
                 string przed = null;
                 using (new Uzytkownik().W<frmParametryZK>(f =>
                 {
                     przed = Pokazane(f);
-                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listStawkiVAT"), "23%");
-                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listKategorie"), "(brak)", "Eksport - Unia Europejska");
-                    Zaznacz(Uzytkownik.Kontrolka<CheckedListBox>(f, "listKategorieDetal"), "Sprzedaż - hurtowa");
-                    Uzytkownik.Kontrolka<CheckBox>(f, "checkResave").Checked = true;
-                    Uzytkownik.Kontrolka<CheckBox>(f, "checkQuestion").Checked = true;
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbKategorieFirma"), "Eksport - Unia Europejska");
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbKategorieOsoba"), "");
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbTransakcjeVAT"), "wewnątrzwspólnotowa dostawa towarów - WDT");
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbRodzajeDokGB"), "Paragon imienny");
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbStawkiVatGB"), "0%");
-                    Ustaw(Uzytkownik.Kontrolka<ComboBox>(f, "cmbRodzajeVatGB"), "eksport usług - EXU");
+                    Zaznacz(Kontrolka<CheckedListBox>(f, "listStawkiVAT"), "23%");
+                    Zaznacz(Kontrolka<CheckedListBox>(f, "listKategorie"), "(brak)", "Eksport - Unia Europejska");
+                    Zaznacz(Kontrolka<CheckedListBox>(f, "listKategorieDetal"), "Sprzedaż - hurtowa");
+                    Kontrolka<CheckBox>(f, "checkResave").Checked = true;
+                    Kontrolka<CheckBox>(f, "checkQuestion").Checked = true;
+                    Wybierz(f, "cmbKategorieFirma", "Eksport - Unia Europejska");
+                    Wybierz(f, "cmbKategorieOsoba", "");
+                    Wybierz(f, "cmbTransakcjeVAT", "wewnątrzwspólnotowa dostawa towarów - WDT");
+                    Wybierz(f, "cmbRodzajeDokGB", "Paragon imienny");
+                    Wybierz(f, "cmbStawkiVatGB", "0%");
+                    Wybierz(f, "cmbRodzajeVatGB", "eksport usług - EXU");
                     f.AcceptButton.PerformClick();
                 }))
                 {
-                    Uzytkownik.Kliknij(frm, "MnParametryClick");
+                    Kliknij(frm, "MnParametryClick");
                 }
                 Assert.Equal("|||False|False|Sprzedaż - hurtowa|Sprzedaż - detaliczna|wewnątrzwspólnotowa sprzedaż towarów na odległość - WSTO (OSS)"
                     + "|Faktura VAT|nie podlega|eksport towarów (poza UE) - EX", przed);
@@ -304,7 +258,7 @@ namespace FakturySeryjne.Tests
                     + " FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE3'" }.Select(z => db.Scalar("SELECT string_agg(w::text, ',' ORDER BY w) FROM (SELECT " + z.Replace(" FROM", " AS w FROM") + ") t"))));
 
                 // lista bez pomijanych kategorii (bez kategorii i Eksport)
-                Assert.Equal("ZK 1", Lista(frm));
+                Assert.Equal("ZK 1", Lista.Wiersze(frm, "dok_NrPelny"));
 
                 // ponowne otwarcie pokazuje zapisane
                 using (new Uzytkownik().W<frmParametryZK>(f =>
@@ -313,13 +267,13 @@ namespace FakturySeryjne.Tests
                     f.CancelButton.PerformClick();
                 }))
                 {
-                    Uzytkownik.Kliknij(frm, "MnParametryClick");
+                    Kliknij(frm, "MnParametryClick");
                 }
                 Assert.Equal("23%|(brak),Eksport - Unia Europejska|Sprzedaż - hurtowa|True|True|Eksport - Unia Europejska||wewnątrzwspólnotowa dostawa towarów - WDT"
                     + "|Paragon imienny|0%|eksport usług - EXU", przed);
 
                 // wystawienie: pytanie o typ, zamówienie zapisane ponownie, PAi bez kategorii stawki pominiętej
-                Zaznacz(frm, "ZK 1");
+                Lista.Zaznacz(frm, "dok_NrPelny", "ZK 1");
                 Assert.Equal("Zamówienie ZK 1: wystawiono dokument PAi 4", Wystaw(frm, true)[0]);
                 Assert.Equal("PAi 4 ZK 1 vat1 464.94 464.94 0.00 0", Dokumenty(db, 33));
                 Assert.Equal(464.94m, db.Scalar("SELECT dok_WartBrutto FROM dok__Dokument WHERE dok_Id = 20"));

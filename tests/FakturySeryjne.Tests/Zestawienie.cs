@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -22,6 +24,44 @@ namespace FakturySeryjne.Tests
             Uzytkownik.Kliknij(frm, "WczytajDane");
             frm.GetType().GetField("m_bFirst", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, false);
             return frm;
+        }
+
+        /// <summary>
+        /// Okno z połączeniem i obiektem Subiekta okna głównego, jak otwiera je program (frmWysylkaFV: z tekstem połączenia),
+        /// pokazane; użytkownik, jeśli jest, wie o nim.
+        /// </summary>
+        public static T Otworz<T>(frmMain A_Main, Uzytkownik A_Uzytkownik = null) where T : Form
+        {
+            dynamic con = Uzytkownik.Pole<dynamic>(A_Main, "m_Connection");
+            T frm = (T)Activator.CreateInstance(typeof(T), (object)(typeof(T) == typeof(frmWysylkaFV) ? con.ConnectionString : con), Uzytkownik.Pole<object>(A_Main, "m_SubiektGT"));
+            if (A_Uzytkownik != null)
+            {
+                A_Uzytkownik.Znane(frm);
+            }
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        /// <summary>Druk do folderu testu (urządzenie wydruku stand-inu Sfery); zwraca wydruki po pracy.</summary>
+        public static string[] Wydruki(Action A_Praca)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "FS.Wydruki." + Guid.NewGuid().ToString("N"));
+            string przed = Environment.GetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI");
+            Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", folder);
+            try
+            {
+                A_Praca();
+                return Directory.Exists(folder) ? Directory.GetFiles(folder).OrderBy(p => p).Select(File.ReadAllText).ToArray() : new string[0];
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", przed);
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
         }
     }
 }

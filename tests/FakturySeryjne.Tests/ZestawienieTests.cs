@@ -1,10 +1,10 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FakturySeryjne;
 using Xunit;
+using static FakturySeryjne.Tests.Uzytkownik;
 
 namespace FakturySeryjne.Tests
 {
@@ -12,41 +12,18 @@ namespace FakturySeryjne.Tests
     [Collection("Okna")]
     public class ZestawienieTests
     {
-        internal static T K<T>(Control f, string name) where T : Control
-        {
-            return Uzytkownik.Kontrolka<T>(f, name);
-        }
-
-        // Wybór pozycji listy tak jak myszą (zdarzenie SelectedIndexChanged programu)
-        internal static void Wybierz(Control f, string cmb, string tekst)
-        {
-            ComboBox c = K<ComboBox>(f, cmb);
-            c.SelectedIndex = c.Items.Cast<object>().Select(o => o.ToString().Trim()).ToList().IndexOf(tekst);
-        }
-
         static string Pozycje(Control f, string cmb)
         {
-            return string.Join(",", K<ComboBox>(f, cmb).Items.Cast<object>().Select(o => o.ToString()));
+            return string.Join(",", Kontrolka<ComboBox>(f, cmb).Items.Cast<object>().Select(o => o.ToString()));
         }
 
         // Wpisanie ilości w pole nagłówka: wejście, tekst, wyjście z pola
         static void Wpisz(frmMain f, string txt, string tekst)
         {
-            TextBox t = K<TextBox>(f, txt);
-            Uzytkownik.Kliknij(f, "TxtIloscEnter", t, EventArgs.Empty);
+            TextBox t = Kontrolka<TextBox>(f, txt);
+            Kliknij(f, "TxtIloscEnter", t, EventArgs.Empty);
             t.Text = tekst;
-            Uzytkownik.Kliknij(f, "TxtIloscLeave", t, EventArgs.Empty);
-        }
-
-        static DataView Lista(frmMain f)
-        {
-            return K<Sirius.GridView>(f, "myResultGrid").dataView;
-        }
-
-        static string Wiersze(frmMain f, string kolumny = "kh_Symbol,w_T1,w_T2,w_T3")
-        {
-            DataView v = Lista(f);
-            return string.Join("|", Enumerable.Range(0, v.Count).Select(n => string.Join(" ", kolumny.Split(',').Select(k => v[n][k].ToString()))));
+            Kliknij(f, "TxtIloscLeave", t, EventArgs.Empty);
         }
 
         [Fact]
@@ -66,10 +43,10 @@ namespace FakturySeryjne.Tests
                 Assert.Equal(",SERWIS", Pozycje(f, "cmbSymbolT2"));
 
                 Wybierz(f, "cmbSymbolT1", "TONER-HP");
-                Assert.Equal("Toner HP 85A", K<TextBox>(f, "txtNazwaT1").Text);
-                Assert.Equal("1,000", K<TextBox>(f, "txtIloscT1").Text);
+                Assert.Equal("Toner HP 85A", Kontrolka<TextBox>(f, "txtNazwaT1").Text);
+                Assert.Equal("1,000", Kontrolka<TextBox>(f, "txtIloscT1").Text);
                 Wpisz(f, "txtIloscT1", "5");
-                Assert.Equal("2,000", K<TextBox>(f, "txtIloscT1").Text);
+                Assert.Equal("2,000", Kontrolka<TextBox>(f, "txtIloscT1").Text);
                 Assert.Contains("jest większa od stanu w magazynie", Assert.Single(u.Komunikaty));
 
                 Wybierz(f, "cmbCechaT3", "Nowość");
@@ -77,7 +54,7 @@ namespace FakturySeryjne.Tests
                 Assert.Equal(",SERWIS", Pozycje(f, "cmbSymbolT3"));
                 Wybierz(f, "cmbSymbolT3", "SERWIS");
                 Wpisz(f, "txtIloscT3", "40");
-                Assert.Equal("40", K<TextBox>(f, "txtIloscT3").Text);
+                Assert.Equal("40", Kontrolka<TextBox>(f, "txtIloscT3").Text);
                 Assert.Single(u.Komunikaty);
             }
         }
@@ -94,23 +71,23 @@ namespace FakturySeryjne.Tests
                 Wpisz(f, "txtIloscT1", "3");
 
                 Wybierz(f, "cmbTypKh", "Firmy");
-                Assert.Empty(Lista(f));
+                Assert.Empty(Lista.Siatka(f).dataView);
                 Wybierz(f, "cmbGrupaKh", "[dowolna]");
-                Assert.Equal("ALFA 3  |BETA 3  |BRIT 3  |DELTA 3  |GAMMA 3  ", Wiersze(f));
-                Assert.Equal("Alfa Sp. z o.o.|ul. Długa 5, 31-147 Kraków|biuro@alfa.example.pl", string.Join("|", new[] { "adr_Nazwa", "w_Adres", "kh_EMail" }.Select(k => Lista(f)[0][k])));
+                Assert.Equal("ALFA 3  |BETA 3  |BRIT 3  |DELTA 3  |GAMMA 3  ", Lista.Wiersze(f, "kh_Symbol,w_T1,w_T2,w_T3"));
+                Assert.Equal("Alfa Sp. z o.o.|ul. Długa 5, 31-147 Kraków|biuro@alfa.example.pl", string.Join("|", new[] { "adr_Nazwa", "w_Adres", "kh_EMail" }.Select(k => Lista.Siatka(f).dataView[0][k])));
                 Wybierz(f, "cmbTypKh", "Osoby");
-                Assert.Equal("KOWALSKI|NOWAK", Wiersze(f, "kh_Symbol"));
+                Assert.Equal("KOWALSKI|NOWAK", Lista.Wiersze(f, "kh_Symbol"));
 
                 Wybierz(f, "cmbTypKh", "Kontrahenci");
                 Wybierz(f, "cmbGrupaKh", "");
                 Wybierz(f, "cmbCechaKh", "[dowolna]");
-                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Wiersze(f, "kh_Symbol"));
+                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(f, "kh_Symbol"));
                 Wybierz(f, "cmbCechaKh", "VIP");
-                Assert.Equal("ALFA|GAMMA", Wiersze(f, "kh_Symbol"));
+                Assert.Equal("ALFA|GAMMA", Lista.Wiersze(f, "kh_Symbol"));
                 Wybierz(f, "cmbGrupaKh", "Hurt");
-                Assert.Equal("ALFA", Wiersze(f, "kh_Symbol"));
+                Assert.Equal("ALFA", Lista.Wiersze(f, "kh_Symbol"));
                 Wybierz(f, "cmbORANDKh", "lub");
-                Assert.Equal("ALFA|BETA|DELTA|GAMMA", Wiersze(f, "kh_Symbol"));
+                Assert.Equal("ALFA|BETA|DELTA|GAMMA", Lista.Wiersze(f, "kh_Symbol"));
                 Assert.Empty(u.Komunikaty);
             }
         }
@@ -128,50 +105,28 @@ namespace FakturySeryjne.Tests
                 Wybierz(f, "cmbSymbolT2", "PAPIER-A4");
                 Wybierz(f, "cmbTypKh", "Firmy");
                 Wybierz(f, "cmbGrupaKh", "Hurt");
-                Sirius.GridView lista = K<Sirius.GridView>(f, "myResultGrid");
+                Sirius.GridView lista = Lista.Siatka(f);
                 IntPtr uchwyt = lista.Handle; // lista na ekranie
                 lista.CurrentRowIndex = 1;
 
                 u.W<frmChange>(d =>
                 {
-                    Assert.Equal("1,000|1,000|", K<TextBox>(d, "txtIloscT1").Text + "|" + K<TextBox>(d, "txtIloscT2").Text + "|" + K<TextBox>(d, "txtIloscT3").Text);
-                    Assert.False(K<TextBox>(d, "txtIloscT3").Enabled);
-                    K<TextBox>(d, "txtIloscT1").Text = "5";
-                    K<TextBox>(d, "txtIloscT2").Text = "";
+                    Assert.Equal("1,000|1,000|", Kontrolka<TextBox>(d, "txtIloscT1").Text + "|" + Kontrolka<TextBox>(d, "txtIloscT2").Text + "|" + Kontrolka<TextBox>(d, "txtIloscT3").Text);
+                    Assert.False(Kontrolka<TextBox>(d, "txtIloscT3").Enabled);
+                    Kontrolka<TextBox>(d, "txtIloscT1").Text = "5";
+                    Kontrolka<TextBox>(d, "txtIloscT2").Text = "";
                     d.AcceptButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(f, "MyResultGridKeyDown", null, new KeyEventArgs(Keys.Return));
+                Kliknij(f, "MyResultGridKeyDown", null, new KeyEventArgs(Keys.Return));
 
-                Assert.Equal("ALFA 1 1 |BETA 2  |DELTA 1 1 ", Wiersze(f));
+                Assert.Equal("ALFA 1 1 |BETA 2  |DELTA 1 1 ", Lista.Wiersze(f, "kh_Symbol,w_T1,w_T2,w_T3"));
                 Assert.Contains("[TONER-HP] jest większa od stanu", Assert.Single(u.Komunikaty));
-            }
-        }
-
-        // Druk do folderu testu (urządzenie wydruku stand-inu Sfery); zwraca wydruki po pracy
-        internal static string[] Wydruki(Action A_Praca)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "FS.Wydruki." + Guid.NewGuid().ToString("N"));
-            string przed = Environment.GetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI");
-            Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", folder);
-            try
-            {
-                A_Praca();
-                return Directory.Exists(folder) ? Directory.GetFiles(folder).OrderBy(p => p).Select(File.ReadAllText).ToArray() : new string[0];
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("FAKTURY_SERYJNE_WYDRUKI", przed);
-                if (Directory.Exists(folder))
-                {
-                    Directory.Delete(folder, true);
-                }
             }
         }
 
         static string Historia(frmMain f)
         {
-            DataView h = Uzytkownik.Pole<DataView>(f, "m_dvHistoria");
-            return string.Join("|", h.Table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r["w_Dokument"], r["w_Kontrahent"], r["w_Wartosc"], r["w_Print"], r["w_Email"], r["w_KontrahentEmail"], r["w_Typ"])));
+            return Lista.Wiersze(Pole<DataView>(f, "m_dvHistoria").Table, "w_Dokument,w_Kontrahent,w_Wartosc,w_Print,w_Email,w_KontrahentEmail,w_Typ");
         }
 
         [Fact]
@@ -191,16 +146,16 @@ namespace FakturySeryjne.Tests
                     Wybierz(f, "cmbSymbolT2", "SERWIS");
                     Wybierz(f, "cmbTypKh", "Firmy");
                     Wybierz(f, "cmbGrupaKh", "Hurt");
-                    K<CheckBox>(f, "chPrint").Checked = true;
-                    K<CheckBox>(f, "chEmail").Checked = true;
+                    Kontrolka<CheckBox>(f, "chPrint").Checked = true;
+                    Kontrolka<CheckBox>(f, "chEmail").Checked = true;
 
                     var znacznik = SerwerPoczty.Znacznik();
                     u.Odpowiedz(DialogResult.Yes, DialogResult.Yes).W<frmEmailBody>(d =>
                     {
-                        K<TextBox>(d, "txtTresc").Text = "Dziękujemy za zakupy.";
-                        K<Button>(d, "cmdOK").PerformClick();
+                        Kontrolka<TextBox>(d, "txtTresc").Text = "Dziękujemy za zakupy.";
+                        Kontrolka<Button>(d, "cmdOK").PerformClick();
                     });
-                    string[] wydruki = Wydruki(() => Uzytkownik.Kliknij(f, "CmdGenerateClick"));
+                    string[] wydruki = Zestawienie.Wydruki(() => Kliknij(f, "CmdGenerateClick"));
 
                     int nRok = DateTime.Today.Year;
                     Assert.Equal(string.Format("FS 7/{0} ALFA 49.50 49.50 14 3|FS 8/{0} BETA 191.88 0.00 0|FS 9/{0} DELTA 191.88 191.88 14 3", nRok),
@@ -226,7 +181,7 @@ namespace FakturySeryjne.Tests
                     Assert.DoesNotContain("Niezapłacone", poczta[1].Tresc);
 
                     Assert.Equal("Wystawiono dokumentów: 3\nWydrukowano dokumentów: 3\nWysłano powiadomień: 2", u.Komunikaty.Last());
-                    Assert.Equal(string.Format("FS 7/{0} Alfa Sp. z o.o. 49,5 1 1 biuro@alfa.example.pl 2|FS 8/{0} Beta S.A. 191,88 1 1 faktury@beta.example.pl 2|FS 9/{0} Delta s.c. 191,88 1 0  2", nRok), Historia(f));
+                    Assert.Equal("FS 7 Alfa Sp. z o.o. 49,5 1 1 biuro@alfa.example.pl 2|FS 8 Beta S.A. 191,88 1 1 faktury@beta.example.pl 2|FS 9 Delta s.c. 191,88 1 0  2", Historia(f));
                 }
             }
         }
@@ -245,17 +200,17 @@ namespace FakturySeryjne.Tests
                     Wybierz(f, "cmbSymbolT1", "KALKULATOR");
                     Wybierz(f, "cmbTypKh", "Osoby");
                     Wybierz(f, "cmbGrupaKh", "[dowolna]");
-                    K<CheckBox>(f, "chPrint").Checked = true;
-                    K<CheckBox>(f, "chEmail").Checked = true;
-                    K<CheckBox>(f, "chAttachment").Checked = false;
+                    Kontrolka<CheckBox>(f, "chPrint").Checked = true;
+                    Kontrolka<CheckBox>(f, "chEmail").Checked = true;
+                    Kontrolka<CheckBox>(f, "chAttachment").Checked = false;
 
                     var znacznik = SerwerPoczty.Znacznik();
                     u.W<frmWyborTypuDokumentu>(d =>
                     {
-                        K<RadioButton>(d, "rbPAi").Checked = true;
+                        Kontrolka<RadioButton>(d, "rbPAi").Checked = true;
                         d.AcceptButton.PerformClick();
                     });
-                    string[] wydruki = Wydruki(() => Uzytkownik.Kliknij(f, "CmdGenerateClick"));
+                    string[] wydruki = Zestawienie.Wydruki(() => Kliknij(f, "CmdGenerateClick"));
 
                     int nRok = DateTime.Today.Year;
                     Assert.Equal(string.Format("PAi 4/{0} KOWALSKI 55.35|PAi 5/{0} NOWAK 55.35", nRok),
@@ -268,7 +223,7 @@ namespace FakturySeryjne.Tests
                     Assert.Contains("PAi 4/" + nRok, w.Temat);
                     Assert.Empty(w.Zalaczniki);
                     Assert.Equal(new[] { "Czy dołączyć dodatkową treść do wysyłanych wiadomości email?", "Wystawiono dokumentów: 2\nWydrukowano dokumentów: 2\nWysłano powiadomień: 1" }, u.Komunikaty);
-                    Assert.Equal(string.Format("PAi 4/{0} Jan Kowalski 55,35 1 1 jan.kowalski@example.pl 21|PAi 5/{0} Anna Nowak 55,35 1 0  21", nRok), Historia(f));
+                    Assert.Equal("PAi 4 Jan Kowalski 55,35 1 1 jan.kowalski@example.pl 21|PAi 5 Anna Nowak 55,35 1 0  21", Historia(f));
                 }
             }
         }
@@ -281,16 +236,16 @@ namespace FakturySeryjne.Tests
             using (var u = new Uzytkownik())
             {
                 Wybierz(f, "cmbGrupaKh", "[dowolna]");
-                Assert.Equal(7, Lista(f).Count);
+                Assert.Equal(7, Lista.Siatka(f).dataView.Count);
 
                 var znacznik = SerwerPoczty.Znacznik();
                 u.W<frmEmail>(d =>
                 {
-                    K<TextBox>(d, "txtTemat").Text = "Nowy cennik";
-                    K<TextBox>(d, "txtTresc").Text = "Od poniedziałku obowiązuje nowy cennik.";
-                    K<Button>(d, "cmdOK").PerformClick();
+                    Kontrolka<TextBox>(d, "txtTemat").Text = "Nowy cennik";
+                    Kontrolka<TextBox>(d, "txtTresc").Text = "Od poniedziałku obowiązuje nowy cennik.";
+                    Kontrolka<Button>(d, "cmdOK").PerformClick();
                 });
-                Uzytkownik.Kliknij(f, "CmdSendEmailsClick");
+                Kliknij(f, "CmdSendEmailsClick");
 
                 var poczta = SerwerPoczty.Od(znacznik);
                 Assert.Equal("biuro@alfa.example.pl|einkauf@gamma.example.de|faktury@beta.example.pl|jan.kowalski@example.pl|orders@brit.example.co.uk",
@@ -313,20 +268,20 @@ namespace FakturySeryjne.Tests
 
                 u.W<frmParametry>(d =>
                 {
-                    K<CheckBox>(d, "chQuestion").Checked = true;
+                    Kontrolka<CheckBox>(d, "chQuestion").Checked = true;
                     d.AcceptButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(f, "CmdParametersClick");
+                Kliknij(f, "CmdParametersClick");
                 Assert.Equal("1", db.Scalar("SELECT adr_NrDomu FROM adr__Ewid WHERE adr_Symbol = 'FAKTURY_SERYJNE2'"));
 
                 // seria pyta teraz o rodzaj dokumentów (a nie komunikatem); rezygnacja niczego nie wystawia
                 string info = null;
                 u.W<frmWyborTypuDokumentu>(d =>
                 {
-                    info = K<Label>(d, "lInfo").Text;
+                    info = Kontrolka<Label>(d, "lInfo").Text;
                     d.CancelButton.PerformClick();
                 });
-                Uzytkownik.Kliknij(f, "CmdGenerateClick");
+                Kliknij(f, "CmdGenerateClick");
                 Assert.StartsWith("Przygotowano 2 pozycje.", info);
                 Assert.Empty(u.Komunikaty);
                 Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM dok__Dokument WHERE dok_Id > 32"));
@@ -344,9 +299,9 @@ namespace FakturySeryjne.Tests
                 u.W<frmHistory>(d => { okna.Add(d.Text); d.Close(); })
                     .W<frmWysylkaFV>(d => { okna.Add(d.Text); d.Close(); })
                     .W<frmNaleznosci>(d => { okna.Add(d.Text); d.Close(); });
-                Uzytkownik.Kliknij(f, "CmdHistoryClick");
-                Uzytkownik.Kliknij(f, "CmdSendDocumentsClick");
-                Uzytkownik.Kliknij(f, "CmdSendNaleznosciClick");
+                Kliknij(f, "CmdHistoryClick");
+                Kliknij(f, "CmdSendDocumentsClick");
+                Kliknij(f, "CmdSendNaleznosciClick");
                 Assert.Equal(new[] { "Dotychczas wystawione dokumenty", "Wysyłka/Wydruk FAVat lub PAi", "Przypomnienia o należnościach" },
                     okna.Select(t => t.Substring(0, t.LastIndexOf(" - "))));
             }
