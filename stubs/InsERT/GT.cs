@@ -42,12 +42,7 @@ namespace InsERT
 		public object Uruchom(object A_Dopasuj, object A_Tryb)
 		{
 			NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder();
-			string[] arrSerwer = (Serwer ?? string.Empty).Split(',');
-			builder.Host = arrSerwer[0].Trim();
-			if (arrSerwer.Length > 1)
-			{
-				builder.Port = int.Parse(arrSerwer[1].Trim());
-			}
+			System.Data.OleDb.OleDbConnection.UstawSerwer(builder, Serwer ?? string.Empty);
 			builder.Database = Baza;
 			if (Autentykacja == AutentykacjaEnum.gtaAutentykacjaMieszana)
 			{

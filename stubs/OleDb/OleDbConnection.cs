@@ -59,10 +59,7 @@ namespace System.Data.OleDb
                 switch (strPara.Substring(0, n).Trim().ToLowerInvariant())
                 {
                     case "data source":
-                        string[] arr = strWartosc.Split(',');
-                        builder.Host = arr[0].Trim();
-                        if (arr.Length > 1)
-                            builder.Port = int.Parse(arr[1]);
+                        UstawSerwer(builder, strWartosc);
                         break;
                     case "initial catalog":
                         builder.Database = strWartosc;
@@ -79,6 +76,15 @@ namespace System.Data.OleDb
                 }
             }
             return builder.ConnectionString;
+        }
+
+        /// <summary>Serwer SQL Server w postaci host[,port] (Data Source, także GT.Serwer Sfery).</summary>
+        internal static void UstawSerwer(NpgsqlConnectionStringBuilder builder, string strSerwer)
+        {
+            string[] arr = strSerwer.Split(',');
+            builder.Host = arr[0].Trim();
+            if (arr.Length > 1)
+                builder.Port = int.Parse(arr[1].Trim());
         }
     }
 }
