@@ -296,6 +296,7 @@ namespace FakturySeryjne
 			this.mnId.Name = "mnId";
 			this.mnId.Size = new System.Drawing.Size(145, 22);
 			this.mnId.Text = "&1 Id";
+			this.mnId.Click += new System.EventHandler(this.SortList);
 			// 
 			// mnSymbol
 			// 

@@ -310,13 +310,16 @@ namespace FakturySeryjne.Tests
                 X.Kliknij(grid, new Point(symbol.X + symbol.Width / 2, symbol.Y / 2));
                 Assert.Equal("KOWALSKI|GAMMA|DELTA|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
                 Assert.Equal("mnSymbol,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
+                Nacisnij(frm, "mnId");
+                Assert.Equal("DELTA|GAMMA|KOWALSKI|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
+                Assert.Equal("mnId,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
 
                 // otwarcie "Uporządkuj wg" nie psuje odświeżenia (F5): kolumna zostaje, lista bez zaznaczeń
                 X.Kliknij(grid, Srodek(grid.GetCellBounds(0, 0)));
-                Assert.Equal("KOWALSKI (5/5/1)", Zaznaczone(frm));
+                Assert.Equal("DELTA (5/5/1)", Zaznaczone(frm));
                 Nacisnij(frm, "mnUporzadkuj");
                 Nacisnij(frm, "mnOdswiez");
-                Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(frm, "w_Symbol"));
+                Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA", Lista.Wiersze(frm, "w_Symbol"));
                 Assert.Equal(" (5/5/0)", Zaznaczone(frm));
             }
         }
