@@ -174,9 +174,17 @@ namespace Sirius
 		/// <summary>
 		/// Mono: DataGridBoolColumn porównuje wartość komórki z true, a nie z TrueValue, więc kolumnę o wartościach 1/0
 		/// rysuje zawsze niezaznaczoną; zaznaczone komórki lista dorysowuje sama.
+		/// Mono: gdy widok bez wiersza nowego rekordu był pusty i znów ma wiersze, DataGrid nie odtwarza swoich wierszy
+		/// (wyjątek przy zmianie pozycji przerywa obsługę zmiany widoku); lista wiąże wtedy widok ponownie.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			if (dataView != null && dataView.Count > 0 && VisibleRowCount == 0)
+			{
+				DataView widok = dataView;
+				DataSource = null;
+				DataSource = widok;
+			}
 			base.OnPaint(e);
 			if (TableStyles.Count == 0 || dataView == null)
 			{

@@ -83,6 +83,16 @@ namespace FakturySeryjne.Tests
                     Nacisnij(f, "tbDeleteFilter");
                     Assert.Equal(wszystkie, Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
 
+                    // filtr, który opróżnia listę, i jego usunięcie: lista rysuje znów wszystkie wiersze
+                    Sirius.GridView gv = Lista.Siatka(f);
+                    u.W<frmNaleznosciFilter>(d => { d.txtNazwa.Text = "Nikt"; d.AcceptButton.PerformClick(); });
+                    Nacisnij(f, "tbFilter");
+                    Assert.Equal("", Lista.Wiersze(f, "w_Symbol"));
+                    Nacisnij(f, "tbDeleteFilter");
+                    gv.Refresh();
+                    Rectangle ostatni = gv.GetCellBounds(1, 1);
+                    Assert.Equal(1, gv.HitTest(ostatni.X + 2, ostatni.Y + 2).Row);
+
                     u.W<frmNaleznosciFilter>(d => { d.txtSpoznienie.Text = "30"; d.CancelButton.PerformClick(); });
                     Nacisnij(f, "mnFilter");
                     Assert.Equal(wszystkie, Lista.Wiersze(f, "w_Symbol,w_Dokumenty"));
