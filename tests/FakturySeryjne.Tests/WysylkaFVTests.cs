@@ -275,6 +275,7 @@ namespace FakturySeryjne.Tests
             using (frmWysylkaFV frm = OtworzWszystkie(main, u))
             {
                 GridView grid = Lista.Siatka(frm);
+                Func<string> zaznaczoneMenu = () => string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked));
                 Assert.Equal("ALFA|BETA|KOWALSKI|GAMMA|DELTA", Lista.Wiersze(frm, "w_Symbol"));
 
                 // kliknięcie pola wyboru zaznacza, kliknięcie innej komórki tylko przenosi wiersz
@@ -309,10 +310,10 @@ namespace FakturySeryjne.Tests
                 Assert.Equal("ALFA|BETA|DELTA|GAMMA|KOWALSKI", Lista.Wiersze(frm, "w_Symbol"));
                 X.Kliknij(grid, new Point(symbol.X + symbol.Width / 2, symbol.Y / 2));
                 Assert.Equal("KOWALSKI|GAMMA|DELTA|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
-                Assert.Equal("mnSymbol,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
+                Assert.Equal("mnSymbol,mnMalejaco", zaznaczoneMenu());
                 Nacisnij(frm, "mnId");
                 Assert.Equal("DELTA|GAMMA|KOWALSKI|BETA|ALFA", Lista.Wiersze(frm, "w_Symbol"));
-                Assert.Equal("mnId,mnMalejaco", string.Join(",", new[] { "mnId", "mnSymbol", "mnNazwa", "mnRosnaco", "mnMalejaco" }.Where(m => Pole<ToolStripMenuItem>(frm, m).Checked)));
+                Assert.Equal("mnId,mnMalejaco", zaznaczoneMenu());
 
                 // otwarcie "Uporządkuj wg" nie psuje odświeżenia (F5): kolumna zostaje, lista bez zaznaczeń
                 X.Kliknij(grid, Srodek(grid.GetCellBounds(0, 0)));
