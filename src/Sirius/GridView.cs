@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,6 +18,7 @@ namespace Sirius
 		private int m_nSortedColumn = 0;
 		private string m_strRegisterPrefsPath = string.Empty;
 		private int m_nRowHeight;
+		private DataView m_Widok;
 
 		/// <summary>
 		/// Zmiana kolumny lub kierunku sortowania.
@@ -158,6 +160,41 @@ namespace Sirius
 		}
 
 		/// <summary>
+		/// Źródło listy. Mono: gdy widok bez wiersza nowego rekordu był pusty i znów ma wiersze, pozycja zmienia się,
+		/// zanim DataGrid odtworzy swoje wiersze, a wyjątek przerywa obsługę zmiany widoku; dlatego lista słucha zmian
+		/// widoku przed DataGrid i wiąże wtedy widok ponownie.
+		/// </summary>
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				if (m_Widok != value)
+				{
+					if (m_Widok != null)
+					{
+						m_Widok.ListChanged -= WidokListChanged;
+					}
+					m_Widok = value as DataView;
+					if (m_Widok != null)
+					{
+						m_Widok.ListChanged += WidokListChanged;
+					}
+				}
+				base.DataSource = value;
+			}
+		}
+
+		private void WidokListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (m_Widok.Count > 0 && VisibleRowCount == 0)
+			{
+				base.DataSource = null;
+				base.DataSource = m_Widok;
+			}
+		}
+
+		/// <summary>
 		/// Lista nie dopisuje wierszy: bez wiersza nowego rekordu (pusta lista nie ma bieżącej komórki).
 		/// </summary>
 		protected override void OnDataSourceChanged(EventArgs e)
@@ -174,17 +211,9 @@ namespace Sirius
 		/// <summary>
 		/// Mono: DataGridBoolColumn porównuje wartość komórki z true, a nie z TrueValue, więc kolumnę o wartościach 1/0
 		/// rysuje zawsze niezaznaczoną; zaznaczone komórki lista dorysowuje sama.
-		/// Mono: gdy widok bez wiersza nowego rekordu był pusty i znów ma wiersze, DataGrid nie odtwarza swoich wierszy
-		/// (wyjątek przy zmianie pozycji przerywa obsługę zmiany widoku); lista wiąże wtedy widok ponownie.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			if (dataView != null && dataView.Count > 0 && VisibleRowCount == 0)
-			{
-				DataView widok = dataView;
-				DataSource = null;
-				DataSource = widok;
-			}
 			base.OnPaint(e);
 			if (TableStyles.Count == 0 || dataView == null)
 			{

@@ -135,6 +135,14 @@ namespace FakturySeryjne.Tests
                 Assert.Equal("Detal|Hurt|Zagranica", grupy);
                 Assert.Equal("KOWALSKI|GAMMA (5/2/0)", widoczne());
                 Assert.Equal("2 grupy", Pole<ToolStripLabel>(frm, "lGrupa").Text);
+                // przycisk, który opróżnia listę (narysowaną pustą), i jego cofnięcie: lista od razu ma swoje wiersze
+                Nacisnij(frm, "tbtnNoEmail");
+                Assert.Equal(" (5/0/0)", widoczne());
+                Application.DoEvents();
+                Nacisnij(frm, "tbtnNoEmail");
+                Application.DoEvents();
+                Rectangle ostatni = Lista.Siatka(frm).GetCellBounds(1, 1);
+                Assert.Equal(1, Lista.Siatka(frm).HitTest(ostatni.X + 2, ostatni.Y + 2).Row);
                 Wybierz(frm, "tcmbGrupa", "> wszystkie <");
 
                 Wybierz(frm, "tcmbCecha", "Newsletter");
