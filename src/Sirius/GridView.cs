@@ -18,7 +18,6 @@ namespace Sirius
 		private int m_nSortedColumn = 0;
 		private string m_strRegisterPrefsPath = string.Empty;
 		private int m_nRowHeight;
-		private DataView m_Widok;
 
 		/// <summary>
 		/// Zmiana kolumny lub kierunku sortowania.
@@ -169,16 +168,16 @@ namespace Sirius
 			get { return base.DataSource; }
 			set
 			{
-				if (m_Widok != value)
+				DataView widok = value as DataView;
+				if (dataView != widok)
 				{
-					if (m_Widok != null)
+					if (dataView != null)
 					{
-						m_Widok.ListChanged -= WidokListChanged;
+						dataView.ListChanged -= WidokListChanged;
 					}
-					m_Widok = value as DataView;
-					if (m_Widok != null)
+					if (widok != null)
 					{
-						m_Widok.ListChanged += WidokListChanged;
+						widok.ListChanged += WidokListChanged;
 					}
 				}
 				base.DataSource = value;
@@ -187,10 +186,11 @@ namespace Sirius
 
 		private void WidokListChanged(object sender, ListChangedEventArgs e)
 		{
-			if (m_Widok.Count > 0 && VisibleRowCount == 0)
+			DataView widok = dataView;
+			if (widok.Count > 0 && VisibleRowCount == 0)
 			{
 				base.DataSource = null;
-				base.DataSource = m_Widok;
+				base.DataSource = widok;
 			}
 		}
 

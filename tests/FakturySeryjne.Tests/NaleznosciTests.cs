@@ -89,7 +89,6 @@ namespace FakturySeryjne.Tests
                     Nacisnij(f, "tbFilter");
                     Assert.Equal("", Lista.Wiersze(f, "w_Symbol"));
                     Nacisnij(f, "tbDeleteFilter");
-                    gv.Refresh();
                     Rectangle ostatni = gv.GetCellBounds(1, 1);
                     Assert.Equal(1, gv.HitTest(ostatni.X + 2, ostatni.Y + 2).Row);
 
