@@ -137,6 +137,7 @@ namespace FakturySeryjne
                     }
                     // ustawienie szerokości i górnego lewego rogu napisu "prosze czekać..."
                     FrmWysylkaFVResizeEnd(null, null);
+                    key.Close();
                 }
             }
             catch (Exception ex)
@@ -448,7 +449,7 @@ namespace FakturySeryjne
                     break;
                 case 1: // tydzień bieżący
                     m_dtDateFrom = DateTime.Today.AddDays(-1 * Convert.ToInt32(DateTime.Today.DayOfWeek));
-                    m_dtDateTo = DateTime.Today.AddDays(7 - Convert.ToInt32(DateTime.Today.DayOfWeek));
+                    m_dtDateTo = DateTime.Today.AddDays(6 - Convert.ToInt32(DateTime.Today.DayOfWeek));
                     break;
                 case 2: // miesiąc bieżący
                     m_dtDateFrom = DateTime.Today.AddDays(-1 * DateTime.Today.Day + 1);
@@ -501,9 +502,11 @@ namespace FakturySeryjne
                     {
                         m_dtDateFrom = myOkres.GetDateFrom();
                         m_dtDateTo = myOkres.GetDateTo();
+                        myOkres.Dispose();
                     }
                     else
                     {
+                        myOkres.Dispose();
                         m_bLoadForm = true;
                         tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
                         m_bLoadForm = false;
@@ -516,9 +519,11 @@ namespace FakturySeryjne
                     {
                         m_dtDateFrom = myOkres.GetDateFrom();
                         m_dtDateTo = myOkres.GetDateTo();
+                        myOkres.Dispose();
                     }
                     else
                     {
+                        myOkres.Dispose();
                         m_bLoadForm = true;
                         tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
                         m_bLoadForm = false;
@@ -566,52 +571,57 @@ namespace FakturySeryjne
             lWait.Visible = true;
             this.Refresh();
 
-            // poszerzenie komendy SQL o dodatkowe możliwości
-            string cSQL = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, adrh_Nazwa, dok_WartBrutto, dok_Wystawil, dok_Id FROM dok__Dokument";
-            cSQL = cSQL + " INNER JOIN adr_Historia ON dok__Dokument.dok_PlatnikAdreshId = adr_Historia.adrh_Id";
-            cSQL = cSQL + " WHERE (dok_Typ = 21) AND (dok_Podtyp = 2) AND (dok_NrPelny NOT IN (SELECT dok_DoDokNrPelny FROM dok__Dokument WHERE dok_Typ = 2 AND dok_Podtyp = 1))";
-
-            // dla magazynu
-            if ((int)((ComboItem)tcmbMagazyn.SelectedItem).Value > 0)
-                cSQL += string.Format(" AND dok_MagId = {0}", (int)((ComboItem)tcmbMagazyn.SelectedItem).Value);
-
-            // dla okresu
-            if (!m_bNotSetDate)
+            try
             {
-                cSQL += " AND (dok_DataWyst >= '" + m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
-                cSQL += " AND (dok_DataWyst <= '" + m_dtDateTo.ToString("dd-MM-yyyy") + "')";
+                // poszerzenie komendy SQL o dodatkowe możliwości
+                string cSQL = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, adrh_Nazwa, dok_WartBrutto, dok_Wystawil, dok_Id FROM dok__Dokument";
+                cSQL = cSQL + " INNER JOIN adr_Historia ON dok__Dokument.dok_PlatnikAdreshId = adr_Historia.adrh_Id";
+                cSQL = cSQL + " WHERE (dok_Typ = 21) AND (dok_Podtyp = 2) AND (dok_NrPelny NOT IN (SELECT dok_DoDokNrPelny FROM dok__Dokument WHERE dok_Typ = 2 AND dok_Podtyp = 1))";
+
+                // dla magazynu
+                if ((int)((ComboItem)tcmbMagazyn.SelectedItem).Value > 0)
+                    cSQL += string.Format(" AND dok_MagId = {0}", (int)((ComboItem)tcmbMagazyn.SelectedItem).Value);
+
+                // dla okresu
+                if (!m_bNotSetDate)
+                {
+                    cSQL += " AND (dok_DataWyst >= '" + m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
+                    cSQL += " AND (dok_DataWyst <= '" + m_dtDateTo.ToString("dd-MM-yyyy") + "')";
+                }
+
+                DataView dataView = DataInterface.GetDataView(m_Connection, cSQL);
+
+                // wyświetlenie w StatusStrip
+                lPozycjeWszystkie.Text = Convert.ToInt32(dataView.Count).ToString();
+                lIloscZaznaczonych.Text = "0";
+
+                // ustawienie danych w DataGrid
+                myResultGrid.DataSource = dataView;
+
+                // formatowanie GridView
+                FormatGrid(myResultGrid);
+
+                // posortowanie rosnąco wg. pierwszej kolumny
+                myResultGrid.SortAscent = true;
+                myResultGrid.SortedColumn = 1;
+                myResultGrid.MakeSort();
+
+                // ustawienie zaznaczenia całego GRIDU, żeby wyczyścić zaznaczenia
+                this.ActiveControl = myResultGrid;
+                myResultGrid.Focus();
+
+                // odświeżenie obrazu 
+                Application.DoEvents();
             }
+            finally
+            {
+                // kursor przywrócenie, jednak po formatowaniu, gdyż na słabszym prockach trwa za długo
+                this.Cursor = saveCursor;
+                lWait.Visible = false;
 
-            DataView dataView = DataInterface.GetDataView(m_Connection, cSQL);
-
-            // wyświetlenie w StatusStrip
-            lPozycjeWszystkie.Text = Convert.ToInt32(dataView.Count).ToString();
-            lIloscZaznaczonych.Text = "0";
-
-            // ustawienie danych w DataGrid
-            myResultGrid.DataSource = dataView;
-
-            // formatowanie GridView
-            FormatGrid(myResultGrid);
-
-            // posortowanie rosnąco wg. pierwszej kolumny
-            myResultGrid.SortAscent = true;
-            myResultGrid.SortedColumn = 1;
-            myResultGrid.MakeSort();
-
-            // ustawienie zaznaczenia całego GRIDU, żeby wyczyścić zaznaczenia
-            this.ActiveControl = myResultGrid;
-            myResultGrid.Focus();
-
-            // odświeżenie obrazu 
-            Application.DoEvents();
-
-            // kursor przywrócenie, jednak po formatowaniu, gdyż na słabszym prockach trwa za długo
-            this.Cursor = saveCursor;
-            lWait.Visible = false;
-
-            // zdjęcie flagi danych
-            m_bProcessing = false;
+                // zdjęcie flagi danych
+                m_bProcessing = false;
+            }
 
             // odświeżenie okna formy
             this.Refresh();
@@ -712,6 +722,7 @@ namespace FakturySeryjne
             // wysokość wiersza w gridzie
             iTmp = (int)(this.Font.GetHeight() * 1.25) * gv.RowLines;
             int.TryParse(key.GetValue("RowHeight", iTmp).ToString(), out iTmp);
+            key.Close();
             gv.RowHeight = iTmp;
 
             // standardowe ustawienia kolorów w tabeli stylu grida
@@ -943,6 +954,7 @@ namespace FakturySeryjne
                         key.SetValue("Width", this.Width);
                         key.SetValue("Height", this.Height);
                     }
+                    key.Close();
                 }
             }
 
@@ -952,6 +964,7 @@ namespace FakturySeryjne
             if (key != null)
             {
                 key.SetValue("RowHeight", myResultGrid.RowHeight);
+                key.Close();
             }
         }
 

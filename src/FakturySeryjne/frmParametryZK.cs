@@ -75,7 +75,7 @@ namespace FakturySeryjne
                 myReader.Close();
                 cmbStawkiVatGB.SelectedIndex = 0;
 
-                myCommand.CommandText = "SELECT kat_Id, (kat_Nazwa + ' - ' + kat_Podtytul) AS w_Nazwa FROM sl_Kategoria " +
+                myCommand.CommandText = "SELECT kat_Id, (kat_Nazwa + ISNULL(' - ' + kat_Podtytul, '')) AS w_Nazwa FROM sl_Kategoria " +
                     "ORDER BY kat_Nazwa";
                 myReader = myCommand.ExecuteReader();
 

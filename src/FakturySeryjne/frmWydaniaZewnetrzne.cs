@@ -271,7 +271,7 @@ namespace FakturySeryjne
 					break;
 				case 1: //bieżący tydzień
 					this.m_dtDateFrom = DateTime.Today.AddDays(-1 * Convert.ToInt32(DateTime.Today.DayOfWeek));
-					this.m_dtDateTo = DateTime.Today.AddDays(7 - Convert.ToInt32(DateTime.Today.DayOfWeek));
+					this.m_dtDateTo = DateTime.Today.AddDays(6 - Convert.ToInt32(DateTime.Today.DayOfWeek));
 					break;
 				case 2: //bieżący miesiąc
 					this.m_dtDateFrom = DateTime.Today.AddDays(-1 * DateTime.Today.Day + 1);
@@ -324,9 +324,11 @@ namespace FakturySeryjne
 					{
 						this.m_dtDateFrom = frm.GetDateFrom();
 						this.m_dtDateTo = frm.GetDateTo();
+						frm.Dispose();
 					}
 					else
 					{
+						frm.Dispose();
 						this.m_bLoadForm = true;
 						this.tcmbOkres.ComboBox.SelectedIndex = this.m_iLastSelected;
 						this.m_bLoadForm = false;
@@ -339,9 +341,11 @@ namespace FakturySeryjne
 					{
 						this.m_dtDateFrom = frm.GetDateFrom();
 						this.m_dtDateTo = frm.GetDateTo();
+						frm.Dispose();
 					}
 					else
 					{
+						frm.Dispose();
 						this.m_bLoadForm = true;
 						this.tcmbOkres.ComboBox.SelectedIndex = this.m_iLastSelected;
 						this.m_bLoadForm = false;
@@ -378,46 +382,51 @@ namespace FakturySeryjne
 			this.lWait.Visible = true;
 			this.Refresh();
 			
-			SQLText = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, HistKh.adrh_Nazwa, dok_WartBrutto, dok_Waluta, dok_Id FROM dok__Dokument";
-			
-			SQLText += " INNER JOIN adr_Historia AS HistKh ON dok__Dokument.dok_OdbiorcaAdreshId = HistKh.adrh_Id";
-
-			SQLText += " WHERE (dok_Typ = 11) AND (dok_DoDokId IS NULL)";
-
-			if ((int)((ComboItem)this.tcmbMagazyn.SelectedItem).Value > 0)
+			try
 			{
-				SQLText += " AND " + string.Format("dok_MagId = {0}", (int)((ComboItem)this.tcmbMagazyn.SelectedItem).Value);
-			}
+				SQLText = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, HistKh.adrh_Nazwa, dok_WartBrutto, dok_Waluta, dok_Id FROM dok__Dokument";
+			
+				SQLText += " INNER JOIN adr_Historia AS HistKh ON dok__Dokument.dok_OdbiorcaAdreshId = HistKh.adrh_Id";
 
-			if (!this.m_bNotSetDate)
+				SQLText += " WHERE (dok_Typ = 11) AND (dok_DoDokId IS NULL)";
+
+				if ((int)((ComboItem)this.tcmbMagazyn.SelectedItem).Value > 0)
+				{
+					SQLText += " AND " + string.Format("dok_MagId = {0}", (int)((ComboItem)this.tcmbMagazyn.SelectedItem).Value);
+				}
+
+				if (!this.m_bNotSetDate)
+				{
+					SQLText += " AND (dok_DataWyst >= '" + this.m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
+					SQLText += " AND (dok_DataWyst <= '" + this.m_dtDateTo.ToString("dd-MM-yyyy") + "')";
+				}
+
+				if ((int)((ComboItem)this.tcmbKategoria.SelectedItem).Value > 0)
+				{
+					SQLText += " AND " + string.Format("dok_KatId = {0}", (int)((ComboItem)this.tcmbKategoria.SelectedItem).Value);
+				}
+			
+				DataView dataView = DataInterface.GetDataView(m_Connection, SQLText);
+				this.lPozycjeWszystkie.Text = dataView.Count.ToString();
+				this.lIloscZaznaczonych.Text = "0";
+				this.myResultGrid.DataSource = dataView;
+			
+				this.FormatGrid(this.myResultGrid);
+			
+				this.myResultGrid.SortAscent = true;
+				this.myResultGrid.SortedColumn = 1;
+				this.myResultGrid.MakeSort();
+
+				this.ActiveControl = this.myResultGrid;
+				this.myResultGrid.Focus();
+				Application.DoEvents();
+			}
+			finally
 			{
-				SQLText += " AND (dok_DataWyst >= '" + this.m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
-				SQLText += " AND (dok_DataWyst <= '" + this.m_dtDateTo.ToString("dd-MM-yyyy") + "')";
+				this.Cursor = myCursor;
+				this.lWait.Visible = false;
+				this.m_bProcessing = false;
 			}
-
-			if ((int)((ComboItem)this.tcmbKategoria.SelectedItem).Value > 0)
-			{
-				SQLText += " AND " + string.Format("dok_KatId = {0}", (int)((ComboItem)this.tcmbKategoria.SelectedItem).Value);
-			}
-			
-			DataView dataView = DataInterface.GetDataView(m_Connection, SQLText);
-			this.lPozycjeWszystkie.Text = dataView.Count.ToString();
-			this.lIloscZaznaczonych.Text = "0";
-			this.myResultGrid.DataSource = dataView;
-			
-			this.FormatGrid(this.myResultGrid);
-			
-			this.myResultGrid.SortAscent = true;
-			this.myResultGrid.SortedColumn = 1;
-			this.myResultGrid.MakeSort();
-
-			this.ActiveControl = this.myResultGrid;
-			this.myResultGrid.Focus();
-			Application.DoEvents();
-
-			this.Cursor = myCursor;
-			this.lWait.Visible = false;
-			this.m_bProcessing = false;
 			this.Refresh();
 			
 			this.myResultGrid.Focus();
@@ -513,6 +522,7 @@ namespace FakturySeryjne
 
 			w = (int)(this.Font.GetHeight() * 1.25) * gv.RowLines;
 			Int32.TryParse(pathKey.GetValue("RowHeight", w).ToString(), out w);
+			pathKey.Close();
 			gv.RowHeight = w;
 
 			this.myResultGrid.TableStyles.Clear();
@@ -717,6 +727,7 @@ namespace FakturySeryjne
 						MyRegistry.SetValue("Width", this.Width);
 						MyRegistry.SetValue("Height", this.Height);
 					}
+					MyRegistry.Close();
 				}
 			}
 			
@@ -729,6 +740,7 @@ namespace FakturySeryjne
 			if (MyRegistry != null)
 			{
 				MyRegistry.SetValue("RowHeight", this.myResultGrid.RowHeight);
+				MyRegistry.Close();
 			}
 		}
 		
@@ -846,6 +858,7 @@ namespace FakturySeryjne
 						this.Top = w;
 					}
 					this.frmWydaniaZewnetrzneResizeEnd(null, null);
+					registryKey.Close();
 				}
 			}
 			catch (Exception exp)

@@ -132,7 +132,14 @@ namespace InsERT
 		public object VatId
 		{
 			get { return Convert.ToInt32(m_Pola["ob_VatId"]); }
-			set { m_Pola["ob_VatId"] = Convert.ToInt32(value); }
+			set
+			{
+				if (m_Dokument.m_Subiekt.Wiersz("SELECT vat_Id FROM sl_StawkaVAT WHERE vat_Id = @p0", Convert.ToInt32(value)) == null)
+				{
+					throw new ArgumentException("Nie znaleziono stawki VAT o identyfikatorze " + value + ".");
+				}
+				m_Pola["ob_VatId"] = Convert.ToInt32(value);
+			}
 		}
 
 		private decimal Stawka

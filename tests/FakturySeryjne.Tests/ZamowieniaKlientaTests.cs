@@ -196,7 +196,10 @@ namespace FakturySeryjne.Tests
                 {
                     new[] { "adr_Kod = '21', adr_Poczta = '0'", "Zamówienie 'ZK 5': Brak ustawionej stawki VAT sprzedaży dla klienta z Wielkiej Brytanii." },
                     new[] { "adr_Poczta = '7', adr_Faks = '-1'", "Zamówienie 'ZK 5': Brak ustawionego rodzaju transakcji VAT dla klienta z Wielkiej Brytanii." },
-                    new[] { "adr_Faks = '1'", "Zamówienie ZK 5: wystawiono dokument PAi 4" }
+                    // stawka GB, której nie ma już w słowniku: ani paragon, ani faktura nie są wystawiane ze stawką towaru
+                    new[] { "adr_Poczta = '99', adr_Faks = '1'", "Zamówienie ZK 5: Nie udało się ustawić stawki VAT pozycji 1: Nie znaleziono stawki VAT o identyfikatorze 99." },
+                    new[] { "adr_Kod = '2'", "Zamówienie ZK 5: Nie udało się ustawić stawki VAT pozycji 1: Nie znaleziono stawki VAT o identyfikatorze 99." },
+                    new[] { "adr_Kod = '21', adr_Poczta = '7'", "Zamówienie ZK 5: wystawiono dokument PAi 4" }
                 })
                 {
                     db.Execute("UPDATE adr__Ewid SET " + krok[0] + " WHERE adr_Symbol = 'FAKTURY_SERYJNE3'");

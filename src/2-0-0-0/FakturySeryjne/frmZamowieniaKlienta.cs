@@ -245,6 +245,7 @@ namespace FakturySeryjne
 					}
 
 					FrmWysylkaFVResizeEnd(null, null);
+					rKey.Close();
 				}
 			}
 			catch (Exception Ex)
@@ -536,8 +537,9 @@ namespace FakturySeryjne
                                         vatId = (int)pozycja.VatId;
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception Ex)
                                 {
+                                    throw new Exception(string.Format("Nie udało się ustawić stawki VAT pozycji {0}: {1}", j, Ex.Message));
                                 }
                             }
 
@@ -666,8 +668,9 @@ namespace FakturySeryjne
                                 {
                                     pozycja.VatId = idStawka;
                                 }
-                                catch (Exception)
+                                catch (Exception Ex)
                                 {
+                                    throw new Exception(string.Format("Nie udało się ustawić stawki VAT pozycji {0}: {1}", j, Ex.Message));
                                 }
                             }
                         }
@@ -940,7 +943,7 @@ namespace FakturySeryjne
 				case 1:
 					// Bieżący tydzień
 					this.m_dtDateFrom = DateTime.Today.AddDays(-1 * Convert.ToInt32(DateTime.Today.DayOfWeek));
-					this.m_dtDateTo = DateTime.Today.AddDays(7 - Convert.ToInt32(DateTime.Today.DayOfWeek));
+					this.m_dtDateTo = DateTime.Today.AddDays(6 - Convert.ToInt32(DateTime.Today.DayOfWeek));
 					break;
 
 				case 2:
@@ -1008,9 +1011,11 @@ namespace FakturySeryjne
 					{
 						this.m_dtDateFrom = dlg.GetDateFrom();
 						this.m_dtDateTo = dlg.GetDateTo();
+						dlg.Dispose();
 					}
 					else
 					{
+						dlg.Dispose();
 						this.m_bLoadForm = true;
 						tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
 						this.m_bLoadForm = false;
@@ -1025,9 +1030,11 @@ namespace FakturySeryjne
 					{
 						this.m_dtDateFrom = dlg.GetDateFrom();
 						this.m_dtDateTo = dlg.GetDateTo();
+						dlg.Dispose();
 					}
 					else
 					{
+						dlg.Dispose();
 						this.m_bLoadForm = true;
 						tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
 						this.m_bLoadForm = false;
@@ -1069,78 +1076,83 @@ namespace FakturySeryjne
 			// Wymuszone odświeżenie kursora i etykiety 
 			this.Refresh();
 
-            string sCategories = string.Empty;
-
-            DataView dvCategories = DataInterface.GetDataView(m_Connection, "SELECT kp_IdKategorii FROM fakturyseryjne_KategorieZKPomijane");
-
-            dvCategories.RowFilter = "kp_IdKategorii <> 0";
-
-            for (int i = 0; i < dvCategories.Count; i++)
+            try
             {
-                if (!string.IsNullOrEmpty(sCategories))
+                string sCategories = string.Empty;
+
+                DataView dvCategories = DataInterface.GetDataView(m_Connection, "SELECT kp_IdKategorii FROM fakturyseryjne_KategorieZKPomijane");
+
+                dvCategories.RowFilter = "kp_IdKategorii <> 0";
+
+                for (int i = 0; i < dvCategories.Count; i++)
                 {
-                    sCategories += ",";
+                    if (!string.IsNullOrEmpty(sCategories))
+                    {
+                        sCategories += ",";
+                    }
+
+                    sCategories += dvCategories[i]["kp_IdKategorii"].ToString();
                 }
 
-                sCategories += dvCategories[i]["kp_IdKategorii"].ToString();
-            }
+				string sql = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, HistKh.adrh_Nazwa, dok_WartBrutto, dok_Waluta, ISNULL(STUFF(HistKh.adrh_NIP, 1, PATINDEX('%[0-9]%', HistKh.adrh_NIP)-1, ''), '') AS adrh_NIP,";
 
-			string sql = "SELECT (0) AS w_IsSelect, dok_DataWyst, dok_NrPelny, HistKh.adrh_Nazwa, dok_WartBrutto, dok_Waluta, ISNULL(STUFF(HistKh.adrh_NIP, 1, PATINDEX('%[0-9]%', HistKh.adrh_NIP)-1, ''), '') AS adrh_NIP,";
+                sql += " dok_Wystawil, dok_Id, ISNULL(HistAdr.adrh_IdPanstwo, 0) AS adrh_IdPanstwo, ";
+                sql += " pa_CzlonekUE, (CASE WHEN ISNULL(pa_KodPanstwaUE, '') = '' THEN ISNULL(pa_KodPanstwaISO, '') ELSE ISNULL(pa_KodPanstwaUE, '') END) AS w_Kod,";
+                sql += " ISNULL(pa_Nazwa, '') AS w_PanstwoNazwa, kh_Osoba, kh_PodVATZarejestrowanyWUE, ISNULL(dok_KatId, 0) AS dok_KatId FROM dok__Dokument";
 
-            sql += " dok_Wystawil, dok_Id, ISNULL(HistAdr.adrh_IdPanstwo, 0) AS adrh_IdPanstwo, ";
-            sql += " pa_CzlonekUE, (CASE WHEN ISNULL(pa_KodPanstwaUE, '') = '' THEN ISNULL(pa_KodPanstwaISO, '') ELSE ISNULL(pa_KodPanstwaUE, '') END) AS w_Kod,";
-            sql += " ISNULL(pa_Nazwa, '') AS w_PanstwoNazwa, kh_Osoba, kh_PodVATZarejestrowanyWUE, ISNULL(dok_KatId, 0) AS dok_KatId FROM dok__Dokument";
+                sql += " INNER JOIN adr_Historia AS HistKh ON dok__Dokument.dok_OdbiorcaAdreshId = HistKh.adrh_Id";
+                sql += " INNER JOIN adr_Historia AS HistAdr ON (CASE WHEN dok__Dokument.dok_AdresDostawyAdreshId IS NULL THEN dok__Dokument.dok_OdbiorcaAdreshId ELSE dok__Dokument.dok_AdresDostawyAdreshId END) = HistAdr.adrh_Id";
+                sql += " INNER JOIN kh__Kontrahent ON dok__Dokument.dok_OdbiorcaId = kh__Kontrahent.kh_Id";
+                sql += " LEFT JOIN sl_Panstwo ON HistAdr.adrh_IdPanstwo = sl_Panstwo.pa_Id";
+                sql += " WHERE (dok_Typ = 16) AND (dok_Status IN (6,7))";
 
-            sql += " INNER JOIN adr_Historia AS HistKh ON dok__Dokument.dok_OdbiorcaAdreshId = HistKh.adrh_Id";
-            sql += " INNER JOIN adr_Historia AS HistAdr ON (CASE WHEN dok__Dokument.dok_AdresDostawyAdreshId IS NULL THEN dok__Dokument.dok_OdbiorcaAdreshId ELSE dok__Dokument.dok_AdresDostawyAdreshId END) = HistAdr.adrh_Id";
-            sql += " INNER JOIN kh__Kontrahent ON dok__Dokument.dok_OdbiorcaId = kh__Kontrahent.kh_Id";
-            sql += " LEFT JOIN sl_Panstwo ON HistAdr.adrh_IdPanstwo = sl_Panstwo.pa_Id";
-            sql += " WHERE (dok_Typ = 16) AND (dok_Status IN (6,7))";
+				// Magazyn
+				if ((int)((ComboItem)tcmbMagazyn.SelectedItem).Value > 0)
+				{
+					sql += string.Format(" AND dok_MagId = {0}", (int)((ComboItem)tcmbMagazyn.SelectedItem).Value);
+				}
 
-			// Magazyn
-			if ((int)((ComboItem)tcmbMagazyn.SelectedItem).Value > 0)
-			{
-				sql += string.Format(" AND dok_MagId = {0}", (int)((ComboItem)tcmbMagazyn.SelectedItem).Value);
-			}
+				// Daty
+				if (!m_bNotSetDate)
+				{
+						sql += " AND (dok_DataWyst >= '" + m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
+						sql += " AND (dok_DataWyst <= '" + m_dtDateTo.ToString("dd-MM-yyyy") + "')";
+				}
 
-			// Daty
-			if (!m_bNotSetDate)
-			{
-					sql += " AND (dok_DataWyst >= '" + m_dtDateFrom.ToString("dd-MM-yyyy") + "')";
-					sql += " AND (dok_DataWyst <= '" + m_dtDateTo.ToString("dd-MM-yyyy") + "')";
-			}
+                dvCategories.RowFilter = "kp_IdKategorii = 0";
 
-            dvCategories.RowFilter = "kp_IdKategorii = 0";
+                if (dvCategories.Count > 0)
+                {
+                    sql += " AND (dok_KatId IS NOT NULL)";
+                }
 
-            if (dvCategories.Count > 0)
-            {
-                sql += " AND (dok_KatId IS NOT NULL)";
-            }
+                if (!string.IsNullOrEmpty(sCategories))
+                {
+                    sql += string.Format(" AND (dok_KatId IS NULL OR dok_KatId NOT IN({0}))", sCategories);
+                }
 
-            if (!string.IsNullOrEmpty(sCategories))
-            {
-                sql += string.Format(" AND (dok_KatId IS NULL OR dok_KatId NOT IN({0}))", sCategories);
-            }
+                DataView dvZK = DataInterface.GetDataView(m_Connection, sql);
 
-            DataView dvZK = DataInterface.GetDataView(m_Connection, sql);
+                lPozycjeWszystkie.Text = dvZK.Count.ToString();
+                lIloscZaznaczonych.Text = "0";
 
-            lPozycjeWszystkie.Text = dvZK.Count.ToString();
-            lIloscZaznaczonych.Text = "0";
-
-			myResultGrid.DataSource = dvZK;
-			FormatGrid(myResultGrid);
+				myResultGrid.DataSource = dvZK;
+				FormatGrid(myResultGrid);
 			
-			myResultGrid.SortAscent = true;
-			myResultGrid.SortedColumn = 1;
-            myResultGrid.MakeSort();
+				myResultGrid.SortAscent = true;
+				myResultGrid.SortedColumn = 1;
+                myResultGrid.MakeSort();
 
-            this.ActiveControl = myResultGrid;
-			myResultGrid.Focus();
-			Application.DoEvents();
-
-			this.Cursor = cOld;
-			lWait.Visible = false;
-			this.m_bProcessing = false;
+                this.ActiveControl = myResultGrid;
+				myResultGrid.Focus();
+				Application.DoEvents();
+            }
+            finally
+            {
+				this.Cursor = cOld;
+				lWait.Visible = false;
+				this.m_bProcessing = false;
+            }
 
 			// Wymuszone odświeżenie kontrolki i kursora 
 			this.Refresh();
@@ -1274,6 +1286,7 @@ namespace FakturySeryjne
 			iWidth = (int)(this.Font.GetHeight() * 1.25) * gv.RowLines;
 			
 			int.TryParse(rKey.GetValue("RowHeight", iWidth).ToString(), out iWidth);
+			rKey.Close();
 
 			gv.RowHeight = iWidth;
 			
@@ -1492,6 +1505,7 @@ namespace FakturySeryjne
                         rKey.SetValue("Width", this.Width);
                         rKey.SetValue("Height", this.Height);
                     }
+                    rKey.Close();
                 }
             }
 
@@ -1504,6 +1518,7 @@ namespace FakturySeryjne
             if (rKey != null)
             {
                 rKey.SetValue("RowHeight", myResultGrid.RowHeight);
+                rKey.Close();
             }
         }  
         void TcmbSelectedIndexChanged(object sender, EventArgs e)
