@@ -193,9 +193,13 @@ namespace FakturySeryjne.Tests
             {
                 db.Execute("UPDATE adr__Ewid SET adr_Gmina = '1', adr_Powiat = '1' WHERE adr_Symbol = 'FAKTURY_SERYJNE'");
                 db.Execute("UPDATE adr__Ewid SET adr_NrDomu = '1' WHERE adr_Symbol = 'FAKTURY_SERYJNE2'");
+                const string strKwoty = "SELECT string_agg(dok_KwDoZaplaty::text, '|' ORDER BY dok_Id) FROM dok__Dokument WHERE dok_Id <= 32";
+                object kwoty = db.Scalar(strKwoty);
                 using (frmMain f = Zestawienie.Otworz(db))
                 using (var u = new Uzytkownik())
                 {
+                    // podmiot ze specjalną kwotą do zapłaty: kwota trafia na zapisany paragon, nie na ostatnią FS
+                    typeof(frmMain).GetField("bSyderen", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, true);
                     Wybierz(f, "cmbGrupaT1", "Elektronika");
                     Wybierz(f, "cmbSymbolT1", "KALKULATOR");
                     Wybierz(f, "cmbTypKh", "Osoby");
@@ -224,6 +228,7 @@ namespace FakturySeryjne.Tests
                     Assert.Empty(w.Zalaczniki);
                     Assert.Equal(new[] { "Czy dołączyć dodatkową treść do wysyłanych wiadomości email?", "Wystawiono dokumentów: 2\nWydrukowano dokumentów: 2\nWysłano powiadomień: 1" }, u.Komunikaty);
                     Assert.Equal("PAi 4 Jan Kowalski 55,35 1 1 jan.kowalski@example.pl 21|PAi 5 Anna Nowak 55,35 1 0  21", Historia(f));
+                    Assert.Equal(kwoty, db.Scalar(strKwoty));
                 }
             }
         }

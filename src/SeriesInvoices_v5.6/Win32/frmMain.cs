@@ -1281,10 +1281,11 @@ namespace FakturySeryjne
 							myCommand.Connection = m_Connection;
 
 							strSQL = "UPDATE dok__Dokument SET dok_KwDoZaplaty=" + dVal2.ToString().Replace(",", ".");
-							strSQL += " WHERE dok_Id IN (SELECT MAX(dok_Id) AS w_Id FROM dok__Dokument WHERE dok_Typ=2)";
+							strSQL += " WHERE dok_Id = " + SubiektDoc.Identyfikator.ToString();
 
 							myCommand.CommandText = strSQL;
 							myCommand.ExecuteNonQuery();
+							myCommand.Dispose();
 						}
 
 						
