@@ -182,6 +182,14 @@ namespace FakturySeryjne.Tests
 
                     Assert.Equal("Wystawiono dokumentów: 3\nWydrukowano dokumentów: 3\nWysłano powiadomień: 2", u.Komunikaty.Last());
                     Assert.Equal("FS 7 Alfa Sp. z o.o. 49,5 1 1 biuro@alfa.example.pl 2|FS 8 Beta S.A. 191,88 1 1 faktury@beta.example.pl 2|FS 9 Delta s.c. 191,88 1 0  2", Historia(f));
+
+                    // toner (na stanie 2) po sztuce dla trzech firm: wydane sztuki pomniejszają stan, trzecia faktura jest bez tonera
+                    Kontrolka<CheckBox>(f, "chPrint").Checked = Kontrolka<CheckBox>(f, "chEmail").Checked = false;
+                    Wybierz(f, "cmbGrupaT1", "Elektronika");
+                    Wybierz(f, "cmbSymbolT1", "TONER-HP");
+                    u.Odpowiedz(DialogResult.Yes);
+                    Kliknij(f, "CmdGenerateClick");
+                    Assert.Equal("36 1|37 1", db.Scalar("SELECT string_agg(concat_ws(' ', ob_DokHanId, ob_Ilosc::float), '|' ORDER BY ob_DokHanId) FROM dok_Pozycja WHERE ob_DokHanId > 35 AND ob_TowId = 3"));
                 }
             }
         }

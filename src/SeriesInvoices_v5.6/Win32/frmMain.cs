@@ -1163,6 +1163,7 @@ namespace FakturySeryjne
 								}
 								
 								SubiektPos.IloscJm = dVal2; // ilość
+								DecreaseStoreQuantity(int.Parse(((ComboItem)cmbSymbolT1.Items[cmbSymbolT1.SelectedIndex]).Value.ToString()), dVal2);
 								SubiektPos.RabatProcent = 0; // rabat - brak
 							}
 						}
@@ -1192,6 +1193,7 @@ namespace FakturySeryjne
 								}
 								
 								SubiektPos.IloscJm = dVal2; // ilość
+								DecreaseStoreQuantity(int.Parse(((ComboItem)cmbSymbolT2.Items[cmbSymbolT2.SelectedIndex]).Value.ToString()), dVal2);
 								SubiektPos.RabatProcent = 0; // rabat - brak
 							}
 						}
@@ -1221,6 +1223,7 @@ namespace FakturySeryjne
 								}
 								
 								SubiektPos.IloscJm = dVal2; // ilość
+								DecreaseStoreQuantity(int.Parse(((ComboItem)cmbSymbolT3.Items[cmbSymbolT3.SelectedIndex]).Value.ToString()), dVal2);
 								SubiektPos.RabatProcent = 0; // rabat - brak
 							}
 						}
@@ -2218,6 +2221,18 @@ namespace FakturySeryjne
 			m_dvTowaryStan.RowFilter = string.Empty;
 			
 			return dStore;
+		}
+		
+		void DecreaseStoreQuantity(int A_Id, double A_Quantity)
+		{
+			// Pomniejsz wczytany stan magazynu o ilość wydaną w serii (kolejne wiersze serii sprawdzane są z pozostałym stanem)
+			m_dvTowaryStan.RowFilter = "(st_TowId=" + A_Id.ToString() + ") AND (st_MagId=" + m_MagId.ToString() + ")";
+			if (m_dvTowaryStan.Count > 0)
+			{
+				m_dvTowaryStan[0].Row["w_Stan"] = double.Parse(m_dvTowaryStan[0]["w_Stan"].ToString()) - A_Quantity;
+			}
+			
+			m_dvTowaryStan.RowFilter = string.Empty;
 		}
 		
 		void ReadParameters()
