@@ -500,7 +500,10 @@ namespace FakturySeryjne
 			}
 			myResultGrid.dataView[myResultGrid.CurrentRowIndex].EndEdit();
 
-			oKnt.Zamknij();
+			if (oKnt != null)
+			{
+				oKnt.Zamknij();
+			}
 			oDok.Zamknij();
 			myResultGrid.Invalidate();
 		}

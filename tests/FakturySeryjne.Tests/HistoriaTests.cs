@@ -229,6 +229,14 @@ namespace FakturySeryjne.Tests
                     Nacisnij(h, "mnEdytuj");
                     Assert.Equal("FS 7 Alfa Sp. z o.o. 16,5 1 1 biuro@alfa.example.pl|FS 8 Beta Polska S.A. 250 0 0 zakupy@beta.example.pl|FS 9 Delta s.c. 22,14 1 0 ",
                         Dokumenty(h, strKolumny));
+
+                    // kontrahent FS 9 usunięty w Subiekcie: wiersz odświeżony z dokumentu, bez kontrahenta
+                    db.Execute("UPDATE dok__Dokument SET dok_WartBrutto = 30 WHERE dok_NrPelny = 'FS 9/" + s_nRok + "'");
+                    db.Execute("DELETE FROM kh__Kontrahent WHERE kh_Symbol = 'DELTA'");
+                    Nacisnij(h, "mnDokument");
+                    Lista.Siatka(h).CurrentRowIndex = 2;
+                    Nacisnij(h, "mnEdytuj");
+                    Assert.EndsWith("|FS 9 Delta s.c. 30 0 0 ", Dokumenty(h, strKolumny));
                 });
                 Assert.Empty(u.Komunikaty);
             }
