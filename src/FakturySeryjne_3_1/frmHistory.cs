@@ -264,6 +264,7 @@ namespace FakturySeryjne
 			{
 				myResultGrid.RowHeight = n;
 			}
+			rkPreferences.Close();
 			
 			gridStyle.AllowSorting						= false;
 			gridStyle.AlternatingBackColor				= Color.FromArgb(240,240,240);
@@ -636,6 +637,10 @@ namespace FakturySeryjne
 					this.Cursor				= Cursors.WaitCursor;
 				}	
 
+				if (oKnt != null)
+				{
+					oKnt.Zamknij();
+				}
 				oDok.Zamknij();
 			}
 
@@ -817,6 +822,10 @@ namespace FakturySeryjne
                                 this.Cursor = Cursors.WaitCursor;
                             }
 
+                            if (oKnt != null)
+                            {
+                                oKnt.Zamknij();
+                            }
                             oDok.Zamknij();
                             Application.DoEvents();
                         }
