@@ -679,6 +679,18 @@ namespace FakturySeryjne
                     long.TryParse(myResultGrid.dataView.Table.Rows[i]["w_Id"].ToString(), out lId);
                     if (lId >= 1)
                     {
+                        // Szablon wydruku według typu tego dokumentu
+                        int nTyp = (int)myResultGrid.dataView.Table.Rows[i]["w_Typ"];
+                        if (nTyp != dokTyp)
+                        {
+                            if (bTemplateChanged)
+                            {
+                                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+                            }
+                            dokTyp = nTyp;
+                            bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+                        }
+
                         SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
                         if (oDok != null)
                         {
@@ -779,6 +791,18 @@ namespace FakturySeryjne
 
                     if (lId >= 1)
                     {
+                        // Szablon wydruku PDF według typu tego dokumentu
+                        int nTyp = (int)myResultGrid.dataView.Table.Rows[i]["w_Typ"];
+                        if (bAttachPDF && nTyp != dokTyp)
+                        {
+                            if (bTemplateChanged)
+                            {
+                                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+                            }
+                            dokTyp = nTyp;
+                            bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+                        }
+
                         SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
                         if (oDok != null)
                         {
