@@ -109,6 +109,11 @@ namespace FakturySeryjne
                     {
                         DataInterface.WriteToLog(error.Message);
                     }
+                    return false;
+                }
+                finally
+                {
+                    client.Dispose();
                 }
             }
 
@@ -253,6 +258,10 @@ namespace FakturySeryjne
             finally
             {
                 msg.Dispose();
+                if (client != null)
+                {
+                    client.Dispose();
+                }
                 if (m_PdfFile.Length > 0 && File.Exists(m_PdfFile))
                 {
                     File.Delete(m_PdfFile);
@@ -378,6 +387,10 @@ namespace FakturySeryjne
             finally
             {
                 msg.Dispose();
+                if (client != null)
+                {
+                    client.Dispose();
+                }
             }
             return bResult;
         }
@@ -455,6 +468,10 @@ namespace FakturySeryjne
             finally
             {
                 msg.Dispose();               
+                if (client != null)
+                {
+                    client.Dispose();
+                }
             }
 
             return bResult;
@@ -598,6 +615,10 @@ namespace FakturySeryjne
             finally
             {
                 msg.Dispose();
+                if (client != null)
+                {
+                    client.Dispose();
+                }
                 if (m_PdfFile.Length > 0 && File.Exists(m_PdfFile))
                 {
                     File.Delete(m_PdfFile);
