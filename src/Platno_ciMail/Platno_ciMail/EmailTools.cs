@@ -486,6 +486,7 @@ namespace FakturySeryjne
             frmEmailBody fEmailBody = null;
             string m_strMessage = string.Empty;
             string m_PdfFile = string.Empty;
+            List<string> pdfFiles = new List<string>();
             bool bResult = false;
 
             if (_debugMode)
@@ -580,8 +581,10 @@ namespace FakturySeryjne
                             if (File.Exists(m_PdfFile))
                             {
                                 msg.Attachments.Add(new Attachment(m_PdfFile));
+                                pdfFiles.Add(m_PdfFile);
                             }
                             ZestDocument.Zamknij();
+                            ZestDocument = null;
                         }
                     }
                 }
@@ -619,9 +622,17 @@ namespace FakturySeryjne
                 {
                     client.Dispose();
                 }
+                if (ZestDocument != null)
+                {
+                    ZestDocument.Zamknij();
+                }
                 if (m_PdfFile.Length > 0 && File.Exists(m_PdfFile))
                 {
                     File.Delete(m_PdfFile);
+                }
+                foreach (string pdfFile in pdfFiles)
+                {
+                    File.Delete(pdfFile);
                 }
             }
 
