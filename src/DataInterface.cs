@@ -204,7 +204,7 @@ namespace FakturySeryjne
                 {
                     string lpath = Path.GetDirectoryName(fileLog);
                     DateTime dt = DateTime.Now;
-                    string fileLogZip = Path.Combine(lpath, string.Format("FakturySeryjne_{0}.zip", dt.ToString("yyyy_MM_dd_hh_mm_ss")));
+                    string fileLogZip = Path.Combine(lpath, string.Format("FakturySeryjne_{0}.zip", dt.ToString("yyyy_MM_dd_HH_mm_ss")));
                     string s = File.ReadAllText(fileLog);
                     CompressStringToFile(fileLogZip, s);
                     File.Delete(fileLog);
@@ -246,6 +246,7 @@ namespace FakturySeryjne
                 uncompressedBytes = new byte[fSource.Length];
                 fSource.Read(uncompressedBytes, 0, (int)fSource.Length);
             }
+            File.Delete(tmpFileName);
 
             using (var fileToCompress = new FileStream(fileName, FileMode.Create))
             {

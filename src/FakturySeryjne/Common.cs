@@ -24,7 +24,7 @@ namespace FakturySeryjne
                 try
                 {
                     // Zapisz starą zawartość
-                    string strFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(FilePath), "FakturySeryjne_" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss") + ".zip");
+                    string strFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(FilePath), "FakturySeryjne_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".zip");
                     string strContent = File.ReadAllText(FilePath);
 
                     CompressStringToFile(strFile, strContent);
@@ -70,6 +70,7 @@ namespace FakturySeryjne
                 b = new byte[f.Length];
                 f.Read(b, 0, (int)f.Length);
             }
+            System.IO.File.Delete(tempFileName);
 
             // Use using to ensure the streams are closed
             using (FileStream f2 = new FileStream(fileName, FileMode.Create))
