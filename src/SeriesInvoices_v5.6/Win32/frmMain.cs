@@ -211,7 +211,7 @@ namespace FakturySeryjne
 					
 				//-----------------------------------------------------//
 
-				if (strConnectionString[(strConnectionString.Length - 1)].Equals(";") == false)
+				if (strConnectionString[(strConnectionString.Length - 1)].Equals(';') == false)
 				{
 					strConnectionString += ";";
 				}
