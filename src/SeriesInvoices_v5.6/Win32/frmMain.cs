@@ -1649,52 +1649,57 @@ namespace FakturySeryjne
 			
 			//---------------------------------------------//
 			
-			for (int n = 0; n < myResultGrid.dataView.Table.Rows.Count; n++)
+			try
 			{
-				string strEmail = string.Empty;
-				
-				Kontr = (Kontrahent)m_SubiektGT.Kontrahenci.Wczytaj(myResultGrid.dataView[n]["kh_Symbol"].ToString());
-				if (Kontr != null)
+				for (int n = 0; n < myResultGrid.dataView.Table.Rows.Count; n++)
 				{
-					strEmail = Kontr.Email.ToString();
-				}
+					string strEmail = string.Empty;
 				
+					Kontr = (Kontrahent)m_SubiektGT.Kontrahenci.Wczytaj(myResultGrid.dataView[n]["kh_Symbol"].ToString());
+					if (Kontr != null)
+					{
+						strEmail = Kontr.Email.ToString();
+					}
+				
+					//------------------------------------------------//
+				
+					if (strEmail.Length > 0)
+					{
+						if (m_nMailWait > 0)
+						{
+							System.Threading.Thread.Sleep(1000 * m_nMailWait);
+						}
+					
+						if (tools == null)
+						{
+							tools = new EmailTools(m_strServer, m_nPort, m_strUser, m_strPassword, m_strMail, m_bSSL, m_bEmailNotification, m_strMailBcc, m_strNadawca, _debugMode);
+						}
+					
+						if (tools.SendMail(strEmail, strMsg1, strMsg2) == true)
+						{
+							lAmount++;
+						}
+					
+						this.Refresh();
+						this.Cursor = Cursors.WaitCursor;
+					}
+				}
+			}
+			finally
+			{
 				//------------------------------------------------//
-				
-				if (strEmail.Length > 0)
+			
+				if (bArray)
 				{
-					if (m_nMailWait > 0)
-					{
-						System.Threading.Thread.Sleep(1000 * m_nMailWait);
-					}
-					
-					if (tools == null)
-					{
-						tools = new EmailTools(m_strServer, m_nPort, m_strUser, m_strPassword, m_strMail, m_bSSL, m_bEmailNotification, m_strMailBcc, m_strNadawca, _debugMode);
-					}
-					
-					if (tools.SendMail(strEmail, strMsg1, strMsg2) == true)
-					{
-						lAmount++;
-					}
-					
-					this.Refresh();
-					this.Cursor = Cursors.WaitCursor;
+					bArray = DataInterface.SetPrintTemplate(m_Connection, 101, false);
 				}
+			
+				//------------------------------------------------//
+			
+				this.Cursor = Cursor;
+				lWait.Visible = false;
+				m_bProcessing = false;
 			}
-			
-			//------------------------------------------------//
-			
-			if (bArray)
-			{
-				bArray = DataInterface.SetPrintTemplate(m_Connection, 101, false);
-			}
-			
-			//------------------------------------------------//
-			
-			this.Cursor = Cursor;
-			lWait.Visible = false;
-			m_bProcessing = false;
 		}
 		
 		void CmdSendDocumentsClick(object sender, EventArgs e)
