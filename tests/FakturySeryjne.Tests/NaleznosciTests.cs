@@ -68,9 +68,11 @@ namespace FakturySeryjne.Tests
                 Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtIloscDok.Text = ""; d.txtAdres.Text = "straße"; }, "GAMMA FS 6 [48,71]"),
                 Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtAdres.Text = ""; d.txtSymbol.Text = "lf"; }, "ALFA FS 1 [110,70], FS 3 [221,40]"),
                 Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtSymbol.Text = ""; d.txtNazwa.Text = "Bau"; }, "GAMMA FS 6 [48,71]"),
+                Tuple.Create<Action<frmNaleznosciFilter>, string>(d => { d.txtNazwa.Text = "a's B"; }, "GAMMA FS 6 [48,71]"),
             };
             using (var db = new DemoDatabase())
             {
+                db.Execute("UPDATE adr__Ewid SET adr_Nazwa = 'Gamma''s Bau GmbH' WHERE adr_Nazwa = 'Gamma Bau GmbH'");
                 var u = new Uzytkownik();
                 Otworz(db, u, f =>
                 {

@@ -1031,15 +1031,15 @@ namespace FakturySeryjne
             {
                 if (m_Filter.txtSymbol.Text.Trim().Length > 0)
                 {
-                    strFilter += " AND (w_Symbol LIKE '%" + m_Filter.txtSymbol.Text.Trim() + "%')";
+                    strFilter += " AND (w_Symbol LIKE '%" + m_Filter.txtSymbol.Text.Trim().Replace("'", "''") + "%')";
                 }
                 if (m_Filter.txtNazwa.Text.Trim().Length > 0)
                 {
-                    strFilter += " AND (w_Nazwa LIKE '%" + m_Filter.txtNazwa.Text.Trim() + "%')";
+                    strFilter += " AND (w_Nazwa LIKE '%" + m_Filter.txtNazwa.Text.Trim().Replace("'", "''") + "%')";
                 }
                 if (m_Filter.txtAdres.Text.Trim().Length > 0)
                 {
-                    strFilter += " AND (w_Adres LIKE '%" + m_Filter.txtAdres.Text.Trim() + "%')";
+                    strFilter += " AND (w_Adres LIKE '%" + m_Filter.txtAdres.Text.Trim().Replace("'", "''") + "%')";
                 }
                 if (m_Filter.txtIloscDok.Text.Trim().Length > 0)
                 {
