@@ -840,6 +840,8 @@ namespace FakturySeryjne
 					Int32.TryParse(strIdDoc[j], out nIdDok);
 					if (nIdDok != 0)
 					{
+						try
+						{
 							dok = (InsERT.SuDokument)m_SubiektGT.Dokumenty.Wczytaj(nIdDok);
 							if (dok != null)
 							{
@@ -853,7 +855,25 @@ namespace FakturySeryjne
 									dok.DrukujDoPliku(strFile, TypPlikuEnum.gtaTypPlikuPDF);
 								}
 								dok.Zamknij();
+								dok = null;
 							}
+						}
+						catch (Exception)
+						{
+							if (dok != null)
+							{
+								dok.Zamknij();
+							}
+							if (hasSendTemplate)
+							{
+								DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, false);
+							}
+							m_bProcessing = false;
+							lWait.Visible = false;
+							myProgressBar.Visible = false;
+							this.Cursor = oldCursor;
+							throw;
+						}
 					}
 				}
 				this.Refresh();

@@ -478,6 +478,14 @@ namespace FakturySeryjne.Tests
                         Assert.Contains("(Dokument " + n + Rok + ")", pdf);
                     }
                     Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'"));
+
+                    // plik, którego nie da się zapisać (w miejscu FS 1 katalog): błąd, a okno i wzorzec jak przed eksportem
+                    File.Delete(Path.Combine(katalog, pliki[0]));
+                    Directory.CreateDirectory(Path.Combine(katalog, pliki[0]));
+                    u.W<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
+                    Assert.ThrowsAny<Exception>(() => Nacisnij(frm, "tbtnPDF"));
+                    Assert.False(Pole<bool>(frm, "m_bProcessing"));
+                    Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM wy_WzDomyslny WHERE wzd_NazwaKomputera = '" + Environment.MachineName + "'"));
                 }
             }
             finally
