@@ -1102,7 +1102,7 @@ namespace FakturySeryjne
 					break;
 				case 1:
 					m_dtDateFrom = DateTime.Today.AddDays(-1 * Convert.ToInt32(DateTime.Today.DayOfWeek));
-					m_dtDateTo = DateTime.Today.AddDays(7 - Convert.ToInt32(DateTime.Today.DayOfWeek));
+					m_dtDateTo = DateTime.Today.AddDays(6 - Convert.ToInt32(DateTime.Today.DayOfWeek));
 					break;
 				case 2:
 					m_dtDateFrom = DateTime.Today.AddDays(-1 * DateTime.Today.Day + 1);
@@ -1142,11 +1142,11 @@ namespace FakturySeryjne
 					m_dtDateTo = new DateTime(DateTime.Today.Year, 12, 31);
 					break;
 				case 5:
-					m_dtDateFrom = DateTime.Today.AddDays(-7);
+					m_dtDateFrom = DateTime.Today.AddDays(-6);
 					m_dtDateTo = DateTime.Today;
 					break;
 				case 6:
-					m_dtDateFrom = DateTime.Today.AddDays(-30);
+					m_dtDateFrom = DateTime.Today.AddDays(-29);
 					m_dtDateTo = DateTime.Today;
 					break;
 				case 7:
