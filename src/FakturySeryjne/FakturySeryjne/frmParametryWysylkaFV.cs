@@ -143,6 +143,7 @@ namespace FakturySeryjne
             // rbGrupowanieKh
             // 
             this.rbGrupowanieKh.AutoSize = true;
+            this.rbGrupowanieKh.Checked = true;
             this.rbGrupowanieKh.Location = new System.Drawing.Point(83, 25);
             this.rbGrupowanieKh.Name = "rbGrupowanieKh";
             this.rbGrupowanieKh.Size = new System.Drawing.Size(109, 17);
