@@ -241,6 +241,7 @@ namespace FakturySeryjne
 			//
 			nWidth = (int)(Font.GetHeight() * 1.25) * gv.RowLines;
 			Int32.TryParse(key.GetValue("RowHeight", nWidth).ToString(), out nWidth);
+			key.Close();
 			gv.RowHeight = nWidth;
 			//
 			gv.TableStyles.Clear();
@@ -1513,6 +1514,7 @@ namespace FakturySeryjne
 						this.Top = nWidth;
 					}
 					FrmWysylkaFVResizeEnd(null, null);
+					key.Close();
 				}
 				// Ostatnio wybrana wiadomość
 				strKeyPath = DataInterface.AppRegistryPath + "\\Parametry";
@@ -1524,6 +1526,7 @@ namespace FakturySeryjne
 				if (key != null)
 				{
 					_fileMessage = key.GetValue("EmailFile", "").ToString();
+					key.Close();
 				}
 			}
 			catch (Exception ex)
@@ -1741,6 +1744,7 @@ namespace FakturySeryjne
 						key.SetValue("Width", Width);
 						key.SetValue("Height", Height);
 					}
+					key.Close();
 				}
 			}
 			key = Registry.CurrentUser.OpenSubKey(strKeyPath, true);
@@ -1751,6 +1755,7 @@ namespace FakturySeryjne
 			if (key != null)
 			{
 				key.SetValue("RowHeight", myResultGrid.RowHeight);
+				key.Close();
 			}
 		}
 

@@ -330,6 +330,7 @@ namespace FakturySeryjne
                         nWidth = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - Height) / 2; Int32.TryParse(regKey.GetValue("Y", nWidth).ToString(), out nWidth); Top = nWidth;
                     }
                     frmNaleznosciResizeEnd(null, null);
+                    regKey.Close();
                 }
                 #endregion
             }
@@ -993,6 +994,7 @@ namespace FakturySeryjne
             // RowHeight
             nWidth = (int)(((int)(Font.GetHeight() * 1.25)) * gv.RowLines);
             Int32.TryParse(regKey.GetValue("RowHeight", nWidth).ToString(), out nWidth);
+            regKey.Close();
             gv.RowHeight = nWidth;
 
 
@@ -1275,6 +1277,7 @@ namespace FakturySeryjne
                         regKey.SetValue("Width", Width);
                         regKey.SetValue("Height", Height);
                     }
+                    regKey.Close();
                 }
             }
             // RowHeight
@@ -1286,6 +1289,7 @@ namespace FakturySeryjne
             if (regKey != null)
             {
                 regKey.SetValue("RowHeight", myResultGrid.RowHeight);
+                regKey.Close();
             }
             #endregion
         }
