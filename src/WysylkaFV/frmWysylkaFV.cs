@@ -1021,6 +1021,7 @@ namespace FakturySeryjne
 					m_strWybraneGrupy = frmGrupa.Wybrane;
 					nIdGrupa = frmGrupa.IloscWybranych;
 				}
+				frmGrupa.Dispose();
 				lGrupa.Text = nIdGrupa.ToString();
 				if (nIdGrupa == 1)
 				{
@@ -1062,6 +1063,7 @@ namespace FakturySeryjne
 					m_strWybraneCechy = frmGrupa.Wybrane;
 					nIdGrupa = frmGrupa.IloscWybranych;
 				}
+				frmGrupa.Dispose();
 				lCecha.Text = nIdGrupa.ToString();
 				if (nIdGrupa == 1)
 				{
@@ -1156,9 +1158,11 @@ namespace FakturySeryjne
 					{
 						m_dtDateFrom = Okres.GetDateFrom();
 						m_dtDateTo = Okres.GetDateTo();
+						Okres.Dispose();
 					}
 					else
 					{
+						Okres.Dispose();
 						m_bLoadForm = true;
 						tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
 						m_bLoadForm = false;
@@ -1171,9 +1175,11 @@ namespace FakturySeryjne
 					{
 						m_dtDateFrom = Okres.GetDateFrom();
 						m_dtDateTo = Okres.GetDateTo();
+						Okres.Dispose();
 					}
 					else
 					{
+						Okres.Dispose();
 						m_bLoadForm = true;
 						tcmbOkres.ComboBox.SelectedIndex = m_iLastSelected;
 						m_bLoadForm = false;

@@ -626,6 +626,7 @@ namespace FakturySeryjne
                     m_strWybraneGrupy = myForm.Wybrane;
                     nValue = myForm.IloscWybranych;
                 }
+                myForm.Dispose();
                 lGrupa.Text = nValue.ToString();
                 switch (nValue)
                 {
@@ -677,6 +678,7 @@ namespace FakturySeryjne
                     m_strWybraneCechy = myForm.Wybrane;
                     nValue = myForm.IloscWybranych;
                 }
+                myForm.Dispose();
                 lCecha.Text = nValue.ToString();
                 switch (nValue)
                 {
