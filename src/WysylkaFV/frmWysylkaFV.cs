@@ -676,6 +676,7 @@ namespace FakturySeryjne
 			int i = 0;
 			int j = 0;
 			bool bIsNoSelect = false;
+			int nErrors = 0;
 			
 			if (m_bProcessing)
 			{
@@ -751,7 +752,9 @@ namespace FakturySeryjne
 							}
 						}
 						catch (Exception)
-						{}
+						{
+							nErrors += 1;
+						}
 						finally
 						{
 							if (dok != null) {
@@ -773,6 +776,10 @@ namespace FakturySeryjne
 			myProgressBar.Visible = false;
 			this.Cursor = oldCursor;
 			this.Refresh();
+			if (nErrors > 0)
+			{
+				MessageBox.Show(this, string.Format("Przy wydruku {0} dokumentów wystąpił błąd.", nErrors), "Podsumowanie", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
 		}
 		
 		/// <summary>
