@@ -336,6 +336,10 @@ namespace FakturySeryjne
             }
             catch (Exception ex)
             {
+                if (oleReader != null)
+                {
+                    oleReader.Close();
+                }
                 throw ex;
             }
             #endregion
