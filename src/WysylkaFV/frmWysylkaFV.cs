@@ -833,68 +833,59 @@ namespace FakturySeryjne
 			myProgressBar.Visible = true;
 			int idRodzWydruku = tbtnFS.Checked ? 101 : tbtnKFS.Checked ? 107 : tbtnPAi.Checked ? 104 : 0;
 			bool hasSendTemplate = DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, true);
-			for (i = 0; i < myResultGrid.dataView.Count; i++)
+			try
 			{
-				bIsNoSelect = false;
-				myProgressBar.Value = i + 1;
-				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() != "1")
+				for (i = 0; i < myResultGrid.dataView.Count; i++)
 				{
-					continue;
-				}
-				strIdDoc = myResultGrid.dataView[i]["w_IdDok"].ToString().Split(',');
-				for (j = 0; j < strIdDoc.Length; j++)
-				{
-					int nIdDok = 0;
-					Int32.TryParse(strIdDoc[j], out nIdDok);
-					if (nIdDok != 0)
+					bIsNoSelect = false;
+					myProgressBar.Value = i + 1;
+					if (myResultGrid.dataView[i]["w_IsSelect"].ToString() != "1")
 					{
-						try
+						continue;
+					}
+					strIdDoc = myResultGrid.dataView[i]["w_IdDok"].ToString().Split(',');
+					for (j = 0; j < strIdDoc.Length; j++)
+					{
+						int nIdDok = 0;
+						Int32.TryParse(strIdDoc[j], out nIdDok);
+						if (nIdDok != 0)
 						{
-							dok = (InsERT.SuDokument)m_SubiektGT.Dokumenty.Wczytaj(nIdDok);
-							if (dok != null)
-							{
-								string strFile = Path.Combine(strTokenFile, dok.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_") + ".pdf");
-								if (File.Exists(strFile))
+								dok = (InsERT.SuDokument)m_SubiektGT.Dokumenty.Wczytaj(nIdDok);
+								if (dok != null)
 								{
-									File.Delete(strFile);
+									string strFile = Path.Combine(strTokenFile, dok.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_") + ".pdf");
+									if (File.Exists(strFile))
+									{
+										File.Delete(strFile);
+									}
+									if (!File.Exists(strFile))
+									{
+										dok.DrukujDoPliku(strFile, TypPlikuEnum.gtaTypPlikuPDF);
+									}
+									dok.Zamknij();
+									dok = null;
 								}
-								if (!File.Exists(strFile))
-								{
-									dok.DrukujDoPliku(strFile, TypPlikuEnum.gtaTypPlikuPDF);
-								}
-								dok.Zamknij();
-								dok = null;
-							}
-						}
-						catch (Exception)
-						{
-							if (dok != null)
-							{
-								dok.Zamknij();
-							}
-							if (hasSendTemplate)
-							{
-								DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, false);
-							}
-							m_bProcessing = false;
-							lWait.Visible = false;
-							myProgressBar.Visible = false;
-							this.Cursor = oldCursor;
-							throw;
 						}
 					}
+					this.Refresh();
+					Application.DoEvents();
 				}
-				this.Refresh();
-				Application.DoEvents();
 			}
-			if (hasSendTemplate)
+			finally
 			{
-				hasSendTemplate = DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, false);
+				if (dok != null)
+				{
+					dok.Zamknij();
+				}
+				if (hasSendTemplate)
+				{
+					hasSendTemplate = DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, false);
+				}
+				m_bProcessing = false;
+				lWait.Visible = false;
+				myProgressBar.Visible = false;
+				this.Cursor = oldCursor;
 			}
-			m_bProcessing = false;
-			lWait.Visible = false;
-			myProgressBar.Visible = false;
-			this.Cursor = oldCursor;
 			this.Refresh();
 		}
 		
@@ -1152,11 +1143,11 @@ namespace FakturySeryjne
 					m_dtDateTo = new DateTime(DateTime.Today.Year, 12, 31);
 					break;
 				case 5:
-					m_dtDateFrom = DateTime.Today.AddDays(-6);
+					m_dtDateFrom = DateTime.Today.AddDays(-7);
 					m_dtDateTo = DateTime.Today;
 					break;
 				case 6:
-					m_dtDateFrom = DateTime.Today.AddDays(-29);
+					m_dtDateFrom = DateTime.Today.AddDays(-30);
 					m_dtDateTo = DateTime.Today;
 					break;
 				case 7:

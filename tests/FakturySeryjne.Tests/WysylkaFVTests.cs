@@ -51,7 +51,7 @@ namespace FakturySeryjne.Tests
             {
                 Tuple.Create(T, T), Tuple.Create(T.AddDays(-(int)T.DayOfWeek), T.AddDays(6 - (int)T.DayOfWeek)),
                 Tuple.Create(T.AddDays(1 - T.Day), T.AddDays(1 - T.Day).AddMonths(1).AddDays(-1)), Tuple.Create(kwartal, kwartal.AddMonths(3).AddDays(-1)),
-                Tuple.Create(new DateTime(T.Year, 1, 1), new DateTime(T.Year, 12, 31)), Tuple.Create(T.AddDays(-6), T), Tuple.Create(T.AddDays(-29), T),
+                Tuple.Create(new DateTime(T.Year, 1, 1), new DateTime(T.Year, 12, 31)), Tuple.Create(T.AddDays(-7), T), Tuple.Create(T.AddDays(-30), T),
                 Tuple.Create(new DateTime(T.AddDays(-40).Year, T.AddDays(-40).Month, 1), new DateTime(T.AddDays(-40).Year, T.AddDays(-40).Month, 1).AddMonths(1).AddDays(-1)),
                 Tuple.Create(T.AddDays(-45), T.AddDays(-35))
             };
