@@ -654,6 +654,16 @@ namespace FakturySeryjne
 			m_bProcessing					= false;
 		}
 
+        // Wzorzec wydruku dla kolejnego typu dokumentu: przywraca wzorzec poprzedniego typu (jeśli był zmieniony) i ustawia wzorzec nowego
+        private bool ZmienWzorzecWydruku(int dokTyp, int nTyp, bool bTemplateChanged)
+        {
+            if (bTemplateChanged)
+            {
+                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+            }
+            return DataInterface.SetPrintTemplate(m_Connection, nTyp == 21 ? 104 : (nTyp == 2 ? 101 : 0), true);
+        }
+
         private void DrukujZaznaczoneDokumentyToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             Cursor current = this.Cursor;
@@ -683,12 +693,8 @@ namespace FakturySeryjne
                         int nTyp = (int)myResultGrid.dataView.Table.Rows[i]["w_Typ"];
                         if (nTyp != dokTyp)
                         {
-                            if (bTemplateChanged)
-                            {
-                                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
-                            }
+                            bTemplateChanged = ZmienWzorzecWydruku(dokTyp, nTyp, bTemplateChanged);
                             dokTyp = nTyp;
-                            bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
                         }
 
                         SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
@@ -795,12 +801,8 @@ namespace FakturySeryjne
                         int nTyp = (int)myResultGrid.dataView.Table.Rows[i]["w_Typ"];
                         if (bAttachPDF && nTyp != dokTyp)
                         {
-                            if (bTemplateChanged)
-                            {
-                                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
-                            }
+                            bTemplateChanged = ZmienWzorzecWydruku(dokTyp, nTyp, bTemplateChanged);
                             dokTyp = nTyp;
-                            bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
                         }
 
                         SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
