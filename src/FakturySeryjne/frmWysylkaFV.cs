@@ -571,7 +571,7 @@ namespace FakturySeryjne
 			                                       m_strMailBcc, m_strNadawca, _debugMode);
 			Cursor oldCursor = this.Cursor;
 			int i = 0;
-			bool bIsNoSelect = false;
+			bool bIsSelected = false;
 			int nIlosc = 0;
 			int nErrors = 0;
 			
@@ -584,11 +584,11 @@ namespace FakturySeryjne
 			{
 				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() == "1")
 				{
-					bIsNoSelect = true;
+					bIsSelected = true;
 					break;
 				}
 			}
-			if (!bIsNoSelect)
+			if (!bIsSelected)
 			{
 				return;
 			}
@@ -611,7 +611,7 @@ namespace FakturySeryjne
 			}
 			for (i = 0; i < myResultGrid.dataView.Count; i++)
 			{
-				bIsNoSelect = false;
+				bIsSelected = false;
 				myProgressBar.Value = i + 1;
 				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() != "1")
 				{
@@ -675,7 +675,7 @@ namespace FakturySeryjne
 			string[] strIdDoc = null;
 			int i = 0;
 			int j = 0;
-			bool bIsNoSelect = false;
+			bool bIsSelected = false;
 			int nErrors = 0;
 			
 			if (m_bProcessing)
@@ -687,11 +687,11 @@ namespace FakturySeryjne
 			{
 				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() == "1")
 				{
-					bIsNoSelect = true;
+					bIsSelected = true;
 					break;
 				}
 			}
-			if (!bIsNoSelect)
+			if (!bIsSelected)
 			{
 				return;
 			}
@@ -720,7 +720,7 @@ namespace FakturySeryjne
 			bool hasSendTemplate = DataInterface.SetPrintTemplate(m_Connection, idRodzWydruku, true);
 			for (i = 0; i < myResultGrid.dataView.Count; i++)
 			{
-				bIsNoSelect = false;
+				bIsSelected = false;
 				myProgressBar.Value = i + 1;
 				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() != "1")
 				{
@@ -792,7 +792,7 @@ namespace FakturySeryjne
 			string[] strIdDoc = null;
 			int i = 0;
 			int j = 0;
-			bool bIsNoSelect = false;
+			bool bIsSelected = false;
 			string strTokenFile = string.Empty;
 			
 			if (m_bProcessing)
@@ -804,11 +804,11 @@ namespace FakturySeryjne
 			{
 				if (myResultGrid.dataView[i]["w_IsSelect"].ToString() == "1")
 				{
-					bIsNoSelect = true;
+					bIsSelected = true;
 					break;
 				}
 			}
-			if (!bIsNoSelect)
+			if (!bIsSelected)
 			{
 				return;
 			}
@@ -837,7 +837,7 @@ namespace FakturySeryjne
 			{
 				for (i = 0; i < myResultGrid.dataView.Count; i++)
 				{
-					bIsNoSelect = false;
+					bIsSelected = false;
 					myProgressBar.Value = i + 1;
 					if (myResultGrid.dataView[i]["w_IsSelect"].ToString() != "1")
 					{
