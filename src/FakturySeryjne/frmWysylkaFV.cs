@@ -793,7 +793,7 @@ namespace FakturySeryjne
 			int i = 0;
 			int j = 0;
 			bool bIsSelected = false;
-			string strTokenFile = string.Empty;
+			string strFolder = string.Empty;
 			
 			if (m_bProcessing)
 			{
@@ -812,13 +812,13 @@ namespace FakturySeryjne
 			{
 				return;
 			}
-			strTokenFile = string.Empty;
+			strFolder = string.Empty;
 			if (myFolderBrowser.ShowDialog(this) != DialogResult.OK)
 			{
 				return;
 			}
-			strTokenFile = myFolderBrowser.SelectedPath;
-			if (string.IsNullOrEmpty(strTokenFile) || !Directory.Exists(strTokenFile))
+			strFolder = myFolderBrowser.SelectedPath;
+			if (string.IsNullOrEmpty(strFolder) || !Directory.Exists(strFolder))
 			{
 				return;
 			}
@@ -853,7 +853,7 @@ namespace FakturySeryjne
 								dok = (InsERT.SuDokument)m_SubiektGT.Dokumenty.Wczytaj(nIdDok);
 								if (dok != null)
 								{
-									string strFile = Path.Combine(strTokenFile, dok.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_") + ".pdf");
+									string strFile = Path.Combine(strFolder, dok.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_") + ".pdf");
 									if (File.Exists(strFile))
 									{
 										File.Delete(strFile);
