@@ -1275,7 +1275,7 @@ namespace FakturySeryjne
 			string strSQL = string.Empty;
 			string strKeyPath = DataInterface.AppRegistryPath + "\\WysylkaFV";
 			int nWidth = 0;
-			int nPort = 0;
+			int nValue = 0;
 			
 			Version version = Assembly.GetExecutingAssembly().GetName().Version;
 			this.Text = this.Text + string.Format(" - {0}.{1}", version.Major, version.Minor);
@@ -1363,12 +1363,12 @@ namespace FakturySeryjne
 						{
 							m_strServer = Convert.ToString(oleRead.GetValue(0));
 						}
-						nPort = 25;
+						nValue = 25;
 						if (!DBNull.Value.Equals(oleRead.GetValue(1)))
 						{
-							Int32.TryParse(oleRead.GetValue(1).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(1).ToString(), out nValue);
 						}
-						m_nPort = nPort;
+						m_nPort = nValue;
 						if (!DBNull.Value.Equals(oleRead.GetValue(2)))
 						{
 							m_strUser = Convert.ToString(oleRead.GetValue(2));
@@ -1381,24 +1381,24 @@ namespace FakturySeryjne
 						{
 							m_strMail = Convert.ToString(oleRead.GetValue(4));
 						}
-						nPort = 0;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(5)))
 						{
-							Int32.TryParse(oleRead.GetValue(5).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(5).ToString(), out nValue);
 						}
-						m_nMailWait = nPort;
-						nPort = 0;
+						m_nMailWait = nValue;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(6)))
 						{
-							Int32.TryParse(oleRead.GetValue(6).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(6).ToString(), out nValue);
 						}
-						m_bSSL = nPort == 1;
-						nPort = 0;
+						m_bSSL = nValue == 1;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(7)))
 						{
-							Int32.TryParse(oleRead.GetValue(7).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(7).ToString(), out nValue);
 						}
-						m_bEmailNotification = nPort == 1;
+						m_bEmailNotification = nValue == 1;
 					}
 					oleRead.Close();
 					// určení, odkud vytáhnout kopii emailu
@@ -1412,26 +1412,26 @@ namespace FakturySeryjne
 							m_strMailBcc = Convert.ToString(oleRead.GetValue(0));
 						}
 
-						nPort = 0;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(1)))
 						{
-							Int32.TryParse(oleRead.GetValue(1).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(1).ToString(), out nValue);
 						}
-						_debugMode = nPort == 1;
+						_debugMode = nValue == 1;
 						
-						nPort = 0;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(2)))
 						{
-							Int32.TryParse(oleRead.GetValue(2).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(2).ToString(), out nValue);
 						}
-						_defaultMag = nPort;
+						_defaultMag = nValue;
 
-						nPort = 0;
+						nValue = 0;
 						if (!DBNull.Value.Equals(oleRead.GetValue(3)))
 						{
-							Int32.TryParse(oleRead.GetValue(3).ToString(), out nPort);
+							Int32.TryParse(oleRead.GetValue(3).ToString(), out nValue);
 						}
-						_idKategoriiFS = nPort;
+						_idKategoriiFS = nValue;
 
 						if (!DBNull.Value.Equals(oleRead.GetValue(4)))
 						{
