@@ -1042,32 +1042,32 @@ namespace FakturySeryjne
 		/// </summary>
 		void TcmbCechaSelectedIndexChanged(object sender, EventArgs e)
 		{
-			int nIdGrupa = 0;
+			int nIdCechy = 0;
 			
 			if (m_bLoadForm)
 			{
 				return;
 			}
 			lCecha.Text = string.Empty;
-			Int32.TryParse(((ComboItem)tcmbCecha.Items[tcmbCecha.SelectedIndex]).Value.ToString(), out nIdGrupa);
-			if (nIdGrupa == -1)
+			Int32.TryParse(((ComboItem)tcmbCecha.Items[tcmbCecha.SelectedIndex]).Value.ToString(), out nIdCechy);
+			if (nIdCechy == -1)
 			{
 				m_strWybraneCechy = string.Empty;
-				nIdGrupa = 0;
-				frmCechy frmGrupa = new frmCechy(m_Connection.ConnectionString);
-				frmGrupa.ShowDialog(this);
-				if (frmGrupa.DialogResult == DialogResult.OK)
+				nIdCechy = 0;
+				frmCechy frmCecha = new frmCechy(m_Connection.ConnectionString);
+				frmCecha.ShowDialog(this);
+				if (frmCecha.DialogResult == DialogResult.OK)
 				{
-					m_strWybraneCechy = frmGrupa.Wybrane;
-					nIdGrupa = frmGrupa.IloscWybranych;
+					m_strWybraneCechy = frmCecha.Wybrane;
+					nIdCechy = frmCecha.IloscWybranych;
 				}
-				frmGrupa.Dispose();
-				lCecha.Text = nIdGrupa.ToString();
-				if (nIdGrupa == 1)
+				frmCecha.Dispose();
+				lCecha.Text = nIdCechy.ToString();
+				if (nIdCechy == 1)
 				{
 					lCecha.Text += " cecha";
 				}
-				else if (nIdGrupa > 1 && nIdGrupa < 5)
+				else if (nIdCechy > 1 && nIdCechy < 5)
 				{
 					lCecha.Text += " cechy";
 				}
