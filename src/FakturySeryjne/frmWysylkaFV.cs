@@ -1741,7 +1741,7 @@ namespace FakturySeryjne
 				if (key != null)
 				{
 					key.SetValue("State", (int)this.WindowState);
-					if ((int)this.WindowState == (int)FormWindowState.Normal)
+					if (this.WindowState == FormWindowState.Normal)
 					{
 						key.SetValue("X", Left);
 						key.SetValue("Y", Top);
