@@ -18,7 +18,7 @@ namespace FakturySeryjne
             using (OleDbCommand myCommand = new OleDbCommand(String.Empty, this.m_myConnection))
             {
                 myCommand.CommandText = "SELECT adr_Skrytka FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
-                myCommand.Parameters.AddWithValue("@symbol", (object)ControlTools.SymbolZest2 ?? string.Empty);
+                myCommand.Parameters.AddWithValue("@symbol", ControlTools.SymbolZest2 ?? string.Empty);
                 OleDbDataReader myReader = myCommand.ExecuteReader();
                 if (myReader.Read())
                 {
@@ -58,7 +58,7 @@ namespace FakturySeryjne
                 }
                 nTemp--;
 
-                object symbol = (object)ControlTools.SymbolZest2 ?? string.Empty;
+                object symbol = ControlTools.SymbolZest2 ?? string.Empty;
                 string skrytka = rbGrupowanieKh.Checked ? "0" : "1";
 
                 myCommand.CommandText = "SELECT COUNT(*) FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
