@@ -39,14 +39,14 @@ namespace FakturySeryjne
         public static void Long_Leave(Object sender, EventArgs e)
         {
             string text = ((TextBox)sender).Text;
-            int retval = 0;
+            int number = 0;
             text = text.Trim();
             if (text.Length > 0)
             {
-                if (int.TryParse(text, out retval) == false)
+                if (int.TryParse(text, out number) == false)
                     text = String.Empty;
                 else
-                    text = retval.ToString();
+                    text = number.ToString();
             }
             ((TextBox)sender).Text = text;
         }
@@ -54,11 +54,11 @@ namespace FakturySeryjne
         public static void Double_Leave(Object sender, EventArgs e)
         {
             string text = ((TextBox)sender).Text;
-            double retval = 0;
+            double number = 0;
             text = text.Trim();
             if (text.Length > 0)
             {
-                if(double.TryParse(text, out retval) == false)
+                if(double.TryParse(text, out number) == false)
                     text = String.Empty;
             }
             ((TextBox)sender).Text = text;
@@ -68,13 +68,13 @@ namespace FakturySeryjne
         {
             bool wrngKey = false;
             string text = ((TextBox)sender).Text.Trim();
-            double retval;
+            double number;
             switch (e.KeyChar)
             {
                 case ',':
                     if (text.IndexOf(',') < 0)
                     {
-                        if (text.Length > 0 && double.TryParse(text, out retval) == false)
+                        if (text.Length > 0 && double.TryParse(text, out number) == false)
                             wrngKey = true;
                     }
                     else
@@ -83,7 +83,7 @@ namespace FakturySeryjne
                 case '.':
                     if (text.IndexOf(',') < 0)
                     {
-                        if (text.Length > 0 && double.TryParse(text, out retval) == false)
+                        if (text.Length > 0 && double.TryParse(text, out number) == false)
                             wrngKey = true;
                         else
                             e.KeyChar = ',';
