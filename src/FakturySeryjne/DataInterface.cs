@@ -205,8 +205,8 @@ namespace FakturySeryjne
                     string lpath = Path.GetDirectoryName(fileLog);
                     DateTime dt = DateTime.Now;
                     string fileLogZip = Path.Combine(lpath, string.Format("FakturySeryjne_{0}.zip", dt.ToString("yyyy_MM_dd_HH_mm_ss")));
-                    string s = File.ReadAllText(fileLog);
-                    CompressStringToFile(fileLogZip, s);
+                    string logContent = File.ReadAllText(fileLog);
+                    CompressStringToFile(fileLogZip, logContent);
                     File.Delete(fileLog);
                 }
                 catch (Exception) { }
