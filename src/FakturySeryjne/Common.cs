@@ -64,19 +64,19 @@ namespace FakturySeryjne
             var tempFileName = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(tempFileName, value);
             
-            byte[] b;
-            using (FileStream f = new FileStream(tempFileName, FileMode.Open))
+            byte[] bytes;
+            using (FileStream fSource = new FileStream(tempFileName, FileMode.Open))
             {
-                b = new byte[f.Length];
-                f.Read(b, 0, (int)f.Length);
+                bytes = new byte[fSource.Length];
+                fSource.Read(bytes, 0, (int)fSource.Length);
             }
             System.IO.File.Delete(tempFileName);
 
             // Use using to ensure the streams are closed
-            using (FileStream f2 = new FileStream(fileName, FileMode.Create))
-            using (GZipStream gz = new GZipStream(f2, CompressionMode.Compress, false))
+            using (FileStream fTarget = new FileStream(fileName, FileMode.Create))
+            using (GZipStream gz = new GZipStream(fTarget, CompressionMode.Compress, false))
             {
-                gz.Write(b, 0, b.Length);
+                gz.Write(bytes, 0, bytes.Length);
             }
         }
 
