@@ -459,7 +459,7 @@ namespace FakturySeryjne
                     bool bWystawionoPA = false;
                     bool bWystawionoFA = false;
 
-                    bool bBezWDTWHTK = isZK && this._rodzajTransakcjiVAT == 23;
+                    bool bBezWDTWHTK = isZK && this._rodzajTransakcjiVAT == (int)RodzajTrVAT.WSTO_OSS;
 
                     if (bBezWDTWHTK)
                     {
@@ -482,7 +482,7 @@ namespace FakturySeryjne
                         idStawka = this._stawkaVatGB;
                     }
 
-                    if (isPAi || (isPA && !bBezWDTWHTK) && (bGB ? this._rodzajDokGB == 21 : (string.IsNullOrEmpty(myResultGrid.dataView[i]["adrh_NIP"].ToString()) || bPomijanyKat)))
+                    if (isPAi || (isPA && !bBezWDTWHTK) && (bGB ? this._rodzajDokGB == (int)eDokumentMode.gtaSaleRetailInvoice : (string.IsNullOrEmpty(myResultGrid.dataView[i]["adrh_NIP"].ToString()) || bPomijanyKat)))
                     {
                         #region Wystawienie PAi
                         if (isPAi & bBezWDTWHTK)
@@ -604,7 +604,7 @@ namespace FakturySeryjne
                             {
                                 xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajVatGB;
 
-                                if (_rodzajVatGB == 23 && idPanstwo > 0)
+                                if (_rodzajVatGB == (int)RodzajTrVAT.WSTO_OSS && idPanstwo > 0)
                                 {
                                     xlNewFaktura.WSTOPanstwoKonsumentaId = idPanstwo;
                                 }
@@ -627,7 +627,7 @@ namespace FakturySeryjne
                         #endregion
                     }
 
-                    if (isFA || (isPA && (bBezWDTWHTK || (bGB ? this._rodzajDokGB == 2 : (!string.IsNullOrEmpty(myResultGrid.dataView[i]["adrh_NIP"].ToString()) || (bPomijanyKat && idDok > 0))))))
+                    if (isFA || (isPA && (bBezWDTWHTK || (bGB ? this._rodzajDokGB == (int)eDokumentMode.gtaSaleInvoice : (!string.IsNullOrEmpty(myResultGrid.dataView[i]["adrh_NIP"].ToString()) || (bPomijanyKat && idDok > 0))))))
                     {
                         #region Wystawienie FA
                         bWystawionoFA = true;
@@ -741,7 +741,7 @@ namespace FakturySeryjne
                         {
                             xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajTransakcjiVAT;
 
-                            if (_rodzajTransakcjiVAT == 23 && idPanstwo > 0)
+                            if (_rodzajTransakcjiVAT == (int)RodzajTrVAT.WSTO_OSS && idPanstwo > 0)
                             {
                                 xlNewFaktura.WSTOPanstwoKonsumentaId = idPanstwo;
                             }
@@ -750,7 +750,7 @@ namespace FakturySeryjne
                         {
                             xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajVatGB;
 
-                            if (_rodzajVatGB == 23 && idPanstwo > 0)
+                            if (_rodzajVatGB == (int)RodzajTrVAT.WSTO_OSS && idPanstwo > 0)
                             {
                                 xlNewFaktura.WSTOPanstwoKonsumentaId = idPanstwo;
                             }
