@@ -539,7 +539,7 @@ namespace FakturySeryjne
 
 			int dokTyp						= (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
 			bool bTemplateChanged			= DataInterface.SetPrintTemplate(m_Connection, 
-																			 dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+																			 dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
 			
 			SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
 			if (oDok != null)
@@ -553,7 +553,7 @@ namespace FakturySeryjne
 			if (bTemplateChanged)
 			{
 				DataInterface.SetPrintTemplate(m_Connection, 
-											   dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+											   dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
 			}
 			this.Cursor						= current;
 			lWait.Visible					= false;
@@ -584,7 +584,7 @@ namespace FakturySeryjne
 	
 			int dokTyp						= (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
 			bool bTemplateChanged			= DataInterface.SetPrintTemplate(m_Connection,
-                                                                             dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+                                                                             dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
 	
 			SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
 			if (oDok != null)
@@ -647,7 +647,7 @@ namespace FakturySeryjne
 			if (bTemplateChanged)
 			{
 				DataInterface.SetPrintTemplate(m_Connection, 
-											   dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+											   dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
 			}
 			this.Cursor						= current;
 			lWait.Visible					= false;
@@ -659,9 +659,9 @@ namespace FakturySeryjne
         {
             if (bTemplateChanged)
             {
-                DataInterface.SetPrintTemplate(m_Connection, dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+                DataInterface.SetPrintTemplate(m_Connection, dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
             }
-            return DataInterface.SetPrintTemplate(m_Connection, nTyp == 21 ? 104 : (nTyp == 2 ? 101 : 0), true);
+            return DataInterface.SetPrintTemplate(m_Connection, nTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (nTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
         }
 
         private void DrukujZaznaczoneDokumentyToolStripMenuItemClick(object sender, System.EventArgs e)
@@ -677,7 +677,7 @@ namespace FakturySeryjne
 
             int dokTyp = (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
             bool bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection,
-                                                                             dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+                                                                             dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
 
             for (int i = 0; i < myResultGrid.dataView.Table.Rows.Count; i++)
             {
@@ -712,7 +712,7 @@ namespace FakturySeryjne
             if (bTemplateChanged)
             {
                 DataInterface.SetPrintTemplate(m_Connection,
-                                               dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+                                               dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
             }
             myResultGrid.Invalidate();
             this.Cursor = current;
@@ -780,7 +780,7 @@ namespace FakturySeryjne
             {
                 // Zmieniaj szablon tylko jeśli załącznik PDF jest wymagany
                 bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection,
-                                                                  dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), true);
+                                                                  dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
             }
 
             // Iteracja przez wszystkie wiersze tabeli
@@ -863,7 +863,7 @@ namespace FakturySeryjne
             if (bTemplateChanged)
             {
                 DataInterface.SetPrintTemplate(m_Connection,
-                                                dokTyp == 21 ? 104 : (dokTyp == 2 ? 101 : 0), false);
+                                                dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
             }
             this.Cursor = current;
             lWait.Visible = false;
