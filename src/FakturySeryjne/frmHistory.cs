@@ -196,7 +196,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle); 		
 			
 			colStyle = new Sirius.TextColumn(myResultGrid, myResultGrid.Font);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column1", (int)150).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column1", 150).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -206,7 +206,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle);
 
 			colStyle = new Sirius.DateColumn(myResultGrid, myResultGrid.Font);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column2", (int)80).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column2", 80).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -217,7 +217,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle);
 			
 			colStyle = new Sirius.TextColumn(myResultGrid, myResultGrid.Font);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column3", (int)200).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column3", 200).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -227,7 +227,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle);
 			
 			colStyle = new Sirius.TextColumn(myResultGrid, myResultGrid.Font);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column4", (int)80).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column4", 80).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -239,7 +239,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle);
 
 			colStyle = new Sirius.ImageColumn(myResultGrid, myImageList);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column5", (int)50).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column5", 50).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -250,7 +250,7 @@ namespace FakturySeryjne
 			gridStyle.GridColumnStyles.Add(colStyle);
 
 			colStyle = new Sirius.ImageColumn(myResultGrid, myImageList);
-			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column6", (int)50).ToString(), out n))
+			if (rkPreferences != null && Int32.TryParse(rkPreferences.GetValue("Column6", 50).ToString(), out n))
 			{
 				colStyle.Width				= n;
 			}
@@ -484,20 +484,20 @@ namespace FakturySeryjne
 				{
 					if (oKnt.Email.ToString() != myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_KontrahentEmail"].ToString())
 					{
-						myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"]	= (int)0;
+						myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"]	= 0;
 						bChanged = true;
 					}
 				}
 				else
 				{
-					myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"]	= (int)0;
+					myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"]	= 0;
 				}
 				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_KontrahentEmail"]	= oKnt.Email;
 			}
 			
 			if (bChanged)
 			{
-				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Print"] = (int)0;
+				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Print"] = 0;
 			}
 			myResultGrid.dataView[myResultGrid.CurrentRowIndex].EndEdit();
 
@@ -546,7 +546,7 @@ namespace FakturySeryjne
 			{
 				oDok.Drukuj(true);
 				oDok.Zamknij();
-				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Print"] = (int)1;
+				myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Print"] = 1;
 				myResultGrid.Invalidate();
 			}
 
@@ -630,7 +630,7 @@ namespace FakturySeryjne
 					EmailTools eTools = new EmailTools(m_strServer, m_nPort, m_strUser, m_strPassword, m_strMail, m_bSSL, m_bEmailNotification, m_strMailBcc, m_strNadawca, _debugMode);
 					if (eTools.SendMail(strEmail, oDok, bAttachPDF, dvNierozlicz))
 					{
-						myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"] = (int)1;
+						myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Email"] = 1;
 						myResultGrid.Invalidate();
 					}		
 					this.Refresh();
@@ -703,7 +703,7 @@ namespace FakturySeryjne
                             oDok.Drukuj(false);
                             oDok.Zamknij();
                             Application.DoEvents();
-                            myResultGrid.dataView.Table.Rows[i]["w_Print"] = (int)1;
+                            myResultGrid.dataView.Table.Rows[i]["w_Print"] = 1;
                         }
                     }
                 }
@@ -840,7 +840,7 @@ namespace FakturySeryjne
 
                                 if (eTools.SendMail(strEmail, oDok, bAttachPDF, dvNierozlicz))
                                 {
-                                    myResultGrid.dataView.Table.Rows[i]["w_Email"] = (int)1;
+                                    myResultGrid.dataView.Table.Rows[i]["w_Email"] = 1;
                                     myResultGrid.Invalidate();
                                 }
 
