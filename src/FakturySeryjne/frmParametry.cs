@@ -203,9 +203,9 @@ namespace FakturySeryjne
             A_cmd.CommandText = "SELECT COUNT(*) FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
             A_cmd.Parameters.Clear();
             A_cmd.Parameters.AddWithValue("@symbol", A_strSymbol);
-            object obj = A_cmd.ExecuteScalar();
+            object objWynik = A_cmd.ExecuteScalar();
             A_cmd.Parameters.Clear();
-            if (!Convert.IsDBNull(obj) && Convert.ToInt64(obj) > 0L)
+            if (!Convert.IsDBNull(objWynik) && Convert.ToInt64(objWynik) > 0L)
             {
                 A_cmd.CommandText = "UPDATE adr__Ewid SET " + string.Join(" = ?, ", A_arrKolumny) + " = ? WHERE (adr_Symbol LIKE ?)";
                 for (int i = 0; i < A_arrKolumny.Length; i++)
@@ -216,27 +216,27 @@ namespace FakturySeryjne
             }
             else
             {
-                int num = 0;
+                int nIdEwid = 0;
                 A_cmd.CommandText = "SELECT MIN(adr_Id) AS w_Id FROM adr__Ewid";
-                obj = A_cmd.ExecuteScalar();
-                if (!Convert.IsDBNull(obj))
+                objWynik = A_cmd.ExecuteScalar();
+                if (!Convert.IsDBNull(objWynik))
                 {
-                    int.TryParse(obj.ToString(), out num);
+                    int.TryParse(objWynik.ToString(), out nIdEwid);
                 }
-                if (num > 0)
+                if (nIdEwid > 0)
                 {
-                    num = 0;
+                    nIdEwid = 0;
                 }
-                num--;
+                nIdEwid--;
                 // adr_TypAdresu wiersza FAKTURY_SERYJNE przechowuje port SMTP
                 bool bTyp = Array.IndexOf(A_arrKolumny, "adr_TypAdresu") < 0;
                 A_cmd.CommandText = "INSERT adr__Ewid (adr_Id, adr_IdObiektu, " + (bTyp ? "adr_TypAdresu, " : "") + "adr_Symbol, " +
                     string.Join(", ", A_arrKolumny) + ") VALUES(?,?," + (bTyp ? "?," : "") + "?" + new StringBuilder().Insert(0, ",?", A_arrKolumny.Length) + ")";
-                A_cmd.Parameters.AddWithValue("@id", num);
-                A_cmd.Parameters.AddWithValue("@idObiektu", num);
+                A_cmd.Parameters.AddWithValue("@id", nIdEwid);
+                A_cmd.Parameters.AddWithValue("@idObiektu", nIdEwid);
                 if (bTyp)
                 {
-                    A_cmd.Parameters.AddWithValue("@typAdresu", num);
+                    A_cmd.Parameters.AddWithValue("@typAdresu", nIdEwid);
                 }
                 A_cmd.Parameters.AddWithValue("@symbol", A_strSymbol);
                 for (int i = 0; i < A_arrKolumny.Length; i++)
