@@ -98,13 +98,13 @@ namespace FakturySeryjne
 
         private int _idKategoriiFS_O = 0;
 
-		private int _rodzajTransakcjiVAT = -1;
+		private int _rodzajTransakcjiVAT = (int)RodzajTrVAT.vatBrak;
 
         private int _rodzajDokGB = 0;
 
 		private int _stawkaVatGB = 0;
 
-        private int _rodzajVatGB = -1;
+        private int _rodzajVatGB = (int)RodzajTrVAT.vatBrak;
 
 		private const int m_StartWidth = 700;
 
@@ -418,7 +418,7 @@ namespace FakturySeryjne
                         continue;
                     }
 
-                    if (this._rodzajVatGB == -1)
+                    if (this._rodzajVatGB == (int)RodzajTrVAT.vatBrak)
                     {
                         ToDisplay.Add(new FormatedLine
                             { Header = string.Format("Zamówienie '{0}': ", myResultGrid.dataView[i]["dok_NrPelny"]),  Text = "Brak ustawionego rodzaju transakcji VAT dla klienta z Wielkiej Brytanii.", Status = FormatedLine.EStatus.Error });
@@ -600,7 +600,7 @@ namespace FakturySeryjne
                             }
                             #endregion
 
-                            if (bGB && this._rodzajVatGB > -1)
+                            if (bGB && this._rodzajVatGB > (int)RodzajTrVAT.vatBrak)
                             {
                                 xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajVatGB;
 
@@ -737,7 +737,7 @@ namespace FakturySeryjne
                         }
                         #endregion
 
-                        if (isZK && this._rodzajTransakcjiVAT > -1)
+                        if (isZK && this._rodzajTransakcjiVAT > (int)RodzajTrVAT.vatBrak)
                         {
                             xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajTransakcjiVAT;
 
@@ -746,7 +746,7 @@ namespace FakturySeryjne
                                 xlNewFaktura.WSTOPanstwoKonsumentaId = idPanstwo;
                             }
                         }
-                        else if (bGB && this._rodzajVatGB > -1)
+                        else if (bGB && this._rodzajVatGB > (int)RodzajTrVAT.vatBrak)
                         {
                             xlNewFaktura.TransakcjaRodzajOperacjiVat = _rodzajVatGB;
 
@@ -1559,13 +1559,13 @@ namespace FakturySeryjne
 
             this._question = true;
 			
-			this._rodzajTransakcjiVAT = -1;
+			this._rodzajTransakcjiVAT = (int)RodzajTrVAT.vatBrak;
 
             this._rodzajDokGB = 0;
 
 			this._stawkaVatGB = 0;
 
-            this._rodzajVatGB = -1;
+            this._rodzajVatGB = (int)RodzajTrVAT.vatBrak;
 
             using (OleDbCommand comm = m_Connection.CreateCommand())
 			{
@@ -1630,7 +1630,7 @@ namespace FakturySeryjne
 
 						_idKategoriiFS_O = liczba;
 
-                        liczba = -1;
+                        liczba = (int)RodzajTrVAT.vatBrak;
 
                         if (!Convert.IsDBNull(dr.GetValue(4)))
                         {
@@ -1658,7 +1658,7 @@ namespace FakturySeryjne
 						_stawkaVatGB = liczba;
 
 
-                        liczba = -1;
+                        liczba = (int)RodzajTrVAT.vatBrak;
 
                         if (!Convert.IsDBNull(dr.GetValue(7)))
                         {
