@@ -126,8 +126,8 @@ namespace FakturySeryjne
             MailMessage msg = null;
             SmtpClient client = null;
             NetworkCredential basicAuthenticationInfo = null;
-            string m_strMessage = string.Empty;
-            string m_PdfFile = string.Empty;
+            string strMessage = string.Empty;
+            string strPdfFile = string.Empty;
             bool bResult = false;
 
             if (_debugMode)
@@ -181,51 +181,51 @@ namespace FakturySeryjne
                     msg.Headers.Add("Disposition-Notification-To", m_strMail);
                 }
 
-                m_strMessage = string.Format("Informujemy, iż w dniu {0}", ((DateTime)A_Doc.DataWystawienia).ToShortDateString());
-                m_strMessage += string.Format(" została wystawiona Fv nr {0}", A_Doc.NumerPelny);
-                m_strMessage += string.Format(" na kwotę {0}", string.Format("{0:#,##0.00}", double.Parse(A_Doc.WartoscBrutto.ToString())));
-                m_strMessage += string.Format(" z terminem płatności w dniu {0}", ((DateTime)A_Doc.PlatnoscKredytTermin).ToShortDateString());
-                m_strMessage += string.Format("\n\nPrzy dokonywaniu wpłaty na konto prosimy o wpisanie powyższego nr Fv w tytule przelewu.");
+                strMessage = string.Format("Informujemy, iż w dniu {0}", ((DateTime)A_Doc.DataWystawienia).ToShortDateString());
+                strMessage += string.Format(" została wystawiona Fv nr {0}", A_Doc.NumerPelny);
+                strMessage += string.Format(" na kwotę {0}", string.Format("{0:#,##0.00}", double.Parse(A_Doc.WartoscBrutto.ToString())));
+                strMessage += string.Format(" z terminem płatności w dniu {0}", ((DateTime)A_Doc.PlatnoscKredytTermin).ToShortDateString());
+                strMessage += string.Format("\n\nPrzy dokonywaniu wpłaty na konto prosimy o wpisanie powyższego nr Fv w tytule przelewu.");
 
                 if (m_ExtraString.Length > 0)
                 {
-                    m_strMessage += string.Format("\n\n{0}", m_ExtraString);
+                    strMessage += string.Format("\n\n{0}", m_ExtraString);
                 }
 
-                m_strMessage += string.Format("\n\n");
+                strMessage += string.Format("\n\n");
                 if (A_dvPayment != null && A_dvPayment.Count > 0)
                 {
-                    m_strMessage += string.Format("\n\nNiezapłacone dokumenty:");
-                    m_strMessage += string.Format("\nNumer dokumentu | Data wystawienia | Termin płatności | Dni spóźnienia | Kwota");
+                    strMessage += string.Format("\n\nNiezapłacone dokumenty:");
+                    strMessage += string.Format("\nNumer dokumentu | Data wystawienia | Termin płatności | Dni spóźnienia | Kwota");
                     for (int i = 0; i < A_dvPayment.Count; i++)
                     {
-                        m_strMessage += string.Format("\n{0} | ", A_dvPayment[i]["dok_NrPelny"].ToString());
-                        m_strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["dok_DataWyst"].ToString()).ToString("dd-MM-yyyy"));
-                        m_strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["nzf_TerminPlatnosci"].ToString()).ToString("dd-MM-yyyy"));
-                        m_strMessage += string.Format("{0} | ", A_dvPayment[i]["DniSpoznienia"].ToString());
-                        m_strMessage += string.Format("{0}", double.Parse(A_dvPayment[i]["Wartosc"].ToString()).ToString("0.00")); 
+                        strMessage += string.Format("\n{0} | ", A_dvPayment[i]["dok_NrPelny"].ToString());
+                        strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["dok_DataWyst"].ToString()).ToString("dd-MM-yyyy"));
+                        strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["nzf_TerminPlatnosci"].ToString()).ToString("dd-MM-yyyy"));
+                        strMessage += string.Format("{0} | ", A_dvPayment[i]["DniSpoznienia"].ToString());
+                        strMessage += string.Format("{0}", double.Parse(A_dvPayment[i]["Wartosc"].ToString()).ToString("0.00")); 
                     }
                 }
 
                 msg.Body = string.Empty;
-                msg.Body = m_strMessage;
+                msg.Body = strMessage;
 
                 if (A_bSendAttach)
                 {
-                    m_PdfFile = string.Format("{0}{1}.pdf", DataInterface.GetUserDataPath(),
+                    strPdfFile = string.Format("{0}{1}.pdf", DataInterface.GetUserDataPath(),
                         A_Doc.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_"));
-                    A_Doc.DrukujDoPliku(m_PdfFile, TypPlikuEnum.pdPDF);
+                    A_Doc.DrukujDoPliku(strPdfFile, TypPlikuEnum.pdPDF);
 
-                    if (!File.Exists(m_PdfFile))
+                    if (!File.Exists(strPdfFile))
                     {
-                        m_PdfFile = string.Format("{0}\\{1}.pdf", Path.GetTempPath().TrimEnd(new[] { '\\' }),
+                        strPdfFile = string.Format("{0}\\{1}.pdf", Path.GetTempPath().TrimEnd(new[] { '\\' }),
                             A_Doc.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_"));
-                        A_Doc.DrukujDoPliku(m_PdfFile, TypPlikuEnum.pdPDF);
+                        A_Doc.DrukujDoPliku(strPdfFile, TypPlikuEnum.pdPDF);
                     }
 
-                    if (File.Exists(m_PdfFile))
+                    if (File.Exists(strPdfFile))
                     {
-                        msg.Attachments.Add(new Attachment(m_PdfFile));
+                        msg.Attachments.Add(new Attachment(strPdfFile));
                     }
                 }
 
@@ -262,9 +262,9 @@ namespace FakturySeryjne
                 {
                     client.Dispose();
                 }
-                if (m_PdfFile.Length > 0 && File.Exists(m_PdfFile))
+                if (strPdfFile.Length > 0 && File.Exists(strPdfFile))
                 {
-                    File.Delete(m_PdfFile);
+                    File.Delete(strPdfFile);
                 }
             }
             return bResult;
@@ -276,7 +276,7 @@ namespace FakturySeryjne
             MailMessage msg = null;
             SmtpClient client = null;
             NetworkCredential basicAuthenticationInfo = null;
-            string m_strMessage = string.Empty;
+            string strMessage = string.Empty;
             bool bResult = false;
 
             if (_debugMode)
@@ -330,10 +330,10 @@ namespace FakturySeryjne
 
                 string strTemp = string.Empty;
 
-                m_strMessage = "Informujemy, iż następujące Fv nie zostały jeszcze zapłacone:";
+                strMessage = "Informujemy, iż następujące Fv nie zostały jeszcze zapłacone:";
                 if (A_dvPayment != null && A_dvPayment.Count > 0)
                 {
-                    m_strMessage += string.Format("\nNumer dokumentu | Data wystawienia | Termin płatności | Dni spóźnienia | Kwota");
+                    strMessage += string.Format("\nNumer dokumentu | Data wystawienia | Termin płatności | Dni spóźnienia | Kwota");
                     for (int i = 0; i < A_dvPayment.Count; i++)
                     {
                         if (strTemp.Length > 0)
@@ -342,21 +342,21 @@ namespace FakturySeryjne
                         }
                         strTemp += A_dvPayment[i]["dok_NrPelny"].ToString();
 
-                        m_strMessage += string.Format("\n{0} | ", A_dvPayment[i]["dok_NrPelny"].ToString());
-                        m_strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["dok_DataWyst"].ToString()).ToString("dd-MM-yyyy"));
-                        m_strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["nzf_TerminPlatnosci"].ToString()).ToString("dd-MM-yyyy"));
-                        m_strMessage += string.Format("{0} | ", A_dvPayment[i]["DniSpoznienia"].ToString());
-                        m_strMessage += string.Format("{0}", double.Parse(A_dvPayment[i]["Wartosc"].ToString()).ToString("0.00")); 
+                        strMessage += string.Format("\n{0} | ", A_dvPayment[i]["dok_NrPelny"].ToString());
+                        strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["dok_DataWyst"].ToString()).ToString("dd-MM-yyyy"));
+                        strMessage += string.Format("{0} | ", DateTime.Parse(A_dvPayment[i]["nzf_TerminPlatnosci"].ToString()).ToString("dd-MM-yyyy"));
+                        strMessage += string.Format("{0} | ", A_dvPayment[i]["DniSpoznienia"].ToString());
+                        strMessage += string.Format("{0}", double.Parse(A_dvPayment[i]["Wartosc"].ToString()).ToString("0.00")); 
                     }
                 }
-                m_strMessage += string.Format("\n\nPrzy dokonywaniu wpłaty na konto prosimy o wpisanie odpowiedniego nr Fv w tytule przelewu.");
+                strMessage += string.Format("\n\nPrzy dokonywaniu wpłaty na konto prosimy o wpisanie odpowiedniego nr Fv w tytule przelewu.");
                 if (m_ExtraString.Length > 0)
                 {
-                    m_strMessage += string.Format("\n\n{0}", m_ExtraString);
+                    strMessage += string.Format("\n\n{0}", m_ExtraString);
                 }
 
                 msg.Body = string.Empty;
-                msg.Body = m_strMessage;
+                msg.Body = strMessage;
                 msg.Subject = string.Format("Informacja o niezapłaconych fakturach: {0}", strTemp);
                 
                 client = new SmtpClient(m_strServer, m_nPort);
@@ -484,8 +484,8 @@ namespace FakturySeryjne
             NetworkCredential basicAuthenticationInfo = null;
             SuDokument ZestDocument = null;
             frmEmailBody fEmailBody = null;
-            string m_strMessage = string.Empty;
-            string m_PdfFile = string.Empty;
+            string strMessage = string.Empty;
+            string strPdfFile = string.Empty;
             List<string> pdfFiles = new List<string>();
             bool bResult = false;
 
@@ -542,15 +542,15 @@ namespace FakturySeryjne
               
                 if (!string.IsNullOrEmpty(m_ExtraString))
                 {
-                    m_strMessage += $"{m_ExtraString}\n\n";
+                    strMessage += $"{m_ExtraString}\n\n";
                 }
 
                 if (!string.IsNullOrEmpty(externalMessage))
                 {
-                    m_strMessage += $"{externalMessage}\n\n";
+                    strMessage += $"{externalMessage}\n\n";
                 }
 
-                msg.Body = m_strMessage;
+                msg.Body = strMessage;
 
                 string temp = string.Empty;
                 for (int i = 0; i < A_arrId.Length; i++)
@@ -567,21 +567,21 @@ namespace FakturySeryjne
                                 temp += ";";
                             }
                             temp += ZestDocument.NumerPelny.ToString();
-                            m_PdfFile = string.Format("{0}{1}.pdf", DataInterface.GetUserDataPath(),
+                            strPdfFile = string.Format("{0}{1}.pdf", DataInterface.GetUserDataPath(),
                                 ZestDocument.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_"));
-                            ZestDocument.DrukujDoPliku(m_PdfFile, TypPlikuEnum.pdPDF);
+                            ZestDocument.DrukujDoPliku(strPdfFile, TypPlikuEnum.pdPDF);
 
-                            if (!File.Exists(m_PdfFile))
+                            if (!File.Exists(strPdfFile))
                             {
-                                m_PdfFile = string.Format("{0}\\{1}.pdf", Path.GetTempPath().TrimEnd(new[] { '\\' }),
+                                strPdfFile = string.Format("{0}\\{1}.pdf", Path.GetTempPath().TrimEnd(new[] { '\\' }),
                                     ZestDocument.NumerPelny.ToString().Trim().Replace(" ", "_").Replace("\\", "_").Replace("/", "_"));
-                                ZestDocument.DrukujDoPliku(m_PdfFile, TypPlikuEnum.pdPDF);
+                                ZestDocument.DrukujDoPliku(strPdfFile, TypPlikuEnum.pdPDF);
                             }
 
-                            if (File.Exists(m_PdfFile))
+                            if (File.Exists(strPdfFile))
                             {
-                                msg.Attachments.Add(new Attachment(m_PdfFile));
-                                pdfFiles.Add(m_PdfFile);
+                                msg.Attachments.Add(new Attachment(strPdfFile));
+                                pdfFiles.Add(strPdfFile);
                             }
                             ZestDocument.Zamknij();
                             ZestDocument = null;
@@ -626,9 +626,9 @@ namespace FakturySeryjne
                 {
                     ZestDocument.Zamknij();
                 }
-                if (m_PdfFile.Length > 0 && File.Exists(m_PdfFile))
+                if (strPdfFile.Length > 0 && File.Exists(strPdfFile))
                 {
-                    File.Delete(m_PdfFile);
+                    File.Delete(strPdfFile);
                 }
                 foreach (string pdfFile in pdfFiles)
                 {
