@@ -244,7 +244,7 @@ namespace FakturySeryjne
                         this.Top = i;					
 					}
 
-					FrmWysylkaFVResizeEnd(null, null);
+					FrmZamowieniaKlientaResizeEnd(null, null);
 					rKey.Close();
 				}
 			}
@@ -260,7 +260,7 @@ namespace FakturySeryjne
 			WriteToRegistry();
 		}
 
-		void FrmWysylkaFVResizeEnd(object sender, EventArgs e)
+		void FrmZamowieniaKlientaResizeEnd(object sender, EventArgs e)
 		{
 			lWait.Top = myResultGrid.Top + (myResultGrid.Height - lWait.Height) / 2;
 
@@ -2240,7 +2240,7 @@ namespace FakturySeryjne
 		this.Text = "Zamówienia od klientów";
 		this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmZamowieniaKlientaClosed);
 		this.Load += new System.EventHandler(this.FrmZamowieniaKlientaLoad);
-		this.ResizeEnd += new System.EventHandler(this.FrmWysylkaFVResizeEnd);
+		this.ResizeEnd += new System.EventHandler(this.FrmZamowieniaKlientaResizeEnd);
 		this.myMainMenu.ResumeLayout(false);
 		this.myMainMenu.PerformLayout();
 		this.myToolStrip.ResumeLayout(false);
