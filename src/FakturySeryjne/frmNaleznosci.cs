@@ -1130,18 +1130,18 @@ namespace FakturySeryjne
         {
             #region -
             int ofs = 0;
-            int count = 0;
+            int width = 0;
 
             foreach (DataGridColumnStyle c in myResultGrid.TableStyles[0].GridColumnStyles)
             {
                 if (c.MappingName == name)
                 {
-                    count = c.Width;
+                    width = c.Width;
                     break;
                 }
                 ofs += c.Width;
             }
-            return new Rectangle(ofs, 0, count, 0);
+            return new Rectangle(ofs, 0, width, 0);
             #endregion
         }
         #endregion
