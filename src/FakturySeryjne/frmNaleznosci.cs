@@ -824,7 +824,7 @@ namespace FakturySeryjne
                     objRow[3] = dvKhnt[tmpCount]["adr_Adres"]; // adres
                     //
                     // DOKUMENTY
-                    strSQL = string.Empty;
+                    string strDokumenty = string.Empty;
                     string strDokId = string.Empty;
                     int nIlosc = 0;
                     double tmpValue = 0.0;
@@ -832,28 +832,28 @@ namespace FakturySeryjne
                     {
                         tmpValue = 0.0; Double.TryParse(dvDok[i]["Wartosc"].ToString(), out tmpValue);
                         //
-                        if (strSQL.Length > 0) strSQL += ", ";
-                        strSQL += dvDok[i]["dok_NrPelny"].ToString() + " [" + tmpValue.ToString("#,##0.00") + "]";
+                        if (strDokumenty.Length > 0) strDokumenty += ", ";
+                        strDokumenty += dvDok[i]["dok_NrPelny"].ToString() + " [" + tmpValue.ToString("#,##0.00") + "]";
                         //
                         if (strDokId.Length > 0) strDokId += ",";
                         strDokId += dvDok[i]["dok_Id"].ToString();
                         //
                         ++nIlosc;
                     }
-                    objRow[4] = strSQL;
+                    objRow[4] = strDokumenty;
                     //
                     objRow[5] = (dvKhnt[tmpCount]["kh_EMail"].ToString().Trim().Length > 0) ? 1 : 0; // email
                     objRow[6] = dvKhnt[tmpCount]["kh_Id"];
                     objRow[7] = dvKhnt[tmpCount]["kh_IdGrupa"];
                     //
                     dvCk.RowFilter = "ck_IdKhnt = " + dvKhnt[tmpCount]["kh_Id"].ToString();
-                    strSQL = string.Empty;
+                    string strCechy = string.Empty;
                     for (int i = 0; i < dvCk.Count; i++)
                     {
-                        if (strSQL.Length > 0) strSQL += " ";
-                        strSQL += "<" + dvCk[i]["ck_IdCecha"].ToString() + ">";
+                        if (strCechy.Length > 0) strCechy += " ";
+                        strCechy += "<" + dvCk[i]["ck_IdCecha"].ToString() + ">";
                     }
-                    objRow[8] = strSQL;
+                    objRow[8] = strCechy;
                     //
                     objRow[9] = strDokId;
                     objRow[10] = dvKhnt[tmpCount]["kh_EMail"];
