@@ -998,7 +998,7 @@ namespace FakturySeryjne
             tableStyle.GridColumnStyles.Add(aColumn);
 
             // RowHeight
-            nWidth = (int)(((int)(Font.GetHeight() * 1.25)) * gv.RowLines);
+            nWidth = (int)(Font.GetHeight() * 1.25) * gv.RowLines;
             Int32.TryParse(regKey.GetValue("RowHeight", nWidth).ToString(), out nWidth);
             regKey.Close();
             gv.RowHeight = nWidth;
@@ -1276,7 +1276,7 @@ namespace FakturySeryjne
                 if (regKey != null)
                 {
                     regKey.SetValue("State", (int)WindowState);
-                    if ((int)WindowState == (int)System.Windows.Forms.FormWindowState.Normal)
+                    if (WindowState == System.Windows.Forms.FormWindowState.Normal)
                     {
                         regKey.SetValue("X", Left);
                         regKey.SetValue("Y", Top);
