@@ -250,7 +250,7 @@ namespace FakturySeryjne
 
 			gv.RowHeight = (int)(this.Font.GetHeight() * 1.25) * gv.RowLines;
 
-			((DataGrid)gv).TableStyles.Clear();
+			gv.TableStyles.Clear();
 
 			dgts.AllowSorting = false;
 			dgts.AlternatingBackColor = System.Drawing.Color.FromArgb(((System.Byte)(240)), ((System.Byte)(240)), ((System.Byte)(240)));
