@@ -463,13 +463,13 @@ namespace FakturySeryjne
                     // Do Events
                     Application.DoEvents();
 
-                    // opóŸnienie wysy³ania maila
+                    // opóźnienie wysyłania maila
                     if (this.m_nMailWait > 0)
                     {
                         System.Threading.Thread.Sleep(m_nMailWait * 1000);
                     }
 
-                    // wysy³amy maila
+                    // wysyłamy maila
                     if (myMail.SendMail(myResultGrid.dataView[nRow]["w_Email"].ToString(), myData))
                     {
                         ++nCounter;
@@ -732,7 +732,7 @@ namespace FakturySeryjne
             System.Data.DataColumn myCol = null;
 
             myData.Table = new System.Data.DataTable("tabela");
-            // kolumny s¹ tworzone w tej kolejnoœci !!
+            // kolumny są tworzone w tej kolejności !!
             myData.Table.Columns.Add(new System.Data.DataColumn("w_IsSelect", System.Type.GetType("System.Int32")));       // 0
             myCol = new System.Data.DataColumn("w_Symbol", System.Type.GetType("System.String")); myCol.Caption = "Symbol";
             myData.Table.Columns.Add(myCol);    // 1

@@ -1401,7 +1401,7 @@ namespace FakturySeryjne
 						m_bEmailNotification = nValue == 1;
 					}
 					oleRead.Close();
-					// určení, odkud vytáhnout kopii emailu
+					// ustalenie, skąd wziąć kopię emaila
 					strSQL = "SELECT adr_Poczta, adr_Gmina, adr_Kod, adr_NrLokalu, adr_Nazwa FROM adr__Ewid WHERE (adr_Symbol LIKE '" + ControlTools.SymbolZest2 + "')";
 					oleCom.CommandText = strSQL;
 					oleRead = oleCom.ExecuteReader();
