@@ -21,7 +21,7 @@ namespace FakturySeryjne
             this.m_myConnection = A_OleDbConnection;
         }
 
-        private void FrmParametryZKLoad(object sender, EventArgs e)
+        private void FrmParametryWZLoad(object sender, EventArgs e)
         {
             using (OleDbCommand oleDbCommand = this.m_myConnection.CreateCommand())
             {
@@ -159,7 +159,7 @@ namespace FakturySeryjne
             this.Name = "frmParametryWZ";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Parametry wydań zewnętrznych";
-            this.Load += new EventHandler(this.FrmParametryZKLoad);
+            this.Load += new EventHandler(this.FrmParametryWZLoad);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
