@@ -41,14 +41,14 @@ namespace FakturySeryjne
                 oleDbDataReader = oleDbCommand.ExecuteReader();
                 if (oleDbDataReader.Read())
                 {
-                    int num = 0;
+                    int idFormyPlatnosci = 0;
                     if (!Convert.IsDBNull(oleDbDataReader.GetValue(0)))
                     {
-                        int.TryParse(oleDbDataReader.GetValue(0).ToString(), out num);
+                        int.TryParse(oleDbDataReader.GetValue(0).ToString(), out idFormyPlatnosci);
                     }
                     for (int i = 0; i < this.cmbFormaPlatnosciKarta.Items.Count; i++)
                     {
-                        if (num == (int)((ComboItem)this.cmbFormaPlatnosciKarta.Items[i]).Value)
+                        if (idFormyPlatnosci == (int)((ComboItem)this.cmbFormaPlatnosciKarta.Items[i]).Value)
                         {
                             this.cmbFormaPlatnosciKarta.SelectedIndex = i;
                             break;
@@ -61,28 +61,28 @@ namespace FakturySeryjne
 
         private void CmdOKClick(object sender, EventArgs e)
         {
-            int num = 0;
+            int idEwid = 0;
             using (OleDbCommand oleDbCommand = new OleDbCommand("", this.m_myConnection))
             {
                 oleDbCommand.CommandText = "SELECT MIN(adr_Id) AS w_Id FROM adr__Ewid";
-                object obj = oleDbCommand.ExecuteScalar();
-                if (!Convert.IsDBNull(obj))
+                object wynik = oleDbCommand.ExecuteScalar();
+                if (!Convert.IsDBNull(wynik))
                 {
-                    int.TryParse(obj.ToString(), out num);
+                    int.TryParse(wynik.ToString(), out idEwid);
                 }
-                if (num > 0)
+                if (idEwid > 0)
                 {
-                    num = 0;
+                    idEwid = 0;
                 }
-                num--;
+                idEwid--;
                 string symbol = ControlTools.SymbolZest3 ?? "";
                 string value = ((ComboItem)this.cmbFormaPlatnosciKarta.SelectedItem).Value.ToString();
                 oleDbCommand.CommandText = "SELECT COUNT(*) FROM adr__Ewid WHERE (adr_Symbol LIKE ?)";
                 oleDbCommand.Parameters.Clear();
                 oleDbCommand.Parameters.AddWithValue("@symbol", symbol);
-                obj = oleDbCommand.ExecuteScalar();
+                wynik = oleDbCommand.ExecuteScalar();
                 oleDbCommand.Parameters.Clear();
-                if (!Convert.IsDBNull(obj) && Convert.ToInt64(obj) > 0L)
+                if (!Convert.IsDBNull(wynik) && Convert.ToInt64(wynik) > 0L)
                 {
                     oleDbCommand.CommandText = "UPDATE adr__Ewid SET adr_Telefon = ? WHERE (adr_Symbol LIKE ?)";
                     oleDbCommand.Parameters.AddWithValue("@telefon", value);
@@ -91,9 +91,9 @@ namespace FakturySeryjne
                 else
                 {
                     oleDbCommand.CommandText = "INSERT adr__Ewid (adr_Id, adr_IdObiektu, adr_TypAdresu, adr_Symbol, adr_Telefon) VALUES(?,?,?,?,?)";
-                    oleDbCommand.Parameters.AddWithValue("@id", num);
-                    oleDbCommand.Parameters.AddWithValue("@idObiektu", num);
-                    oleDbCommand.Parameters.AddWithValue("@typAdresu", num);
+                    oleDbCommand.Parameters.AddWithValue("@id", idEwid);
+                    oleDbCommand.Parameters.AddWithValue("@idObiektu", idEwid);
+                    oleDbCommand.Parameters.AddWithValue("@typAdresu", idEwid);
                     oleDbCommand.Parameters.AddWithValue("@symbol", symbol);
                     oleDbCommand.Parameters.AddWithValue("@telefon", value);
                 }
