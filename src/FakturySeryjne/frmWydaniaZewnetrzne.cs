@@ -618,7 +618,7 @@ namespace FakturySeryjne
 				else
 				{
 					int iLp = 0;
-					int iWidth = 0;
+					int iCol = 0;
 					
 					foreach(DataGridColumnStyle c in this.myResultGrid.TableStyles[0].GridColumnStyles)
 					{
@@ -628,12 +628,12 @@ namespace FakturySeryjne
 							if (c.MappingName == ((ToolStripMenuItem)sender).Tag.ToString())
 							{
 								((ToolStripMenuItem)sender).Checked = true;
-								iWidth = iLp;
+								iCol = iLp;
 							}
 						}
 					}
 					
-					this.myResultGrid.SortedColumn = iWidth;
+					this.myResultGrid.SortedColumn = iCol;
 				}
 			}
 			this.myResultGrid.MakeSort();
