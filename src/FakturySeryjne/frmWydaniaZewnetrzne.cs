@@ -720,7 +720,7 @@ namespace FakturySeryjne
 				if (MyRegistry != null)
 				{
 					MyRegistry.SetValue("State", (int)this.WindowState);
-					if ((int)WindowState == 0)
+					if (WindowState == FormWindowState.Normal)
 					{
 						MyRegistry.SetValue("X", this.Left);
 						MyRegistry.SetValue("Y", this.Top);
