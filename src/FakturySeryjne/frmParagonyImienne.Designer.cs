@@ -536,7 +536,7 @@ namespace FakturySeryjne
             this.Text = "Paragony imienne";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmParagonyImienneFormClosed);
             this.Load += new System.EventHandler(this.FrmParagonyImienneLoad);
-            this.ResizeEnd += new System.EventHandler(this.FrmWysylkaFVResizeEnd);
+            this.ResizeEnd += new System.EventHandler(this.FrmParagonyImienneResizeEnd);
             this.myMainMenu.ResumeLayout(false);
             this.myMainMenu.PerformLayout();
             this.myToolStrip.ResumeLayout(false);

@@ -136,7 +136,7 @@ namespace FakturySeryjne
                         this.Top = iTmp;
                     }
                     // ustawienie szerokości i górnego lewego rogu napisu "prosze czekać..."
-                    FrmWysylkaFVResizeEnd(null, null);
+                    FrmParagonyImienneResizeEnd(null, null);
                     key.Close();
                 }
             }
@@ -166,7 +166,7 @@ namespace FakturySeryjne
         #region RESIZE event
 
         // ustawienie szerokości i górnego lewego rogu napisu "prosze czekać..."
-        void FrmWysylkaFVResizeEnd(object sender, EventArgs e)
+        void FrmParagonyImienneResizeEnd(object sender, EventArgs e)
         {
             lWait.Top = myResultGrid.Top + (myResultGrid.Height - lWait.Height) / 2;
             lWait.Left = myResultGrid.Left + (myResultGrid.Width - lWait.Width) / 2;
