@@ -592,7 +592,7 @@ namespace FakturySeryjne
                 DataView dataView = DataInterface.GetDataView(m_Connection, cSQL);
 
                 // wyświetlenie w StatusStrip
-                lPozycjeWszystkie.Text = Convert.ToInt32(dataView.Count).ToString();
+                lPozycjeWszystkie.Text = dataView.Count.ToString();
                 lIloscZaznaczonych.Text = "0";
 
                 // ustawienie danych w DataGrid
