@@ -1896,7 +1896,7 @@ namespace FakturySeryjne
 
 			col = new ArrowColumn(gv);
 			col.Width = 20;
-			((ArrowColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Id");
+			((ArrowColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Id");
 			col.MappingName = "kh_Id";
 			col.HeaderText = string.Empty;
 			ts.GridColumnStyles.Add(col);
@@ -1911,7 +1911,7 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Symbol");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Symbol");
 			col.MappingName = "kh_Symbol";
 			col.HeaderText = "Symbol";
 			ts.GridColumnStyles.Add(col);
@@ -1926,7 +1926,7 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("adr_Nazwa");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("adr_Nazwa");
 			col.MappingName = "adr_Nazwa";
 			col.HeaderText = "Nazwa";
 			ts.GridColumnStyles.Add(col);
@@ -1941,7 +1941,7 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_Adres");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_Adres");
 			col.MappingName = "w_Adres";
 			col.HeaderText = "Adres";
 			ts.GridColumnStyles.Add(col);
@@ -1956,11 +1956,11 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T1");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T1");
 			col.MappingName = "w_T1";
 			col.HeaderText = "T1";
-			((TextColumn)(object)col).StringAlignment = StringAlignment.Center;
-			((TextColumn)(object)col).StringFormat = "{0:#,##0.000}";
+			((TextColumn)col).StringAlignment = StringAlignment.Center;
+			((TextColumn)col).StringFormat = "{0:#,##0.000}";
 			ts.GridColumnStyles.Add(col);
 			
 			//---------------------------//
@@ -1973,11 +1973,11 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T2");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T2");
 			col.MappingName = "w_T2";
 			col.HeaderText = "T2";
-			((TextColumn)(object)col).StringAlignment = StringAlignment.Center;
-			((TextColumn)(object)col).StringFormat = "{0:#,##0.000}";
+			((TextColumn)col).StringAlignment = StringAlignment.Center;
+			((TextColumn)col).StringFormat = "{0:#,##0.000}";
 			ts.GridColumnStyles.Add(col);
 			
 			//---------------------------//
@@ -1990,11 +1990,11 @@ namespace FakturySeryjne
 					col.Width = nWidth;
 				}
 			}
-			((TextColumn)(object)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T3");
+			((TextColumn)col).ListNumber = gv.dataView.Table.Columns.IndexOf("w_T3");
 			col.MappingName = "w_T3";
 			col.HeaderText = "T3";
-			((TextColumn)(object)col).StringAlignment = StringAlignment.Center;
-			((TextColumn)(object)col).StringFormat = "{0:#,##0.000}";
+			((TextColumn)col).StringAlignment = StringAlignment.Center;
+			((TextColumn)col).StringFormat = "{0:#,##0.000}";
 			ts.GridColumnStyles.Add(col);
 			
 			//---------------------------//
