@@ -992,7 +992,7 @@ namespace FakturySeryjne
 			int nSent = 0;
 			
 			bool bPrinted = false;
-			bool bArray = false;
+			bool bTemplateChanged = false;
 			
 			bool bConfirm = false;
 			
@@ -1077,7 +1077,7 @@ namespace FakturySeryjne
 				
 				for (int n = 0, iLen = myResultGrid.dataView.Count; n < iLen; n++)
 				{
-					bArray = false;
+					bTemplateChanged = false;
 					dVal1 = 0.0;
 					
 					bPrinted = false;
@@ -1347,7 +1347,7 @@ namespace FakturySeryjne
 						
 						if ((chPrint.Checked && nParam > 0 && m_bPrintAfterSerie == false) || (chEmail.Checked && strMsg.Length > 0 && nParam > 0 && m_bEmailAfterSerie == false))
 						{
-							bArray = DataInterface.SetPrintTemplate(m_Connection, 101, true); // do druku Faktury VAT wymagane jest odczytanie indywidualnego szablonu
+							bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, true); // do druku Faktury VAT wymagane jest odczytanie indywidualnego szablonu
 						}
 
 						if (chPrint.Checked && nParam > 0 && m_bPrintAfterSerie == false)
@@ -1432,9 +1432,9 @@ namespace FakturySeryjne
 						
 						//------------------------------------------------//
 						
-						if (bArray)
+						if (bTemplateChanged)
 						{
-							bArray = DataInterface.SetPrintTemplate(m_Connection, 101, false); // w sesji wydruku należy przywrócić szablon wydruków globalny dla typu dokumentu z listy szablonów
+							bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, false); // w sesji wydruku należy przywrócić szablon wydruków globalny dla typu dokumentu z listy szablonów
 						}
 						
 						//------------------------------------------------//
@@ -1452,7 +1452,7 @@ namespace FakturySeryjne
 				{
 					if (chPrint.Checked == true || chEmail.Checked == true)
 					{
-						bArray = DataInterface.SetPrintTemplate(m_Connection, 101, true); // do druku Faktury VAT wymagane jest odczytanie indywidualnego szablonu
+						bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, true); // do druku Faktury VAT wymagane jest odczytanie indywidualnego szablonu
 						
 						for (int n = 0; n < arrList.Count; n++)
 						{
@@ -1539,9 +1539,9 @@ namespace FakturySeryjne
 							}
 						}
 						
-						if (bArray == true)
+						if (bTemplateChanged == true)
 						{
-							bArray = DataInterface.SetPrintTemplate(m_Connection, 101, false);
+							bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, false);
 						}
 					}
 				}
@@ -1616,7 +1616,7 @@ namespace FakturySeryjne
 			string strMsg1 = string.Empty;
 			string strMsg2 = string.Empty;
 			
-			bool bArray = false;
+			bool bTemplateChanged = false;
 			
 			long lAmount = 0;
 			
@@ -1645,7 +1645,7 @@ namespace FakturySeryjne
 			this.Cursor = Cursors.WaitCursor;
 			lWait.Visible = true;
 			
-			bArray = DataInterface.SetPrintTemplate(m_Connection, 101, true);
+			bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, true);
 			
 			//---------------------------------------------//
 			
@@ -1689,9 +1689,9 @@ namespace FakturySeryjne
 			{
 				//------------------------------------------------//
 			
-				if (bArray)
+				if (bTemplateChanged)
 				{
-					bArray = DataInterface.SetPrintTemplate(m_Connection, 101, false);
+					bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection, 101, false);
 				}
 			
 				//------------------------------------------------//
