@@ -2617,7 +2617,7 @@ namespace FakturySeryjne
 			int n = 0;
 			int i = 0;
 			
-			bool bBool = false;
+			bool bFound = false;
 			
 			this.Cursor = Cursors.WaitCursor;
 			lWait.Visible = true;
@@ -2669,18 +2669,18 @@ namespace FakturySeryjne
 						
 						if (m_dvCechyTw.Count > 0 || ((ComboItem)cmbGrupaT1.Items[cmbGrupaT1.SelectedIndex]).Value.ToString() == m_dvTowary[n]["tw_IdGrupa"].ToString())
 						{
-							bBool = false;
+							bFound = false;
 							
 							for (i = 0; i < cmbSymbolT1.Items.Count; i++)
 							{
 								if (m_dvTowary[n]["tw_Id"].ToString() == ((ComboItem)cmbSymbolT1.Items[i]).Value.ToString())
 								{
-									bBool = true;
+									bFound = true;
 									break;
 								}
 							}
 							
-							if (bBool == false)
+							if (bFound == false)
 							{
 								cmbSymbolT1.Items.Add(new ComboItem(m_dvTowary[n]["tw_Symbol"].ToString(), int.Parse(m_dvTowary[n]["tw_Id"].ToString())));
 							}
@@ -2714,7 +2714,7 @@ namespace FakturySeryjne
 			int n = 0;
 			int i = 0;
 			
-			bool bBool = false;
+			bool bFound = false;
 			
 			this.Cursor = Cursors.WaitCursor;
 			lWait.Visible = true;
@@ -2766,18 +2766,18 @@ namespace FakturySeryjne
 						
 						if (m_dvCechyTw.Count > 0 || ((ComboItem)cmbGrupaT2.Items[cmbGrupaT2.SelectedIndex]).Value.ToString() == m_dvTowary[n]["tw_IdGrupa"].ToString())
 						{
-							bBool = false;
+							bFound = false;
 							
 							for (i = 0; i < cmbSymbolT2.Items.Count; i++)
 							{
 								if (m_dvTowary[n]["tw_Id"].ToString() == ((ComboItem)cmbSymbolT2.Items[i]).Value.ToString())
 								{
-									bBool = true;
+									bFound = true;
 									break;
 								}
 							}
 							
-							if (bBool == false)
+							if (bFound == false)
 							{
 								cmbSymbolT2.Items.Add(new ComboItem(m_dvTowary[n]["tw_Symbol"].ToString(), int.Parse(m_dvTowary[n]["tw_Id"].ToString())));
 							}
@@ -2811,7 +2811,7 @@ namespace FakturySeryjne
 			int n = 0;
 			int i = 0;
 			
-			bool bBool = false;
+			bool bFound = false;
 			
 			this.Cursor = Cursors.WaitCursor;
 			lWait.Visible = true;
@@ -2863,18 +2863,18 @@ namespace FakturySeryjne
 						
 						if (m_dvCechyTw.Count > 0 || ((ComboItem)cmbGrupaT3.Items[cmbGrupaT3.SelectedIndex]).Value.ToString() == m_dvTowary[n]["tw_IdGrupa"].ToString())
 						{
-							bBool = false;
+							bFound = false;
 							
 							for (i = 0; i < cmbSymbolT3.Items.Count; i++)
 							{
 								if (m_dvTowary[n]["tw_Id"].ToString() == ((ComboItem)cmbSymbolT3.Items[i]).Value.ToString())
 								{
-									bBool = true;
+									bFound = true;
 									break;
 								}
 							}
 							
-							if (bBool == false)
+							if (bFound == false)
 							{
 								cmbSymbolT3.Items.Add(new ComboItem(m_dvTowary[n]["tw_Symbol"].ToString(), int.Parse(m_dvTowary[n]["tw_Id"].ToString())));
 							}
