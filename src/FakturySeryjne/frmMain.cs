@@ -2910,7 +2910,7 @@ namespace FakturySeryjne
 			object[] objRow = null;
 			
 			string strRowFilter = string.Empty;
-			string strSymbol = string.Empty;
+			string strAdres = string.Empty;
 			
 			bool bFound = false;
 			
@@ -2964,19 +2964,19 @@ namespace FakturySeryjne
 						
 						//--------------------//
 						
-						strSymbol = m_dvKontrahenci[n]["adr_Adres"].ToString();
-						if (strSymbol.Length > 0)
+						strAdres = m_dvKontrahenci[n]["adr_Adres"].ToString();
+						if (strAdres.Length > 0)
 						{
 							if (m_dvKontrahenci[n]["adr_Kod"].ToString().Length > 0 || m_dvKontrahenci[n]["adr_Miejscowosc"].ToString().Length > 0)
 							{
-								strSymbol += ", ";
+								strAdres += ", ";
 							}
 						}
 						
-						strSymbol += m_dvKontrahenci[n]["adr_Kod"].ToString();
-						strSymbol += " ";
-						strSymbol += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
-						objRow[3] = strSymbol.Trim();
+						strAdres += m_dvKontrahenci[n]["adr_Kod"].ToString();
+						strAdres += " ";
+						strAdres += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
+						objRow[3] = strAdres.Trim();
 						
 						//--------------------//
 						
@@ -3042,19 +3042,19 @@ namespace FakturySeryjne
 					
 					//--------------------//
 					
-					strSymbol = m_dvKontrahenci[n]["adr_Adres"].ToString();
-					if (strSymbol.Length > 0)
+					strAdres = m_dvKontrahenci[n]["adr_Adres"].ToString();
+					if (strAdres.Length > 0)
 					{
 						if (m_dvKontrahenci[n]["adr_Kod"].ToString().Length > 0 || m_dvKontrahenci[n]["adr_Miejscowosc"].ToString().Length > 0)
 						{
-							strSymbol += ", ";
+							strAdres += ", ";
 						}
 					}
 					
-					strSymbol += m_dvKontrahenci[n]["adr_Kod"].ToString();
-					strSymbol += " ";
-					strSymbol += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
-					objRow[3] = strSymbol.Trim();
+					strAdres += m_dvKontrahenci[n]["adr_Kod"].ToString();
+					strAdres += " ";
+					strAdres += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
+					objRow[3] = strAdres.Trim();
 					
 					//--------------------//
 					
@@ -3121,19 +3121,19 @@ namespace FakturySeryjne
 							
 							//--------------------//
 							
-							strSymbol = m_dvKontrahenci[n]["adr_Adres"].ToString();
-							if (strSymbol.Length > 0)
+							strAdres = m_dvKontrahenci[n]["adr_Adres"].ToString();
+							if (strAdres.Length > 0)
 							{
 								if (m_dvKontrahenci[n]["adr_Kod"].ToString().Length > 0 || m_dvKontrahenci[n]["adr_Miejscowosc"].ToString().Length > 0)
 								{
-									strSymbol += ", ";
+									strAdres += ", ";
 								}
 							}
 							
-							strSymbol += m_dvKontrahenci[n]["adr_Kod"].ToString();
-							strSymbol += " ";
-							strSymbol += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
-							objRow[3] = strSymbol.Trim();
+							strAdres += m_dvKontrahenci[n]["adr_Kod"].ToString();
+							strAdres += " ";
+							strAdres += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
+							objRow[3] = strAdres.Trim();
 							
 							//--------------------//
 							
@@ -3208,19 +3208,19 @@ namespace FakturySeryjne
 								
 								//--------------------//
 								
-								strSymbol = m_dvKontrahenci[n]["adr_Adres"].ToString();
-								if (strSymbol.Length > 0)
+								strAdres = m_dvKontrahenci[n]["adr_Adres"].ToString();
+								if (strAdres.Length > 0)
 								{
 									if (m_dvKontrahenci[n]["adr_Kod"].ToString().Length > 0 || m_dvKontrahenci[n]["adr_Miejscowosc"].ToString().Length > 0)
 									{
-										strSymbol += ", ";
+										strAdres += ", ";
 									}
 								}
 								
-								strSymbol += m_dvKontrahenci[n]["adr_Kod"].ToString();
-								strSymbol += " ";
-								strSymbol += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
-								objRow[3] = strSymbol.Trim();
+								strAdres += m_dvKontrahenci[n]["adr_Kod"].ToString();
+								strAdres += " ";
+								strAdres += m_dvKontrahenci[n]["adr_Miejscowosc"].ToString();
+								objRow[3] = strAdres.Trim();
 								
 								//--------------------//
 								
