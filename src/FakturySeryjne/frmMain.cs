@@ -429,9 +429,9 @@ namespace FakturySeryjne
 				{
 					if (!dr.IsDBNull(0) && !dr.IsDBNull(1))
 					{
-						string strKupujacy = dr.GetString(2).Trim() + " " + dr.GetString(3).Trim();
+						string strImieNazwisko = dr.GetString(2).Trim() + " " + dr.GetString(3).Trim();
 						
-						cmbWystawil.Items.Add(new ComboItem(strKupujacy, dr.GetInt32(0)));
+						cmbWystawil.Items.Add(new ComboItem(strImieNazwisko, dr.GetInt32(0)));
 						
 						if (dr.GetString(1).Trim() == m_strPersonelIdentyfikator)
 						{
