@@ -1613,8 +1613,8 @@ namespace FakturySeryjne
 			
 			System.Windows.Forms.Cursor Cursor = this.Cursor;
 			
-			string strMsg1 = string.Empty;
-			string strMsg2 = string.Empty;
+			string strSubject = string.Empty;
+			string strMessage = string.Empty;
 			
 			bool bTemplateChanged = false;
 			
@@ -1634,8 +1634,8 @@ namespace FakturySeryjne
 					return;
 				}
 				
-				strMsg1 = frmEMail.Subject;
-				strMsg2 = frmEMail.Message;
+				strSubject = frmEMail.Subject;
+				strMessage = frmEMail.Message;
 			}
 			
 			//---------------------------------------------//
@@ -1675,7 +1675,7 @@ namespace FakturySeryjne
 							tools = new EmailTools(m_strServer, m_nPort, m_strUser, m_strPassword, m_strMail, m_bSSL, m_bEmailNotification, m_strMailBcc, m_strNadawca, _debugMode);
 						}
 					
-						if (tools.SendMail(strEmail, strMsg1, strMsg2) == true)
+						if (tools.SendMail(strEmail, strSubject, strMessage) == true)
 						{
 							lAmount++;
 						}
