@@ -994,7 +994,7 @@ namespace FakturySeryjne
 			bool bPrinted = false;
 			bool bTemplateChanged = false;
 			
-			bool bConfirm = false;
+			bool bPAi = false;
 			
 			//------------------------------------------------//
 			// Wyświetl komunikat informację o przygotowanych dokumentach
@@ -1014,7 +1014,7 @@ namespace FakturySeryjne
 					if (frmDocType.ShowDialog(this) != DialogResult.Yes)
 						return;
 
-					bConfirm = frmDocType.IsPAi;
+					bPAi = frmDocType.IsPAi;
 				}
 			}
 			else
@@ -1104,7 +1104,7 @@ namespace FakturySeryjne
 						//---------------[ DODAWANIE FAKTURY ]---------------//
 						
 						// Dodaj fakture i wierszami jej wystawnienia
-						SubiektDoc = (SuDokument)m_SubiektGT.Dokumenty.Dodaj(bConfirm ? SubiektDokumentEnum.gtaSubiektDokumentPAi : SubiektDokumentEnum.gtaSubiektDokumentFS);
+						SubiektDoc = (SuDokument)m_SubiektGT.Dokumenty.Dodaj(bPAi ? SubiektDokumentEnum.gtaSubiektDokumentPAi : SubiektDokumentEnum.gtaSubiektDokumentFS);
 						SubiektDoc.AutoPrzeliczanie = false;
 						
 						// Wypełnij fakturę
