@@ -496,7 +496,7 @@ namespace FakturySeryjne
                     m_dtDateFrom = DateTime.Today.AddDays(-30);
                     m_dtDateTo = DateTime.Today;
                     break;
-                case 7: // określony przedział dnia
+                case 7: // określony przedział miesięczny
                     myOkres = new frmOkres(true, m_dtDateFrom, m_dtDateTo);
                     if (myOkres.ShowDialog(this) == DialogResult.OK)
                     {
@@ -513,7 +513,7 @@ namespace FakturySeryjne
                         return;
                     }
                     break;
-                case 8: // określony przedział miesięczny
+                case 8: // określony przedział dnia
                     myOkres = new frmOkres(false, m_dtDateFrom, m_dtDateTo);
                     if (myOkres.ShowDialog(this) == DialogResult.OK)
                     {
