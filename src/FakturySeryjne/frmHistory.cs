@@ -539,7 +539,7 @@ namespace FakturySeryjne
 
 			int dokTyp						= (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
 			bool bTemplateChanged			= DataInterface.SetPrintTemplate(m_Connection, 
-																			 dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
+																			 TypWzorcaWydruku(dokTyp), true);
 			
 			SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
 			if (oDok != null)
@@ -553,7 +553,7 @@ namespace FakturySeryjne
 			if (bTemplateChanged)
 			{
 				DataInterface.SetPrintTemplate(m_Connection, 
-											   dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
+											   TypWzorcaWydruku(dokTyp), false);
 			}
 			this.Cursor						= current;
 			lWait.Visible					= false;
@@ -584,7 +584,7 @@ namespace FakturySeryjne
 	
 			int dokTyp						= (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
 			bool bTemplateChanged			= DataInterface.SetPrintTemplate(m_Connection,
-                                                                             dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
+                                                                             TypWzorcaWydruku(dokTyp), true);
 	
 			SuDokument oDok = (SuDokument)m_SubiektGT.Dokumenty.Wczytaj(lId);
 			if (oDok != null)
@@ -647,21 +647,27 @@ namespace FakturySeryjne
 			if (bTemplateChanged)
 			{
 				DataInterface.SetPrintTemplate(m_Connection, 
-											   dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
+											   TypWzorcaWydruku(dokTyp), false);
 			}
 			this.Cursor						= current;
 			lWait.Visible					= false;
 			m_bProcessing					= false;
 		}
 
+        // Typ wzorca wydruku (wy_WzDomyslny.wzd_Typ) dla typu dokumentu: PAi 104, FS 101
+        private static int TypWzorcaWydruku(int dokTyp)
+        {
+            return dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0);
+        }
+
         // Wzorzec wydruku dla kolejnego typu dokumentu: przywraca wzorzec poprzedniego typu (jeśli był zmieniony) i ustawia wzorzec nowego
         private bool ZmienWzorzecWydruku(int dokTyp, int nTyp, bool bTemplateChanged)
         {
             if (bTemplateChanged)
             {
-                DataInterface.SetPrintTemplate(m_Connection, dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
+                DataInterface.SetPrintTemplate(m_Connection, TypWzorcaWydruku(dokTyp), false);
             }
-            return DataInterface.SetPrintTemplate(m_Connection, nTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (nTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
+            return DataInterface.SetPrintTemplate(m_Connection, TypWzorcaWydruku(nTyp), true);
         }
 
         private void DrukujZaznaczoneDokumentyToolStripMenuItemClick(object sender, System.EventArgs e)
@@ -677,7 +683,7 @@ namespace FakturySeryjne
 
             int dokTyp = (int)myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_Typ"];
             bool bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection,
-                                                                             dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
+                                                                             TypWzorcaWydruku(dokTyp), true);
 
             for (int i = 0; i < myResultGrid.dataView.Table.Rows.Count; i++)
             {
@@ -712,7 +718,7 @@ namespace FakturySeryjne
             if (bTemplateChanged)
             {
                 DataInterface.SetPrintTemplate(m_Connection,
-                                               dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
+                                               TypWzorcaWydruku(dokTyp), false);
             }
             myResultGrid.Invalidate();
             this.Cursor = current;
@@ -780,7 +786,7 @@ namespace FakturySeryjne
             {
                 // Zmieniaj szablon tylko jeśli załącznik PDF jest wymagany
                 bTemplateChanged = DataInterface.SetPrintTemplate(m_Connection,
-                                                                  dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), true);
+                                                                  TypWzorcaWydruku(dokTyp), true);
             }
 
             // Iteracja przez wszystkie wiersze tabeli
@@ -863,7 +869,7 @@ namespace FakturySeryjne
             if (bTemplateChanged)
             {
                 DataInterface.SetPrintTemplate(m_Connection,
-                                                dokTyp == (int)eDokumentMode.gtaSaleRetailInvoice ? 104 : (dokTyp == (int)eDokumentMode.gtaSaleInvoice ? 101 : 0), false);
+                                                TypWzorcaWydruku(dokTyp), false);
             }
             this.Cursor = current;
             lWait.Visible = false;
